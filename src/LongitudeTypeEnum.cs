@@ -1,0 +1,18 @@
+using System.CodeDom.Compiler;
+using System.Resources;
+using System.Runtime.CompilerServices;
+using System.Runtime.Versioning;
+using System.Security.Permissions;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using IxraTo.Network.Services;
+using SW_Tool.Properties;
+
+/// <summary>
+/// Hemisphere of a longitude; East is the default value zero.
+/// </summary>
+public enum LongitudeTypeEnum
+{
+	East,
+	West
+}

@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+
+using System.Drawing;
+using System.Drawing.Imaging;
+
+
+using SW_Tool.Configure;
+using HelpProvider;
+using MiscHelpers;
+
+namespace SW_Tool
+{
+    /// <summary>
+    /// A plain list of images with no members of its own.
+    /// </summary>
+    class PageImageList : List<Image>
+    {    
+    }
+}
