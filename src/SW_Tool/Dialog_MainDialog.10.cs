@@ -1,4 +1,3 @@
-using SW_Tool.Locations;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -336,6 +335,12 @@ namespace SW_Tool
 
 
 			cell.ContextMenuStrip = contextMenu;
+		}
+
+		private void TableLayoutPanel_SizeChanged(object sender, EventArgs e)
+		{
+			// Lays the tab's panel out again, as after a resize, so that its grids fill it.
+			((TableLayoutPanel)sender).PerformLayout();
 		}
 
 		private void Dialog_MainDialog_SizeChanged(object sender, EventArgs e)

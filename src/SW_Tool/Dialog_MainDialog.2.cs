@@ -1,11 +1,9 @@
-using SW_Tool_1_1_x;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using SW_Tool_Beta;
 using SW_Tool.Properties;
 
 namespace SW_Tool

@@ -369,6 +369,7 @@ namespace SW_Tool
                     // Pulse uses one cell only. first is set to the same cell so the shared time
                     // and weekday code can run, and start and end come out identical.
                     case PROGRAM_ID.PULSE: // Use first as a flag (Cuando el 1er parámetro es true), nada mas.
+                    {
                         actual.Value = SW_Tool.Properties.Resources.Pulse;
                         first = actual;
                         // PopUp para pedir los pulse settings
@@ -448,6 +449,7 @@ namespace SW_Tool
                         first = null;
                         PulseNewProgram(true, DialogResult.OK != dr);
                         break;
+                    }
                     case PROGRAM_ID.CYCLE: // Use first as a flag (Cuando el 1er parámetro es true), nada mas.
                         // Cycle takes two clicks like on/off. The settings dialog opens only on
                         // the second.

@@ -13,6 +13,43 @@ namespace SW_Tool
     {
         internal Dictionary<int, List<int>> EventList { get; set; }
 
+        // 24 hours of twelve five-minute columns in the graph grids
+        private const int GRAPH_DATAGRIDVIEW_COLUMNS = 288;
+
+        // Columns of the holiday table, in the order of the rows that AddRowInTable writes
+        internal enum HolidayTableColumns
+        {
+            eventIndex, eventName, start, pulseDH, pulseMS, cycleDH, cycleMS,
+            mo, tu, we, th, fr, sa, su, checkbox, startDate, endDate
+        }
+
+        private Event_Manager eventMng;
+        internal bool fileSaved = true;
+        internal List<HolidaysForCountry> holidayMng = new List<HolidaysForCountry>();
+        private MyImageCell first;
+        private Event eventToModify;
+        private Event programToModify;
+        private bool modifyEvent;
+        private bool cellAlreadyUsed;
+        private Dictionary<int, DataGridViewRow> ChannelParentRowMapping = new Dictionary<int, DataGridViewRow>();
+        private List<DateRange> fixedHolidays;
+        private int year = DateTime.Now.Year;
+        // The year of all astro date pickers; a leap year, so that 29 February can be chosen
+        private int dateYear = 2012;
+        private DataGridViewRow rowtoadd;
+        private string savedFileName = string.Empty;
+        // The file that Dialog_LoadFromTaxxi and Dialog_Lan_Download write for the window to load
+        private string receivedFile = "receivedFromTAXXI.tmp";
+        private string programDataFile = "programData.swp";
+        private bool wasOpenDialogShowed;
+        private Label[] dayLabel;
+        private CheckBox[] weeklyChannelCheckBox, annualChannelCheckBox, astroChannelCheckBox, holidayChannelCheckBox;
+        private int pulseHour, pulseMinute, pulseSecond, pulseHour2, pulseMinute2, pulseSecond2;
+        private int _pageCount;
+        private PrintProgram _printer;
+        private ToolStripMenuItem createNewMenuItem;
+        private ToolStripMenuItem holidayTS;
+
         /// <summary>
         /// Matches on country, holiday name and both dates rather than on reference, so an equal
         /// entry that was built separately is still found. Returns the element from the list, or

@@ -78,7 +78,7 @@ namespace SW_Tool {
     /// <summary>
     /// Constructor for weekly timer program. Holiday is optional!
     /// </summary>
-    internal DigiTimerEvent(Event.PROGRAM_ID id, Event.PROGRAM_TYPE type, List<int> channel, int startingMinute, int startingHour, int[] startingWeekday, int endingMinute, int endingHour, int[] endingWeekday, 
+    internal DigiTimerEvent(PROGRAM_ID id, PROGRAM_TYPE type, List<int> channel, int startingMinute, int startingHour, int[] startingWeekday, int endingMinute, int endingHour, int[] endingWeekday, 
       int durationSecond, int durationMinute, int durationHour, int durationDay,
       int periodSecond, int periodMinute, int periodHour, int periodDay, int[] holidaySetting) {
       this.id = id;
@@ -109,13 +109,13 @@ namespace SW_Tool {
       }
       // Ids other than the three handled leave digiId at NONE.
       switch(this.id) {
-      case Event.PROGRAM_ID.ON_OFF:
+      case PROGRAM_ID.ON_OFF:
         this.digiId = (holidaySetting != null) ? DIGI_PROGRAM_ID.HOLIDAY_ON_OFF : DIGI_PROGRAM_ID.ON_OFF;
         break;
-      case Event.PROGRAM_ID.PULSE:
+      case PROGRAM_ID.PULSE:
         this.digiId = (holidaySetting != null) ? DIGI_PROGRAM_ID.HOLIDAY_PULSE : DIGI_PROGRAM_ID.PULSE;
         break;
-      case Event.PROGRAM_ID.CYCLE:
+      case PROGRAM_ID.CYCLE:
         this.digiId = (holidaySetting != null) ? DIGI_PROGRAM_ID.HOLIDAY_CYCLE : DIGI_PROGRAM_ID.CYCLE;
         break;
       default:

@@ -17,7 +17,7 @@ namespace SW_Tool {
     /// <summary>
     /// Add string version od on off event.
     /// </summary>
-    internal override void OnOffEventAdd(Event.PROGRAM_TYPE type, Event.PROGRAM_ID id, int[] startingDayOfWeek, int startingHour, int startingMinute, int[] endingDayOfWeek, int endingHour, int endingMinute, List<int> selectedChannels, int[] holidaySetting) {
+    internal override void OnOffEventAdd(PROGRAM_TYPE type, PROGRAM_ID id, int[] startingDayOfWeek, int startingHour, int startingMinute, int[] endingDayOfWeek, int endingHour, int endingMinute, List<int> selectedChannels, int[] holidaySetting) {
       // The type argument is ignored; every event is created as WEEKLY.
       DigiTimerEvent dEvent = new DigiTimerEvent(id, PROGRAM_TYPE.WEEKLY, selectedChannels, startingMinute, startingHour, startingDayOfWeek, endingMinute, endingHour, endingDayOfWeek, 0, 0, 0, 0, 0, 0, 0, 0, holidaySetting);
       CheckMemory(dEvent);
@@ -26,7 +26,7 @@ namespace SW_Tool {
     /// <summary>
     /// Add string version of pulse event.
     /// </summary>
-    internal override void PulseEventAdd(Event.PROGRAM_TYPE type, int[] startingDayOfWeek, int startingHour, int startingMinute, int durationDay, int durationHour, int durationMinute, int durationSecond, List<int> selectedChannels, int[] holidaySetting) {
+    internal override void PulseEventAdd(PROGRAM_TYPE type, int[] startingDayOfWeek, int startingHour, int startingMinute, int durationDay, int durationHour, int durationMinute, int durationSecond, List<int> selectedChannels, int[] holidaySetting) {
       int[] endingWeekday = new int[8];
       // Any leftover seconds round the end up to the next full minute, because the end is stored
       // only to the minute.
@@ -52,10 +52,16 @@ namespace SW_Tool {
     /// <summary>
     /// Add string version of cycle event.
     /// </summary>
-    internal override void CycleEventAdd(Event.PROGRAM_TYPE type, int[] startingDayOfWeek, int startingHour, int startingMinute, int[] endingDayOfWeek, int endingHour, int endingMinute, int durationDay, int durationHour, int durationMinute, int durationSecond, int periodDay, int periodHour, int periodMinute, int periodSecond, List<int> selectedChannels, int[] holidaySetting) {
+    internal override void CycleEventAdd(PROGRAM_TYPE type, int[] startingDayOfWeek, int startingHour, int startingMinute, int[] endingDayOfWeek, int endingHour, int endingMinute, int durationDay, int durationHour, int durationMinute, int durationSecond, int periodDay, int periodHour, int periodMinute, int periodSecond, List<int> selectedChannels, int[] holidaySetting) {
       DigiTimerEvent dEvent = new DigiTimerEvent(PROGRAM_ID.CYCLE, PROGRAM_TYPE.WEEKLY, selectedChannels, startingMinute, startingHour, startingDayOfWeek, endingMinute, endingHour, endingDayOfWeek, durationSecond, durationMinute, durationHour, durationDay, periodSecond, periodMinute, periodHour, periodDay, holidaySetting);
       CheckMemory(dEvent);
     }
+
+    // SCAFFOLD
+    internal override void OnOffEventAdd(PROGRAM_TYPE type, PROGRAM_ID id, int startingHour, int startingMinute, int endingHour, int endingMinute, List<int> selectedChannels, int[] DaysOfWeek, List<DateRange> dtList) { }
+    internal override void OnOffEventAdd(PROGRAM_ID id, int[] DaysOfWeek, int startingHour, int startingMinute, int endingHour, int endingMinute, int pulseHour, int pulseMinute, int pulseSecond, int pulseHour2, int pulseMinute2, int pulseSecond2, List<int> selectedChannels, int longitudeDegrees, int longitudeMinute, int latitudeDegrees, int latitudeMinute, PAINT_ID sunriseType, TimeSpan sunriseOffset, string sunriseSign, PAINT_ID sunsetType, TimeSpan sunsetOffset, string sunsetSign, TimeSpan timeZone, string timeZoneSign, DateTime dateRangeFrom, DateTime dateRangeTo, int daysInterval, TimeSpan nightRedutionOn, TimeSpan nightRedutionOff, bool applyNightRedutionOff, bool applyNightRedutionOn, System.Globalization.DaylightTime dst, string country, string city, string dstConf) { }
+    internal override void PulseEventAdd(PROGRAM_TYPE type, int startingHour, int startingMinute, int durationDay, int durationHour, int durationMinute, int durationSecond, List<int> selectedChannels, int[] DaysOfWeek, List<DateRange> dtList) { }
+    internal override void CycleEventAdd(PROGRAM_TYPE type, int startingHour, int startingMinute, int endingHour, int endingMinute, int durationDay, int durationHour, int durationMinute, int durationSecond, int periodDay, int periodHour, int periodMinute, int periodSecond, List<int> selectedChannels, int[] DaysOfWeek, List<DateRange> dtList) { }
 
     /// <summary>
     /// Saves timer programs to file. File is formatted as a string.

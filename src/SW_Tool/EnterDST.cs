@@ -13,6 +13,8 @@ namespace SW_Tool
         private Label labelCalibrate;
         private Button buttonCancel;
         private Button buttonOk;
+        private CustomControls.DatePicker dateTimePickerDateBegin;
+        private CustomControls.DatePicker dateTimePickerDateEnd;
 
         /// <summary>
         /// Read the results through StartingDate and EndingDate once ShowDialog returns OK.
@@ -158,6 +160,7 @@ namespace SW_Tool
             this.dateTimePickerDateBegin.ShowPickerYearInHeader = false;
             this.dateTimePickerDateBegin.Size = new System.Drawing.Size(150, 25);
             this.dateTimePickerDateBegin.TabIndex = 1;
+            this.dateTimePickerDateBegin.ValueChanged += new System.EventHandler<CustomControls.CheckDateEventArgs>(this.dateTimePickerDateBegin_ValueChanged);
             // 
             // dateTimePickerDateEnd
             // 
@@ -169,6 +172,7 @@ namespace SW_Tool
             this.dateTimePickerDateEnd.ShowPickerYearInHeader = false;
             this.dateTimePickerDateEnd.Size = new System.Drawing.Size(150, 25);
             this.dateTimePickerDateEnd.TabIndex = 2;
+            this.dateTimePickerDateEnd.ValueChanged += new System.EventHandler<CustomControls.CheckDateEventArgs>(this.dateTimePickerDateEnd_ValueChanged);
             // 
             // buttonCancel
             // 

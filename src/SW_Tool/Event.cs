@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SW_Tool.Dollar;
 using System.Globalization;
 
 namespace SW_Tool

@@ -4,10 +4,6 @@ using System.Collections.Generic;
 using System.Drawing.Imaging;
 
 
-using SW_Tool.Configure;
-using HelpProvider;
-using MiscHelpers;
-using SWITCHConferenceControls;
 using System.Linq;
 
 namespace SW_Tool

@@ -5,7 +5,6 @@ using System.Runtime.Versioning;
 using System.Security.Permissions;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using IxraTo.Network.Services;
 using SW_Tool.Properties;
 
 namespace SW_Tool
@@ -22,6 +21,7 @@ namespace SW_Tool
 		SINGLEDAY_ANNUAL,
 		ASTRO,
 		HOLIDAY,
-		LAST_TYPE
+		LAST_TYPE,
+		SINGLEDAY = SINGLEDAY_ANNUAL
 	}
 }

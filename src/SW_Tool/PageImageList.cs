@@ -4,9 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 
 
-using SW_Tool.Configure;
-using HelpProvider;
-using MiscHelpers;
 
 namespace SW_Tool
 {

@@ -133,8 +133,8 @@ namespace SW_Tool
                 }
 
                 //Define the path for the pre-configurated config folder
-                applicationPath         = Application.StartupPath + Path.DirectorySeparatorChar + "conf\\";
-                imagesPath              = Application.StartupPath + Path.DirectorySeparatorChar + "conf\\Images\\";
+                applicationPath         = Application.StartupPath + Path.DirectorySeparatorChar + "conf" + Path.DirectorySeparatorChar;
+                imagesPath              = Application.StartupPath + Path.DirectorySeparatorChar + "conf" + Path.DirectorySeparatorChar + "Images" + Path.DirectorySeparatorChar;
 
                 //Define the file ending for the configurationfile; see the comment of this variable
                 fileEnding = ".txt";

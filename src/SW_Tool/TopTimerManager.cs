@@ -511,8 +511,8 @@ namespace SW_Tool
                     loc.TimeZone = aevent.timeZone.Hours;
                     // The sign of the degrees picks the hemisphere and the minutes are taken as
                     // absolute values. Zero degrees counts as south or west.
-                    loc.LatitudeType = aevent.latitudeDegrees > 0 ? LatitudeTypeEnum.N : LatitudeTypeEnum.S;
-                    loc.LongitudeType = aevent.longitudeDegrees > 0 ? LongitudeTypeEnum.E : LongitudeTypeEnum.W;
+                    loc.LatitudeType = aevent.latitudeDegrees > 0 ? LatitudeTypeEnum.North : LatitudeTypeEnum.South;
+                    loc.LongitudeType = aevent.longitudeDegrees > 0 ? LongitudeTypeEnum.East : LongitudeTypeEnum.West;
 
                     loc.Elevation = 0;
 
@@ -1025,7 +1025,7 @@ namespace SW_Tool
 
                     // Fields 0, 1 and 3 are inverted as 16 minus the value, the same step
                     // SaveToFile uses. Thirteen default fields follow, for 16 fields in all.
-                    sessionWriter.WriteEntry(Welnodex.Session.ELEMENT_IDX.PRIORITY,
+                    sessionWriter.WriteEntry(Welnodex.Session.ELEMENT_IDX.PRIORITYTABLE,
                                                    (16 - int.Parse(priority[0], NumberStyles.HexNumber)).ToString("X2") + "," + 
                                                    (16 - int.Parse(priority[1], NumberStyles.HexNumber)).ToString("X2") + "," +
                                                    (16 - int.Parse(priority[3], NumberStyles.HexNumber)).ToString("X2") + 

@@ -5,7 +5,6 @@ using System.Runtime.Versioning;
 using System.Security.Permissions;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using IxraTo.Network.Services;
 using SW_Tool.Properties;
 
 namespace SW_Tool

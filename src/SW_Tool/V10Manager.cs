@@ -539,7 +539,7 @@ namespace SW_Tool
 
                     // Reverses SaveToFile's 16 - priority by taking positions 0, 1, 3, 5 and 6,
                     // which skips the duplicated slots. The rest is padded with defaults.
-                    wr.WriteEntry(Welnodex.Session.ELEMENT_IDX.PRIORITY, ((16 - int.Parse(prtxatr[0], NumberStyles.HexNumber)).ToString("X2") + "," +
+                    wr.WriteEntry(Welnodex.Session.ELEMENT_IDX.PRIORITYTABLE, ((16 - int.Parse(prtxatr[0], NumberStyles.HexNumber)).ToString("X2") + "," +
                                                                       (16 - int.Parse(prtxatr[1], NumberStyles.HexNumber)).ToString("X2") + "," +
                                                                       (16 - int.Parse(prtxatr[3], NumberStyles.HexNumber)).ToString("X2") + "," +
                                                                       (16 - int.Parse(prtxatr[5], NumberStyles.HexNumber)).ToString("X2") + "," +
@@ -562,7 +562,7 @@ namespace SW_Tool
                     wr.WriteEntry(Welnodex.Session.ELEMENT_IDX.TZ, "GMT" + (gmt.ToString().Contains("-") ? "" : "+") + gmt.ToString(new CultureInfo("es-ES")));
                     //Daylight saving time
                     String dlhTmInit = (((Convert.ToInt32(settings[4], 16) & 7) != 0) ? (((Convert.ToInt32(settings[4], 16) & 7) - 4)).ToString("X2") : ((4).ToString("X2")));
-                    wr.WriteEntry("Dayligth Saving Time: Type,StartMonth,StartDay,EndMonth,EndDay", Welnodex.Session.ELEMENT_IDX.SDST, dlhTmInit + "," +
+                    wr.WriteEntry("Dayligth Saving Time: Type,StartMonth,StartDay,EndMonth,EndDay", Welnodex.Session.ELEMENT_IDX.DST, dlhTmInit + "," +
                         ((Convert.ToInt32(settings[3], 16) & 240) >> 4).ToString("X2") + "," +
                         (Convert.ToInt32(settings[1], 16)).ToString("X2") + "," +
                         (Convert.ToInt32(settings[3], 16) & 0x0f).ToString("X2") + "," +
@@ -570,8 +570,8 @@ namespace SW_Tool
                         );
                     wr.WriteEntry(Welnodex.Session.ELEMENT_IDX.FDOW, ((DayOfWeek)(((0 < (Convert.ToInt32(settings[4], 16) & 0x40)) ? 1 : 0))).ToString());
                     // Rebuilds the 16-bit longitude from its low and high bytes.
-                    wr.WriteEntry(Welnodex.Session.ELEMENT_IDX.LONG, (((Int16)((Convert.ToInt16(settings[5], 16) + (Convert.ToInt16(settings[6], 16) << 8)))).ToString("X4") + ",00"));
-                    wr.WriteEntry(Welnodex.Session.ELEMENT_IDX.LAT, (((byte)(Convert.ToSByte(settings[7], 16))).ToString("X2") + ",00"));
+                    wr.WriteEntry(Welnodex.Session.ELEMENT_IDX.LONGITUDE, (((Int16)((Convert.ToInt16(settings[5], 16) + (Convert.ToInt16(settings[6], 16) << 8)))).ToString("X4") + ",00"));
+                    wr.WriteEntry(Welnodex.Session.ELEMENT_IDX.LATITUDE, (((byte)(Convert.ToSByte(settings[7], 16))).ToString("X2") + ",00"));
 
                     string line = string.Empty;
                     // Reading stops at the first empty line or at the end of the file.

@@ -1,0 +1,7 @@
+// SCAFFOLD
+using System;
+using System.Windows.Forms;
+
+class DateTimePickerEditingControl : DateTimePicker
+{
+}

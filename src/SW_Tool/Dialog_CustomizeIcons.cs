@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace SW_Tool
+{
+    // SCAFFOLD
+    public class Dialog_CustomizeIcons : Form
+    {
+        
+        internal Dialog_CustomizeIcons(List<AssignedIconToChannel> icons) { }
+    }
+}

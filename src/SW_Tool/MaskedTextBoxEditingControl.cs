@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace SW_Tool
+{
+    // SCAFFOLD
+    public class MaskedTextBoxEditingControl : MaskedTextBox
+    {
+    }
+}
