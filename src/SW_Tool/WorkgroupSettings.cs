@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Windows.Forms;
 
 namespace SW_Tool
 {
-    // SCAFFOLD
+    /// <summary>
+    /// A LAN workgroup and its devices, from the configuration's lanWorkgroup and lanDevice lines.
+    /// IsInLanNet means the devices are reached directly at their address and port, without the
+    /// lookup server.
+    /// </summary>
     public class WorkgroupSettings
     {
         public string workGroupName;
