@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
-using System.Text;
 
 namespace SW_Tool
 {
@@ -122,7 +121,7 @@ namespace SW_Tool
                 }
             }
 
-            File.WriteAllLines(configFile, lines.ToArray(), Encoding.UTF8);
+            File.WriteAllLines(configFile, lines.ToArray());
         }
 
         /// <summary>
