@@ -7,25 +7,10 @@ namespace SW_Tool.Tests
     // The configuration the program reads at start and writes at shutdown, and its timer models
     public class ConfigurationTests
     {
-        // The first steps of OnCreateMainForm (paths, language and configuration managers), unless
-        // the program was started already. The paths lie beside the test assembly, because under
-        // the test host Application.StartupPath is the host's folder.
-        private static void Start()
-        {
-            if (Program.configMng == null)
-            {
-                Program.applicationPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "conf") + Path.DirectorySeparatorChar;
-                Program.fileEnding = ".txt";
-                Program.customizationPath = Program.applicationPath + File.ReadAllLines(Program.applicationPath + "custom.txt")[0];
-                Program.languageMng = new Language_Manager();
-                Program.configMng = new ConfigurationManager();
-            }
-        }
-
         [Fact]
         public void SavedConfigurationIsReadAtNextStart()
         {
-            Start();
+            TestEnvironment.Configure();
             string file = Program.customizationPath + "config" + Program.fileEnding;
             string shipped = File.ReadAllText(file);
             try
@@ -51,7 +36,7 @@ namespace SW_Tool.Tests
         [Fact]
         public void TimerModelOfEachFamilyIsFoundByTheNameTheLoaderPasses()
         {
-            Start();
+            TestEnvironment.Configure();
             foreach (TIMER_ID family in new[] { TIMER_ID.DIGI, TIMER_ID.TOP_TIMER, TIMER_ID.V10_TIMER })
             {
                 WelnodexTimer model = Program.configMng.availableTimers.Find(t => t.timerID == family);

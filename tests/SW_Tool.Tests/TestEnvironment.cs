@@ -1,26 +1,43 @@
-using System.Reflection;
+using System;
+using System.IO;
 
 namespace SW_Tool.Tests
 {
     /// <summary>
-    /// Starts the program once per test run as mono SW_Tool.exe does, through its own
-    /// SingleInstanceController.OnCreateMainForm (paths, error log, language, configuration and
-    /// the main window), without showing the window.
+    /// Starts the program once per test run with the steps of its
+    /// SingleInstanceController.OnCreateMainForm, without showing the window. The paths lie beside
+    /// the test assembly, because under the test host Application.StartupPath is the host's folder.
     /// </summary>
     internal static class TestEnvironment
     {
-        private static Dialog_MainDialog mainDialog;
+        // Paths, error log, language and configuration managers
+        internal static void Configure()
+        {
+            if (Program.configMng == null)
+            {
+                Program.localApplicationPath = Path.Combine(Path.GetTempPath(), "SW_Tool.Tests") + Path.DirectorySeparatorChar;
+                Directory.CreateDirectory(Program.localApplicationPath);
+                Program.applicationPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "conf") + Path.DirectorySeparatorChar;
+                Program.imagesPath = Program.applicationPath + "Images" + Path.DirectorySeparatorChar;
+                Program.fileEnding = ".txt";
+                Program.customizationPath = Path.Combine(Program.applicationPath, File.ReadAllLines(Program.applicationPath + "custom.txt")[0]);
+                Program.errorMng = new Error_Manager();
+                Program.languageMng = new Language_Manager();
+                Program.configMng = new ConfigurationManager();
+            }
+        }
 
+        // The language and the main window, as at a start without a file argument
         internal static Dialog_MainDialog Start()
         {
-            if (mainDialog == null)
+            Configure();
+            if (Program.mainDialog == null)
             {
-                typeof(Program).GetField("argts", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new string[0]);
-                Program.SingleInstanceController controller = new Program.SingleInstanceController();
-                typeof(Program.SingleInstanceController).GetMethod("OnCreateMainForm", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(controller, null);
-                mainDialog = Program.mainDialog;
+                Program.languageMng.LanguageLoad(Program.configMng.language);
+                Program.mainDialog = new Dialog_MainDialog();
+                Program.mainDialog.CreatingEnviroment(string.Empty, false);
             }
-            return mainDialog;
+            return Program.mainDialog;
         }
     }
 }
