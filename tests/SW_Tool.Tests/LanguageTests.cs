@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using Xunit;
@@ -10,26 +9,6 @@ namespace SW_Tool.Tests
     // The shipped language files as Language_Manager.LanguageLoad reads them
     public class LanguageTests
     {
-        // The steps of OnCreateMainForm up to the language load (paths, error log, language and
-        // configuration managers), unless they ran already. TestEnvironment.Start() cannot be used
-        // yet: under the test host Application.StartupPath is the host's folder, which has no conf.
-        private static void Start()
-        {
-            if (Program.configMng == null)
-            {
-                Program.applicationPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "conf") + Path.DirectorySeparatorChar;
-                Program.fileEnding = ".txt";
-                Program.customizationPath = Program.applicationPath + File.ReadAllLines(Program.applicationPath + "custom.txt")[0];
-                Program.languageMng = new Language_Manager();
-                Program.configMng = new ConfigurationManager();
-            }
-            if (Program.errorMng == null)
-            {
-                Program.localApplicationPath = Path.GetTempPath();
-                Program.errorMng = new Error_Manager();
-            }
-        }
-
         // A manager as the program's own one, but with no text loaded yet
         private static Language_Manager NewManager()
         {
@@ -39,7 +18,7 @@ namespace SW_Tool.Tests
         [Fact]
         public void ChoosingALanguageLoadsItsTexts()
         {
-            Start();
+            TestEnvironment.Configure();
             FieldInfo[] fields = typeof(Language_Manager).GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
                 .Where(f => f.FieldType == typeof(string)).ToArray();
             string language = Program.configMng.language;
@@ -66,7 +45,7 @@ namespace SW_Tool.Tests
         [Fact]
         public void UnknownLanguageIsRejectedBeforeAnythingChanges()
         {
-            Start();
+            TestEnvironment.Configure();
             Language_Manager texts = NewManager();
             texts.LanguageLoad("Deutsch");
             string[] days = texts.g11n_DaysOfWeek;
