@@ -99,6 +99,30 @@ namespace SW_Tool
 			}
 		}
 
+		private void setTimerSettingsToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			// The settings are written into the program file, so a change leaves it unsaved.
+			if (DialogResult.OK == CallTimerSettings())
+			{
+				fileSaved = false;
+			}
+		}
+
+		private void deleteAllToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			// A new manager for the same timer holds no events; the grids of the selected tabs are
+			// then rebuilt from it.
+			CreateManagerForTimer();
+			holidayCheckBox.Enabled = true;
+			channelsTabControl_SelectedIndexChanged(null, null);
+			fileSaved = false;
+		}
+
+		private void timerSystemTime_Tick(object sender, EventArgs e)
+		{
+			toolStripStatusLabelSystemTime.Text = DateTime.Now.ToString();
+		}
+
 		private void setLocationToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			Dialog_SelectLocation setLocation_Dialog = new Dialog_SelectLocation(Program.configMng.location, Program.usedTimer.name, Program.usedTimer.timerImage, fixedHolidaysfile);
