@@ -41,6 +41,16 @@ namespace SW_Tool
               }
           }
 
+          // A table row filled before it joins the grid. Rows.Add(values) raises CellValueChanged
+          // for each value under Mono (not under .NET), and the tables' handlers take that for a
+          // user edit of the current row.
+          private static DataGridViewRow NewTableRow(DataGridView dataGridView, params object[] values)
+          {
+              DataGridViewRow row = (DataGridViewRow)dataGridView.RowTemplate.Clone();
+              row.CreateCells(dataGridView, values);
+              return row;
+          }
+
           // method to add a row with the parameters defined in the document
           private void AddRowInTable(PROGRAM_ID progId, int? eventNumber, string eventType, DateTime startEndTime, DateTime? pulseDayHourTime, DateTime? pulseMinSecTime, DateTime? cycleDayHourTime, DateTime? cycleMinSecTime, int[] dayOfWeek, int[] holidayTimes)
           {
@@ -77,8 +87,8 @@ namespace SW_Tool
               {
                   // Fifteen values in column order: number, type, time, the two pulse cells, the
                   // two cycle cells, and eight weekday flags.
-                  dataGridView.Rows.Add(eventNumber, eventType, startEndTime, pulseDayHourTime, pulseMinSecTime, cycleDayHourTime, cycleMinSecTime,
-                                        dayOfWeek[0], dayOfWeek[1], dayOfWeek[2], dayOfWeek[3], dayOfWeek[4], dayOfWeek[5], dayOfWeek[6], dayOfWeek[7]);
+                  dataGridView.Rows.Add(NewTableRow(dataGridView, eventNumber, eventType, startEndTime, pulseDayHourTime, pulseMinSecTime, cycleDayHourTime, cycleMinSecTime,
+                                        dayOfWeek[0], dayOfWeek[1], dayOfWeek[2], dayOfWeek[3], dayOfWeek[4], dayOfWeek[5], dayOfWeek[6], dayOfWeek[7]));
               }
               else
               // weekly&holidays
@@ -90,8 +100,8 @@ namespace SW_Tool
                   DateTime startingTime = new DateTime(DateTime.Now.Year, holidayTimes[0], holidayTimes[1]);
                   DateTime endingTime = new DateTime(DateTime.Now.Year, holidayTimes[2], holidayTimes[3]);
 
-                  dataGridView.Rows.Add(eventNumber, eventType, startEndTime, pulseDayHourTime, pulseMinSecTime, cycleDayHourTime, cycleMinSecTime,
-                                        dayOfWeek[0], dayOfWeek[1], dayOfWeek[2], dayOfWeek[3], dayOfWeek[4], dayOfWeek[5], dayOfWeek[6], dayOfWeek[7], startingTime, endingTime);
+                  dataGridView.Rows.Add(NewTableRow(dataGridView, eventNumber, eventType, startEndTime, pulseDayHourTime, pulseMinSecTime, cycleDayHourTime, cycleMinSecTime,
+                                        dayOfWeek[0], dayOfWeek[1], dayOfWeek[2], dayOfWeek[3], dayOfWeek[4], dayOfWeek[5], dayOfWeek[6], dayOfWeek[7], startingTime, endingTime));
               }
 
               ContextMenuStrip treeMenu = new ContextMenuStrip();

@@ -165,7 +165,7 @@ namespace SW_Tool
         {
             // dayOfWeek must hold at least eight entries, one per weekday column after the time
             // columns.
-            annualTableDataGridView.Rows.Add(eventNumber, eventType, startTime, endTime, pulseDayHourTime, pulseMinSecTime, cycleDayHourTime, cycleMinSecTime, dayOfWeek[0], dayOfWeek[1], dayOfWeek[2], dayOfWeek[3], dayOfWeek[4], dayOfWeek[5], dayOfWeek[6], dayOfWeek[7], repeat);
+            annualTableDataGridView.Rows.Add(NewTableRow(annualTableDataGridView, eventNumber, eventType, startTime, endTime, pulseDayHourTime, pulseMinSecTime, cycleDayHourTime, cycleMinSecTime, dayOfWeek[0], dayOfWeek[1], dayOfWeek[2], dayOfWeek[3], dayOfWeek[4], dayOfWeek[5], dayOfWeek[6], dayOfWeek[7], repeat));
             ContextMenuStrip cms = new ContextMenuStrip();
             cms.Font = new System.Drawing.Font("Arial", 10);
 

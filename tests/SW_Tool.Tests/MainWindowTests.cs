@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SW_Tool.Tests
+{
+    // The main window as the program builds it, driven through its own handlers
+    public class MainWindowTests
+    {
+        private const BindingFlags Members = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        private static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, Members, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(target, args);
+        }
+
+        private static object Get(object target, string field)
+        {
+            return target.GetType().GetField(field, Members).GetValue(target);
+        }
+
+        // The window with a new, empty program for the model, as the New path of its Load handler
+        // leaves it once the timer is chosen.
+        private static Dialog_MainDialog NewProgram(string model)
+        {
+            Dialog_MainDialog window = TestEnvironment.Start();
+            // The Load handler builds the holiday OFF entry before its start dialog.
+            typeof(Dialog_MainDialog).GetField("holidayTS", Members).SetValue(window, new ToolStripMenuItem());
+            Program.usedTimer = new WelnodexTimer(model);
+            Call(window, "CreateManagerForTimer");
+            typeof(Dialog_MainDialog).GetMethod("InitializeComponents", Members).Invoke(window, new object[] { Program.usedTimer, null });
+            Call(window, "ChannelsTabCreatePages", Program.usedTimer.TotalChannels);
+            Call(window, "AddIconToChannelsTab");
+            return window;
+        }
+
+        // A click on the weekly graph cell of the day (0 = Monday) and time
+        private static void ClickWeeklyGraph(Dialog_MainDialog window, int day, int hour, int minute)
+        {
+            Call(window, "weeklyGraphDataGridView_CellContentClick", window, new DataGridViewCellEventArgs(hour * 12 + minute / 5, day));
+        }
+
+        // Answers the next dialog that opens over the main window.
+        private static void Answer(Action<Form> answer)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Program.mainDialog && f.Visible);
+                if (dialog != null)
+                {
+                    timer.Dispose();
+                    answer(dialog);
+                }
+            };
+            timer.Start();
+        }
+
+        private static List<Event> WeeklyEvents(Dialog_MainDialog window)
+        {
+            return ((Event_Manager)Get(window, "eventMng")).weeklyEvents;
+        }
+
+        private static string Describe(Event e)
+        {
+            return string.Join(" ", e.id, e.startingHour, e.startingMinute, string.Concat(e.startingWeekday.Take(7)),
+                e.endingHour, e.endingMinute, string.Concat(e.endingWeekday.Take(7)), e.pulseMinute, e.pulseSecond, string.Join(",", e.channel));
+        }
+
+        // An on/off from Tuesday 06:00 to Thursday 22:00 on channels 1 and 2, and a pulse on Sunday
+        // 12:00 on channel 1 with the settings dialog's 1 second
+        private static void AddWeeklyEvents(Dialog_MainDialog window)
+        {
+            Call(window, "onOffButton_Click", window, EventArgs.Empty);
+            ((CheckBox[])Get(window, "weeklyChannelCheckBox"))[1].Checked = true;
+            ClickWeeklyGraph(window, 1, 6, 0);
+            ClickWeeklyGraph(window, 3, 22, 0);
+            Call(window, "pulseButton_Click", window, EventArgs.Empty);
+            Answer(dialog => ((Button)Get(dialog, "okButton")).PerformClick());
+            ClickWeeklyGraph(window, 6, 12, 0);
+        }
+
+        [Fact]
+        public void GraphClicksCreateWeeklyEvents()
+        {
+            Dialog_MainDialog window = NewProgram("Digital 2");
+            AddWeeklyEvents(window);
+
+            Assert.Equal(new[] { "ON_OFF 6 0 0100000 22 0 0001000 0 0 1,2", "PULSE 12 0 0000001 12 1 0000001 0 1 1" },
+                WeeklyEvents(window).Select(Describe));
+            Assert.False(window.fileSaved);
+        }
+
+        [Theory]
+        [InlineData("Digital 2")]
+        [InlineData("Top 2")]
+        [InlineData("Astro 4 LAN")]
+        public void ASavedProgramLoadsWithItsEvents(string model)
+        {
+            Dialog_MainDialog window = NewProgram(model);
+            AddWeeklyEvents(window);
+            string[] saved = WeeklyEvents(window).Select(Describe).ToArray();
+            string file = Path.Combine(Program.localApplicationPath, "program.swp");
+            typeof(Dialog_MainDialog).GetField("savedFileName", Members).SetValue(window, file);
+
+            Assert.Equal(DialogResult.OK, window.SaveToFile(false, "Save", false));
+            NewProgram(model);
+            Assert.True((bool)Call(window, "LoadFromFile", file, false));
+
+            Assert.Equal(model, Program.usedTimer.name);
+            Assert.Equal(saved, WeeklyEvents(window).Select(Describe));
+            Assert.True(window.fileSaved);
+        }
+
+        [Fact]
+        public void AFileThatIsNoProgramIsRefused()
+        {
+            Dialog_MainDialog window = NewProgram("Top 2");
+            AddWeeklyEvents(window);
+            string[] events = WeeklyEvents(window).Select(Describe).ToArray();
+            string file = Path.Combine(Program.localApplicationPath, "notes.txt");
+            File.WriteAllText(file, "not a program");
+
+            // The refusal is told in a message box.
+            Answer(message => message.Close());
+            Assert.False((bool)Call(window, "LoadFromFile", file, false));
+
+            Assert.Equal("Top 2", Program.usedTimer.name);
+            Assert.Equal(events, WeeklyEvents(window).Select(Describe));
+        }
+    }
+}
