@@ -13,6 +13,7 @@ import sys
 known = {arg.replace(":", "-").upper() for arg in sys.argv[1:]}
 server = socket.socket(socket.AF_INET, socket.SOCK_DGRAM)
 server.bind(("127.0.0.1", 9751))
+print("Lookup server stand-in on 127.0.0.1 UDP port 9751", flush=True)
 while True:
     data, sender = server.recvfrom(512)
     device = data.decode("ascii").strip().split("<", 1)[-1].upper()

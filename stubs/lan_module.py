@@ -2,7 +2,7 @@
 """Stand-in for the LAN module (a device this machine lacks), written from its callers only
 (LanComm, Dialog_Lan_Download, Dialog_Lan_Upload_progress).
 
-Listens on 127.0.0.1 TCP port 9752 (or the port given as first argument). On connect it greets
+Listens on 127.0.0.1 TCP port 9752. On connect it greets
 with "06" (ACK). Requests are ASCII hex lines:
   "78" + address(4) + data(16)  write 8 bytes  -> "87" + address + "00"
   "52" + address(4)             read 8 bytes   -> "C4" + address + "00" + data(16)
@@ -11,7 +11,6 @@ the process; addresses never written read as FF (the end mark of a download).
 Start: python3 stubs/lan_module.py
 """
 import socketserver
-import sys
 
 memory = {}
 
@@ -33,5 +32,6 @@ class Module(socketserver.StreamRequestHandler):
 
 
 socketserver.ThreadingTCPServer.allow_reuse_address = True
-port = int(sys.argv[1]) if len(sys.argv) > 1 else 9752
-socketserver.ThreadingTCPServer(("127.0.0.1", port), Module).serve_forever()
+server = socketserver.ThreadingTCPServer(("127.0.0.1", 9752), Module)
+print("LAN module stand-in on 127.0.0.1 TCP port 9752", flush=True)
+server.serve_forever()

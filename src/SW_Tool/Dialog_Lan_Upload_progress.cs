@@ -321,14 +321,15 @@ namespace SW_Tool
                                 // default unchecked context this wraps it to 65528 and the
                                 // recursive acknowledge below adds 8 back to 0. No block address
                                 // is used up, and the acknowledge moves the state on without
-                                // waiting for the device.
+                                // waiting for the device. That call sends the next state's block,
+                                // so this one returns instead of sending its own block as well.
                                 address -= 8;
                                 sendCommand = false;
                                 jumpToNextState = true;
                                 nextBlockToSend = true;
 
                                 WritePrograms(true);
-                                break;
+                                return;
                             case STATE.PRIORITY_TABLE:
                                 if (string.IsNullOrEmpty(dataToSendIfNack))
                                 {
@@ -343,7 +344,7 @@ namespace SW_Tool
                                 }
                                 else
                                 {
-                                    ArrayCopy(priority_table_value, 0, data, 0, 8);
+                                    ArrayCopy(priority_table_value, 8, data, 0, 8);
                                     jumpToNextState = true;
                                     nextBlockToSend = true;
                                 }
@@ -355,11 +356,11 @@ namespace SW_Tool
                             case STATE.TIMERSETTINGS:
                                 // This uses the same wrap-and-restore as SETTING. The address is
                                 // unchanged and the recursive acknowledge moves straight on to
-                                // PROGRAMS with sendNextData back at 0.
+                                // PROGRAMS with sendNextData back at 0, and sends its first block.
                                 address -= 8;
                                 jumpToNextState = true;
                                 WritePrograms(true);
-                                break;
+                                return;
 
                             case STATE.PROGRAMS:
                                 string program_to_write = string.Empty;
@@ -405,16 +406,18 @@ namespace SW_Tool
                                 break;
 
                             case STATE.END_SESSION:
+                                // As in SETTING, the recursive call has done the sending.
                                 jumpToNextState = true;
                                 WritePrograms(true);
-                                break;
+                                return;
                             case STATE.FINISH:
                                 string[] progressbarBytes = richTextBoxDownloadLog.Text.Split('>');
                                 UpdateProgessBarAndRichTextBox(currentLine, progressbarBytes[0] + ">" + (currentLine * 100 / numOfLines) + "%"
                                          + Environment.NewLine + Program.languageMng.messages_programsTransfered + Environment.NewLine, true);
                                 //Try to connect to the next device in the list.
+                                // BeginConnect sends the next device's first block itself.
                                 BeginConnect();
-                                break;
+                                return;
                         }
 
                         //Send if necessary
