@@ -57,11 +57,26 @@ namespace SW_Tool {
       CheckMemory(dEvent);
     }
 
-    // SCAFFOLD
-    internal override void OnOffEventAdd(PROGRAM_TYPE type, PROGRAM_ID id, int startingHour, int startingMinute, int endingHour, int endingMinute, List<int> selectedChannels, int[] DaysOfWeek, List<DateRange> dtList) { }
+    /// <summary>
+    /// DIGI models have no annual tab: an annual program goes through the weekly overload with its
+    /// weekdays, and its date ranges are dropped.
+    /// </summary>
+    internal override void OnOffEventAdd(PROGRAM_TYPE type, PROGRAM_ID id, int startingHour, int startingMinute, int endingHour, int endingMinute, List<int> selectedChannels, int[] DaysOfWeek, List<DateRange> dtList) {
+      OnOffEventAdd(type, id, DaysOfWeek, startingHour, startingMinute, DaysOfWeek, endingHour, endingMinute, selectedChannels, null);
+    }
+
+    /// <summary>
+    /// Astro programs have no DIGI form: nothing is added.
+    /// </summary>
     internal override void OnOffEventAdd(PROGRAM_ID id, int[] DaysOfWeek, int startingHour, int startingMinute, int endingHour, int endingMinute, int pulseHour, int pulseMinute, int pulseSecond, int pulseHour2, int pulseMinute2, int pulseSecond2, List<int> selectedChannels, int longitudeDegrees, int longitudeMinute, int latitudeDegrees, int latitudeMinute, PAINT_ID sunriseType, TimeSpan sunriseOffset, string sunriseSign, PAINT_ID sunsetType, TimeSpan sunsetOffset, string sunsetSign, TimeSpan timeZone, string timeZoneSign, DateTime dateRangeFrom, DateTime dateRangeTo, int daysInterval, TimeSpan nightRedutionOn, TimeSpan nightRedutionOff, bool applyNightRedutionOff, bool applyNightRedutionOn, System.Globalization.DaylightTime dst, string country, string city, string dstConf) { }
-    internal override void PulseEventAdd(PROGRAM_TYPE type, int startingHour, int startingMinute, int durationDay, int durationHour, int durationMinute, int durationSecond, List<int> selectedChannels, int[] DaysOfWeek, List<DateRange> dtList) { }
-    internal override void CycleEventAdd(PROGRAM_TYPE type, int startingHour, int startingMinute, int endingHour, int endingMinute, int durationDay, int durationHour, int durationMinute, int durationSecond, int periodDay, int periodHour, int periodMinute, int periodSecond, List<int> selectedChannels, int[] DaysOfWeek, List<DateRange> dtList) { }
+
+    internal override void PulseEventAdd(PROGRAM_TYPE type, int startingHour, int startingMinute, int durationDay, int durationHour, int durationMinute, int durationSecond, List<int> selectedChannels, int[] DaysOfWeek, List<DateRange> dtList) {
+      PulseEventAdd(type, DaysOfWeek, startingHour, startingMinute, durationDay, durationHour, durationMinute, durationSecond, selectedChannels, null);
+    }
+
+    internal override void CycleEventAdd(PROGRAM_TYPE type, int startingHour, int startingMinute, int endingHour, int endingMinute, int durationDay, int durationHour, int durationMinute, int durationSecond, int periodDay, int periodHour, int periodMinute, int periodSecond, List<int> selectedChannels, int[] DaysOfWeek, List<DateRange> dtList) {
+      CycleEventAdd(type, DaysOfWeek, startingHour, startingMinute, DaysOfWeek, endingHour, endingMinute, durationDay, durationHour, durationMinute, durationSecond, periodDay, periodHour, periodMinute, periodSecond, selectedChannels, null);
+    }
 
     /// <summary>
     /// Saves timer programs to file. File is formatted as a string.

@@ -3,14 +3,14 @@ using System;
 namespace SW_Tool
 {
     /// <summary>
-    /// Sunrise and sunset estimate from day of year, latitude, longitude and time zone. The angles
-    /// are in radians and the times in hours.
+    /// Sunrise and sunset estimate from day of year, latitude, longitude and time zone. Latitude
+    /// and longitude are in degrees, the angles inside in radians and the times in hours.
     /// </summary>
     public class AstroCalculation
     {
         public SunriseAndSunset GetSunrise(DateTime Day, double Latitude, double Longitude, double TimeZone)
         {                     
-            SunriseAndSunset s;
+            SunriseAndSunset s = new SunriseAndSunset();
 
             // Convert the latitude to radius and extrapolate the Zenit Angle
             double PHI = Math.PI * Latitude / 180;                                                                  // 3.141592654 = PI
@@ -29,16 +29,15 @@ namespace SW_Tool
             double Up = 12 + tu - zw;
             double Down = 12 - tu - zw;
 
-            // The correction of the longitude is minor:
-            // every 15 degrees of longitude equal 1 hour
-            double fudge = Longitude / 15;
-
-            // The final estimation of the suns downtime
-            double InMyTime = (Down - Longitude / 15 + TimeZone);
-            int iHour = (int)InMyTime;
-
-            s.Sunrise = Day;
-            s.Sunset = Day;
+            // Down is the sunrise and Up the sunset in local solar time. Every 15 degrees of
+            // longitude (east positive) equal 1 hour; with the time zone (hours east of UTC) they
+            // give the zone's standard time on Day. A day without sunrise or sunset (tu is NaN)
+            // leaves both fields unset.
+            if (!double.IsNaN(tu))
+            {
+                s.Sunrise = Day.Date.AddHours(Down - Longitude / 15 + TimeZone);
+                s.Sunset = Day.Date.AddHours(Up - Longitude / 15 + TimeZone);
+            }
 
             return s;
         }
