@@ -42,7 +42,7 @@ namespace SW_Tool
         private void IconListAdd(string fileName)
         {
             this.iconImageList.Images.Add(Image.FromFile(fileName));
-            this.iconListView.Items.Add(fileName, this.iconImageList.Images.Count - 1);
+            this.iconListView.Items.Add(fileName, System.IO.Path.GetFileName(fileName), this.iconImageList.Images.Count - 1);
         }
 
         private void loadButton_Click(object sender, EventArgs e)
@@ -63,7 +63,7 @@ namespace SW_Tool
                 MessageBox.Show(Program.languageMng.messages_noIconSelected);
                 return;
             }
-            Program.mainDialog.SetNewIcon((string)this.channelComboBox.SelectedItem, this.iconListView.SelectedItems[0].Text);
+            Program.mainDialog.SetNewIcon((string)this.channelComboBox.SelectedItem, this.iconListView.SelectedItems[0].Name);
             Program.mainDialog.fileSaved = false;
         }
 
@@ -80,7 +80,7 @@ namespace SW_Tool
                 MessageBox.Show(Program.languageMng.messages_noIconSelected);
                 return;
             }
-            AssignedIconToChannel icon = this.icons.Find(x => x.FileName == this.iconListView.SelectedItems[0].Text);
+            AssignedIconToChannel icon = this.icons.Find(x => x.FileName == this.iconListView.SelectedItems[0].Name);
             // SetNewIcon takes the channels out of the icon's list, so a copy is walked.
             foreach (int channel in icon.Channels.ToArray())
             {

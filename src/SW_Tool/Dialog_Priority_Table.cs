@@ -78,7 +78,7 @@ namespace SW_Tool
             this.groupBoxPriorityTable.Controls.Add((System.Windows.Forms.Control)this.priorityDataGridView);
             this.groupBoxPriorityTable.Location = new System.Drawing.Point(12, 12);
             this.groupBoxPriorityTable.Name = "groupBoxPriorityTable";
-            this.groupBoxPriorityTable.Size = new System.Drawing.Size(330, 190);
+            this.groupBoxPriorityTable.Size = new System.Drawing.Size(330, 172);
             this.groupBoxPriorityTable.TabIndex = 0;
             this.groupBoxPriorityTable.TabStop = false;
             this.groupBoxPriorityTable.Text = "Priority table";
@@ -90,7 +90,7 @@ namespace SW_Tool
             this.priorityDataGridView.Location = new System.Drawing.Point(10, 25);
             this.priorityDataGridView.Name = "priorityDataGridView";
             this.priorityDataGridView.RowHeadersVisible = false;
-            this.priorityDataGridView.Size = new System.Drawing.Size(310, 155);
+            this.priorityDataGridView.Size = new System.Drawing.Size(310, 137);
             this.priorityDataGridView.TabIndex = 0;
             this.eventColumn.Name = "eventColumn";
             this.eventColumn.ReadOnly = true;
@@ -99,7 +99,7 @@ namespace SW_Tool
             this.priorityColumn.Name = "priorityColumn";
             this.priorityColumn.ValueType = typeof(int);
             this.priorityColumn.Width = 80;
-            this.buttonOkPriority.Location = new System.Drawing.Point(132, 212);
+            this.buttonOkPriority.Location = new System.Drawing.Point(132, 194);
             this.buttonOkPriority.Name = "buttonOkPriority";
             this.buttonOkPriority.Size = new System.Drawing.Size(100, 30);
             this.buttonOkPriority.TabIndex = 1;
@@ -107,7 +107,7 @@ namespace SW_Tool
             this.buttonOkPriority.UseVisualStyleBackColor = true;
             this.buttonOkPriority.Click += new System.EventHandler(this.buttonOkPriority_Click);
             this.buttonCancelPriority.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.buttonCancelPriority.Location = new System.Drawing.Point(242, 212);
+            this.buttonCancelPriority.Location = new System.Drawing.Point(242, 194);
             this.buttonCancelPriority.Name = "buttonCancelPriority";
             this.buttonCancelPriority.Size = new System.Drawing.Size(100, 30);
             this.buttonCancelPriority.TabIndex = 2;
@@ -115,7 +115,7 @@ namespace SW_Tool
             this.buttonCancelPriority.UseVisualStyleBackColor = true;
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.CancelButton = this.buttonCancelPriority;
-            this.ClientSize = new System.Drawing.Size(354, 254);
+            this.ClientSize = new System.Drawing.Size(354, 236);
             this.Controls.Add((System.Windows.Forms.Control)this.groupBoxPriorityTable);
             this.Controls.Add((System.Windows.Forms.Control)this.buttonOkPriority);
             this.Controls.Add((System.Windows.Forms.Control)this.buttonCancelPriority);
