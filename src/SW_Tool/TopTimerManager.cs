@@ -506,9 +506,9 @@ namespace SW_Tool
                     loc.LatitudeMinutes = Math.Abs(aevent.latitudeMinute);
                     loc.LongitudeDegrees = Math.Abs(aevent.longitudeDegrees);
                     loc.LongitudeMinutes = Math.Abs(aevent.longitudeMinute);
-                    // Only the whole hours of the time zone reach the calculation; any minutes
-                    // part is dropped.
-                    loc.TimeZone = aevent.timeZone.Hours;
+                    // Only the whole hours of the time zone reach the calculation, with the
+                    // zone's sign; any minutes part is dropped.
+                    loc.TimeZone = ("-" == aevent.timeZoneSign ? -1 : 1) * aevent.timeZone.Hours;
                     // The sign of the degrees picks the hemisphere and the minutes are taken as
                     // absolute values. Zero degrees counts as south or west.
                     loc.LatitudeType = aevent.latitudeDegrees > 0 ? LatitudeTypeEnum.North : LatitudeTypeEnum.South;
