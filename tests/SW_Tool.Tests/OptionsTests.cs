@@ -141,7 +141,14 @@ namespace SW_Tool.Tests
                 Thread.Sleep(500);
                 pdf = !Directory.Exists(folder) ? null : new DirectoryInfo(folder).GetFiles("*.pdf").Where(f => f.LastWriteTime > start && f.Length > 0).OrderBy(f => f.LastWriteTime).FirstOrDefault();
             }
-            return Regex.Matches(File.ReadAllText(pdf.FullName), @"/Type\s*/Page[^s]").Count;
+            // The stand-in writes the file while it converts the job; it is whole at its end mark.
+            string text = File.ReadAllText(pdf.FullName);
+            for (int i = 0; i < 20 && !text.TrimEnd().EndsWith("%%EOF"); i++)
+            {
+                Thread.Sleep(500);
+                text = File.ReadAllText(pdf.FullName);
+            }
+            return Regex.Matches(text, @"/Type\s*/Page[^s]").Count;
         }
 
         [Fact]
