@@ -14,9 +14,24 @@ using System.Drawing;
 
 namespace SW_Tool
 {
+    /// <summary>
+    /// Commands inside the frames. A frame is [length][command][pool][address high][address low]
+    /// [data][checksum], the length counting the whole frame. The key answers a request with the
+    /// same frame, the command plus Answer, carrying the block read (none for a write).
+    /// </summary>
+    internal enum TaxxiCmd : byte
+    {
+        WritePool = 0x01,   // data: one block of the pool
+        ReadPool = 0x02,    // no data
+        Answer = 0x80
+    }
+
     // Class for all serial communication with Taxxi controller
     public class TaxxiComm
     {
+        // bytes of pool data in one frame
+        internal const int BLOCK = 8;
+
         // delegate for event OnDataReceived
         public delegate void delegateRead(string array);
         public event delegateRead onDataReceived;
@@ -127,6 +142,40 @@ namespace SW_Tool
             }
 
             return result;
+        }
+
+        internal Byte[] Frame(TaxxiCmd cmd, int pool, int address, Byte[] data)
+        {
+            Byte[] frame = new Byte[6 + data.Length];
+
+            frame[0] = (Byte)frame.Length;
+            frame[1] = (Byte)cmd;
+            frame[2] = (Byte)pool;
+            frame[3] = (Byte)(address >> 8);
+            frame[4] = (Byte)address;
+            data.CopyTo(frame, 5);
+            frame[frame.Length - 1] = GetChecksum(frame);
+
+            return frame;
+        }
+
+        /// <summary>
+        /// The data of the key's answer to request, from a message as onDataReceived hands it
+        /// (hex digits); null when the message is not that answer or its checksum is wrong.
+        /// </summary>
+        internal Byte[] AnswerData(String received, Byte[] request)
+        {
+            Byte[] frame = new Byte[received.Length / 2];
+
+            for (int i = 0; i < frame.Length; i++)
+                frame[i] = Byte.Parse(received.Substring(2 * i, 2), NumberStyles.HexNumber);
+
+            if ((6 > frame.Length) || (frame[0] != frame.Length) || (GetChecksum(frame) != frame[frame.Length - 1]) ||
+                (frame[1] != (request[1] | (Byte)TaxxiCmd.Answer)) || (frame[2] != request[2]) ||
+                (frame[3] != request[3]) || (frame[4] != request[4]))
+                return null;
+
+            return frame.Skip(5).Take(frame.Length - 6).ToArray();
         }
 
         // clean the serial port read and write buffers
