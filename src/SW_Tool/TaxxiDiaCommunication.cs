@@ -29,7 +29,8 @@ namespace SW_Tool
     // Class for all serial communication with Taxxi controller
     public class TaxxiComm
     {
-        // bytes of pool data in one frame
+        // bytes of pool data in one frame; PoolSizes count these blocks, as getCalculatedSize
+        // shows: a program takes 3 of them (24 bytes), and 24 are kept for header and settings
         internal const int BLOCK = 8;
 
         // delegate for event OnDataReceived

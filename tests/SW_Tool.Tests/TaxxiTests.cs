@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -21,15 +20,14 @@ namespace SW_Tool.Tests
 
         private static TaxxiComm Comm()
         {
-            if (Program.applicationPath == null)
-                Program.applicationPath = AppDomain.CurrentDomain.BaseDirectory + Path.DirectorySeparatorChar + "conf" + Path.DirectorySeparatorChar;
+            TestEnvironment.Configure();
             return new TaxxiComm();
         }
 
         [Fact]
         public void SendFramesCarryClockAndProgramInBlocks()
         {
-            List<Byte[]> frames = Dialog_SendToTaxxi.BuildFrames(Comm(), program, 1, Dialog_SendToTaxxi.PROGRAMS, new DateTime(2024, 3, 5, 6, 7, 8));
+            List<Byte[]> frames = Dialog_SendToTaxxi.BuildFrames(Comm(), program, 1, 1, Dialog_SendToTaxxi.PROGRAMS, new DateTime(2024, 3, 5, 6, 7, 8));
 
             // transfer block, header, 2 priority blocks, 3 event blocks
             Assert.Equal(7, frames.Count);
@@ -47,12 +45,10 @@ namespace SW_Tool.Tests
         [Fact]
         public void ProgramLargerThanThePoolIsRefused()
         {
-            // 8 + 8 + 2 * 8 + 84 * 24 = 2048 bytes fill pool 1; one more event does not fit
-            String[] large = program.Concat(Enumerable.Repeat(program[3], 83)).ToArray();
-            Assert.NotNull(Dialog_SendToTaxxi.BuildFrames(Comm(), large, 0, Dialog_SendToTaxxi.PROGRAMS, DateTime.Now));
-            large = large.Concat(new[] { program[3] }).ToArray();
-            Assert.Null(Dialog_SendToTaxxi.BuildFrames(Comm(), large, 0, Dialog_SendToTaxxi.PROGRAMS, DateTime.Now));
-            Assert.NotNull(Dialog_SendToTaxxi.BuildFrames(Comm(), large, 2, Dialog_SendToTaxxi.PROGRAMS, DateTime.Now));
+            // pool 1 has 2048 blocks: (2048 - 24) / 3 = 674 programs; the clock alone always fits
+            Assert.NotNull(Dialog_SendToTaxxi.BuildFrames(Comm(), program, 0, 674, Dialog_SendToTaxxi.PROGRAMS, DateTime.Now));
+            Assert.Null(Dialog_SendToTaxxi.BuildFrames(Comm(), program, 0, 675, Dialog_SendToTaxxi.PROGRAMS, DateTime.Now));
+            Assert.Single(Dialog_SendToTaxxi.BuildFrames(Comm(), program, 0, 675, Dialog_SendToTaxxi.SUMMER_TIME, DateTime.Now));
         }
 
         [Fact]
@@ -60,7 +56,7 @@ namespace SW_Tool.Tests
         {
             TaxxiComm comm = Comm();
             // the key's memory after the send, erased (FF) behind it
-            List<Byte[]> memory = Dialog_SendToTaxxi.BuildFrames(comm, program, 2, Dialog_SendToTaxxi.PROGRAMS, DateTime.Now)
+            List<Byte[]> memory = Dialog_SendToTaxxi.BuildFrames(comm, program, 2, 1, Dialog_SendToTaxxi.PROGRAMS, DateTime.Now)
                                   .Select(f => f.Skip(5).Take(8).ToArray()).ToList();
             memory.Add(Enumerable.Repeat((Byte)0xFF, 8).ToArray());
 
@@ -94,9 +90,8 @@ namespace SW_Tool.Tests
             answer = comm.Frame(TaxxiCmd.ReadPool | TaxxiCmd.Answer, 0, 16, new Byte[8]);
             Assert.Null(comm.AnswerData(String.Concat(answer.Select(b => b.ToString("X2"))), request));
 
-            // sent without programs: only the transfer block
-            List<Byte[]> frames = Dialog_SendToTaxxi.BuildFrames(comm, program, 0, Dialog_SendToTaxxi.SUMMER_TIME, DateTime.Now);
-            Assert.Single(frames);
+            // sent without programs: the transfer block says so
+            List<Byte[]> frames = Dialog_SendToTaxxi.BuildFrames(comm, program, 0, 1, Dialog_SendToTaxxi.SUMMER_TIME, DateTime.Now);
             Assert.Null(Dialog_LoadFromTaxxi.FileText(new List<Byte[]> { frames[0].Skip(5).Take(8).ToArray(), new Byte[8] }));
         }
     }
