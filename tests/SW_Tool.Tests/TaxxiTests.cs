@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using Xunit;
 
 namespace SW_Tool.Tests
@@ -17,6 +19,13 @@ namespace SW_Tool.Tests
             "10, 10, 10, 10, 10, 10, 10, 10",
             "00,  00,00,01,  FE,08,00,  FE,07,00,  00,00,00,00,  00,00,00,00,  00,  00,00,00,00,00"
         };
+
+        private static readonly FieldInfo Field = typeof(Dialog_MainDialog).GetField("eventMng", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        private static object Call(object target, String method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+        }
 
         private static TaxxiComm Comm()
         {
@@ -45,19 +54,30 @@ namespace SW_Tool.Tests
         [Fact]
         public void ProgramLargerThanThePoolIsRefused()
         {
-            // pool 1 has 2048 blocks: (2048 - 24) / 3 = 674 programs; the clock alone always fits
+            // the first pool has 2048 blocks: (2048 - 24) / 3 = 674 programs; the clock alone always fits
             Assert.NotNull(Dialog_SendToTaxxi.BuildFrames(Comm(), program, 0, 674, Dialog_SendToTaxxi.PROGRAMS, DateTime.Now));
             Assert.Null(Dialog_SendToTaxxi.BuildFrames(Comm(), program, 0, 675, Dialog_SendToTaxxi.PROGRAMS, DateTime.Now));
             Assert.Single(Dialog_SendToTaxxi.BuildFrames(Comm(), program, 0, 675, Dialog_SendToTaxxi.SUMMER_TIME, DateTime.Now));
         }
 
         [Fact]
-        public void ReadBackPoolBecomesTheFileTheManagersLoad()
+        public void ReadBackPoolIsLoadedByTheMainWindow()
         {
+            // a program as toTaxxiToolStripMenuItem_Click saves it for the send dialog
+            Dialog_MainDialog window = TestEnvironment.Start();
+            // built by the window's Load handler, which the test environment does not raise
+            typeof(Dialog_MainDialog).GetField("holidayTS", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window, new System.Windows.Forms.ToolStripMenuItem());
+            Program.usedTimer = new WelnodexTimer("Top 2 Astro");
+            Call(window, "CreateManagerForTimer");
+            Event_Manager eventMng = (Event_Manager)Field.GetValue(window);
+            eventMng.OnOffEventAdd(PROGRAM_TYPE.WEEKLY, PROGRAM_ID.ON_OFF, new[] { 0, 1, 0, 0, 0, 0, 0, 0 }, 6, 0,
+                                   new[] { 0, 0, 0, 1, 0, 0, 0, 0 }, 22, 0, new List<int> { 1, 2 }, null);
+            String saved = eventMng.SaveToFile();
+
             TaxxiComm comm = Comm();
             // the key's memory after the send, erased (FF) behind it
-            List<Byte[]> memory = Dialog_SendToTaxxi.BuildFrames(comm, program, 2, 1, Dialog_SendToTaxxi.PROGRAMS, DateTime.Now)
-                                  .Select(f => f.Skip(5).Take(8).ToArray()).ToList();
+            List<Byte[]> memory = Dialog_SendToTaxxi.BuildFrames(comm, saved.Split(new[] { Environment.NewLine }, StringSplitOptions.None), 2,
+                                  eventMng.memorySize, Dialog_SendToTaxxi.PROGRAMS, DateTime.Now).Select(f => f.Skip(5).Take(8).ToArray()).ToList();
             memory.Add(Enumerable.Repeat((Byte)0xFF, 8).ToArray());
 
             List<Byte[]> blocks = new List<Byte[]>();
@@ -70,13 +90,11 @@ namespace SW_Tool.Tests
                     break;
                 blocks.Add(data);
             }
+            String fileName = Program.localApplicationPath + "receivedFromTAXXI.tmp";
+            File.WriteAllText(fileName, Dialog_LoadFromTaxxi.FileText(blocks));
 
-            String[] lines = Dialog_LoadFromTaxxi.FileText(blocks).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-            Assert.Equal(6, lines.Length);
-            Assert.Equal("0008:00,02,05,01,FF,FF,FF,FF,FF", lines[0]);
-            // the managers read 8 bytes behind the 8-character prefix of each line
-            Assert.Equal(program[1].Replace(" ", ""), lines[1].Substring(8, 23));
-            Assert.Equal(program[3].Replace(" ", ""), String.Join(",", lines.Skip(3).Select(l => l.Substring(8, 23))));
+            Assert.True((bool)Call(window, "LoadFromFile", fileName, true));
+            Assert.Equal(saved, ((Event_Manager)Field.GetValue(window)).SaveToFile());
         }
 
         [Fact]
