@@ -22,8 +22,6 @@ namespace SW_Tool.Tests
             using (new StandIn("stubs/lan_lookup.py " + device.serialNumber + "=" + device.macAdress))
             {
                 // A program of the module's timer model (the download names it "08,00,02") with one weekly event
-                if (!Program.configMng.availableTimers.Exists(t => t.timerID2 == "08,00,02"))
-                    Program.configMng.availableTimers.Add(new WelnodexTimer("LAN module;TOP_TIMER;08,00,02;1024;2;timer_top.png;True;True;False;False;True;True;True".Split(';')));
                 Program.usedTimer = Program.configMng.availableTimers.Find(t => t.timerID2 == "08,00,02");
                 typeof(Dialog_MainDialog).GetMethod("CreateManagerForTimer", Private).Invoke(main, null);
                 // The Load handler builds the holiday OFF entry before its start dialog.
