@@ -837,6 +837,7 @@ namespace SW_Tool
             this.dataGridViewWeeklyHeader.AllowUserToDeleteRows = false;
             this.dataGridViewWeeklyHeader.AllowUserToResizeColumns = false;
             this.dataGridViewWeeklyHeader.AllowUserToResizeRows = false;
+            this.dataGridViewWeeklyHeader.BackgroundColor = System.Drawing.SystemColors.Control;
             this.dataGridViewWeeklyHeader.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             this.dataGridViewWeeklyHeader.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dataGridViewWeeklyHeader.Location = new System.Drawing.Point(0, 0);
@@ -1174,6 +1175,7 @@ namespace SW_Tool
             this.dataGridViewAnnualHeader.AllowUserToDeleteRows = false;
             this.dataGridViewAnnualHeader.AllowUserToResizeColumns = false;
             this.dataGridViewAnnualHeader.AllowUserToResizeRows = false;
+            this.dataGridViewAnnualHeader.BackgroundColor = System.Drawing.SystemColors.Control;
             this.dataGridViewAnnualHeader.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             this.dataGridViewAnnualHeader.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dataGridViewAnnualHeader.Location = new System.Drawing.Point(0, 0);
@@ -2596,6 +2598,7 @@ namespace SW_Tool
             this.dataGridViewAstroHeader.AllowUserToDeleteRows = false;
             this.dataGridViewAstroHeader.AllowUserToResizeColumns = false;
             this.dataGridViewAstroHeader.AllowUserToResizeRows = false;
+            this.dataGridViewAstroHeader.BackgroundColor = System.Drawing.SystemColors.Control;
             this.dataGridViewAstroHeader.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             this.dataGridViewAstroHeader.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dataGridViewAstroHeader.Location = new System.Drawing.Point(0, 0);
@@ -2895,6 +2898,7 @@ namespace SW_Tool
             this.dataGridViewHolidayHeaderTable.AllowUserToDeleteRows = false;
             this.dataGridViewHolidayHeaderTable.AllowUserToResizeColumns = false;
             this.dataGridViewHolidayHeaderTable.AllowUserToResizeRows = false;
+            this.dataGridViewHolidayHeaderTable.BackgroundColor = System.Drawing.SystemColors.Control;
             this.dataGridViewHolidayHeaderTable.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             this.dataGridViewHolidayHeaderTable.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dataGridViewHolidayHeaderTable.Location = new System.Drawing.Point(0, 0);
