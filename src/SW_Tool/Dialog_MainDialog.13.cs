@@ -43,9 +43,17 @@ namespace SW_Tool
 
           // A table row filled before it joins the grid. Rows.Add(values) raises CellValueChanged
           // for each value under Mono (not under .NET), and the tables' handlers take that for a
-          // user edit of the current row.
+          // user edit of the current row. The 0/1 flags of the check box columns go in as bools,
+          // because Mono draws a check box cell checked only for a bool value.
           private static DataGridViewRow NewTableRow(DataGridView dataGridView, params object[] values)
           {
+              for (int i = 0; i < values.Length; i++)
+              {
+                  if (dataGridView.Columns[i] is DataGridViewCheckBoxColumn && values[i] is int)
+                  {
+                      values[i] = 1 == (int)values[i];
+                  }
+              }
               DataGridViewRow row = (DataGridViewRow)dataGridView.RowTemplate.Clone();
               row.CreateCells(dataGridView, values);
               return row;

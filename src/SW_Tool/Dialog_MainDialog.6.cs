@@ -570,8 +570,8 @@ namespace SW_Tool
                 DataGridViewRow dataGridViewRow = dataGridViewHolidayTable.Rows[e.RowIndex];
                 for (int i = 0; i < 8; i++)// show what is table row is selecting in graph 
                 {
-                    // A weekday cell holds an int when the row is built from loaded events, and a
-                    // bool after the user edits it. Both forms are read here.
+                    // A weekday cell holds a bool (NewTableRow turns the event's 0/1 flags into
+                    // bools); an int is read as well.
                     int weekday = (dataGridViewRow.Cells[(int)HolidayTableColumns.mo + i].Value is int) ? (int)dataGridViewRow.Cells[(int)HolidayTableColumns.mo + i].Value : (((bool)dataGridViewRow.Cells[(int)HolidayTableColumns.mo + i].Value) ? 1 : 0);
                     if (1 == weekday)
                     {

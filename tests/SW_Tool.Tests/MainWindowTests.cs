@@ -50,7 +50,7 @@ namespace SW_Tool.Tests
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Program.mainDialog && f.Visible);
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
                 if (dialog != null)
                 {
                     timer.Dispose();
@@ -104,7 +104,7 @@ namespace SW_Tool.Tests
             Dialog_MainDialog window = NewProgram(model);
             AddWeeklyEvents(window);
             string[] saved = WeeklyEvents(window).Select(Describe).ToArray();
-            string file = Path.Combine(Program.localApplicationPath, "program.swp");
+            string file = Path.GetTempFileName();
             typeof(Dialog_MainDialog).GetField("savedFileName", Members).SetValue(window, file);
 
             Assert.Equal(DialogResult.OK, window.SaveToFile(false, "Save", false));
@@ -114,6 +114,7 @@ namespace SW_Tool.Tests
             Assert.Equal(model, Program.usedTimer.name);
             Assert.Equal(saved, WeeklyEvents(window).Select(Describe));
             Assert.True(window.fileSaved);
+            File.Delete(file);
         }
 
         [Fact]
@@ -122,7 +123,7 @@ namespace SW_Tool.Tests
             Dialog_MainDialog window = NewProgram("Top 2");
             AddWeeklyEvents(window);
             string[] events = WeeklyEvents(window).Select(Describe).ToArray();
-            string file = Path.Combine(Program.localApplicationPath, "notes.txt");
+            string file = Path.GetTempFileName();
             File.WriteAllText(file, "not a program");
 
             // The refusal is told in a message box.
@@ -131,6 +132,7 @@ namespace SW_Tool.Tests
 
             Assert.Equal("Top 2", Program.usedTimer.name);
             Assert.Equal(events, WeeklyEvents(window).Select(Describe));
+            File.Delete(file);
         }
     }
 }
