@@ -14,7 +14,11 @@ public class DateTimePickerCell : DataGridViewTextBoxCell
     }
     public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
     {
-        base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+        // Mono's DataGridViewTextBoxCell puts its own text box in as the grid's editing control,
+        // which would replace the picker; Mono's grid has placed the picker already, so the base
+        // is called on .NET only.
+        if (Type.GetType("Mono.Runtime") == null)
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
         // EditType names DateTimePickerEditingControl, so the grid's editing control is expected
         // to be that type here.
         DateTimePickerEditingControl ctl = this.DataGridView.EditingControl as DateTimePickerEditingControl;
