@@ -93,7 +93,7 @@ namespace SW_Tool
             this.listViewHolidays.Items.Clear();
             foreach (DateRange holiday in holidays)
             {
-                ListViewItem item = new ListViewItem(new string[] { holiday.holidayName, holiday.from.ToString("dddd, dd.MM.yyyy"), holiday.from.ToString("dd.MM") });
+                ListViewItem item = new ListViewItem(new string[] { holiday.holidayName, holiday.from.ToString("dd.MM.yyyy"), holiday.from.ToString("dd.MM") });
                 item.Tag = holiday;
                 item.Checked = this.preselected.Exists(d => d.country == country && d.holidayName == holiday.holidayName);
                 this.listViewHolidays.Items.Add(item);
