@@ -1472,7 +1472,7 @@ namespace SW_Tool
             // 
             this.checkBoxDaily.Checked = true;
             this.checkBoxDaily.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.checkBoxDaily.Location = new System.Drawing.Point(313, 120);
+            this.checkBoxDaily.Location = new System.Drawing.Point(298, 120);
             this.checkBoxDaily.Name = "checkBoxDaily";
             this.checkBoxDaily.Size = new System.Drawing.Size(15, 14);
             this.checkBoxDaily.TabIndex = 23;
@@ -1483,7 +1483,7 @@ namespace SW_Tool
             // 
             this.checkBoxSunday.Checked = true;
             this.checkBoxSunday.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.checkBoxSunday.Location = new System.Drawing.Point(271, 120);
+            this.checkBoxSunday.Location = new System.Drawing.Point(258, 120);
             this.checkBoxSunday.Name = "checkBoxSunday";
             this.checkBoxSunday.Size = new System.Drawing.Size(15, 14);
             this.checkBoxSunday.TabIndex = 22;
@@ -1494,7 +1494,7 @@ namespace SW_Tool
             // 
             this.checkBoxSaturday.Checked = true;
             this.checkBoxSaturday.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.checkBoxSaturday.Location = new System.Drawing.Point(229, 120);
+            this.checkBoxSaturday.Location = new System.Drawing.Point(218, 120);
             this.checkBoxSaturday.Name = "checkBoxSaturday";
             this.checkBoxSaturday.Size = new System.Drawing.Size(15, 14);
             this.checkBoxSaturday.TabIndex = 21;
@@ -1505,7 +1505,7 @@ namespace SW_Tool
             // 
             this.checkBoxFriday.Checked = true;
             this.checkBoxFriday.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.checkBoxFriday.Location = new System.Drawing.Point(187, 120);
+            this.checkBoxFriday.Location = new System.Drawing.Point(178, 120);
             this.checkBoxFriday.Name = "checkBoxFriday";
             this.checkBoxFriday.Size = new System.Drawing.Size(15, 14);
             this.checkBoxFriday.TabIndex = 20;
@@ -1516,7 +1516,7 @@ namespace SW_Tool
             // 
             this.checkBoxThursday.Checked = true;
             this.checkBoxThursday.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.checkBoxThursday.Location = new System.Drawing.Point(145, 120);
+            this.checkBoxThursday.Location = new System.Drawing.Point(138, 120);
             this.checkBoxThursday.Name = "checkBoxThursday";
             this.checkBoxThursday.Size = new System.Drawing.Size(15, 14);
             this.checkBoxThursday.TabIndex = 19;
@@ -1527,7 +1527,7 @@ namespace SW_Tool
             // 
             this.checkBoxWednesday.Checked = true;
             this.checkBoxWednesday.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.checkBoxWednesday.Location = new System.Drawing.Point(103, 120);
+            this.checkBoxWednesday.Location = new System.Drawing.Point(98, 120);
             this.checkBoxWednesday.Name = "checkBoxWednesday";
             this.checkBoxWednesday.Size = new System.Drawing.Size(15, 14);
             this.checkBoxWednesday.TabIndex = 18;
@@ -1538,7 +1538,7 @@ namespace SW_Tool
             // 
             this.checkBoxTuesday.Checked = true;
             this.checkBoxTuesday.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.checkBoxTuesday.Location = new System.Drawing.Point(61, 120);
+            this.checkBoxTuesday.Location = new System.Drawing.Point(58, 120);
             this.checkBoxTuesday.Name = "checkBoxTuesday";
             this.checkBoxTuesday.Size = new System.Drawing.Size(15, 14);
             this.checkBoxTuesday.TabIndex = 17;
@@ -1549,7 +1549,7 @@ namespace SW_Tool
             // 
             this.checkBoxMonday.Checked = true;
             this.checkBoxMonday.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.checkBoxMonday.Location = new System.Drawing.Point(19, 120);
+            this.checkBoxMonday.Location = new System.Drawing.Point(18, 120);
             this.checkBoxMonday.Name = "checkBoxMonday";
             this.checkBoxMonday.Size = new System.Drawing.Size(15, 14);
             this.checkBoxMonday.TabIndex = 16;
@@ -1558,63 +1558,63 @@ namespace SW_Tool
             // 
             // labelDaily
             // 
-            this.labelDaily.Location = new System.Drawing.Point(300, 104);
+            this.labelDaily.Location = new System.Drawing.Point(286, 104);
             this.labelDaily.Name = "labelDaily";
-            this.labelDaily.Size = new System.Drawing.Size(56, 15);
+            this.labelDaily.Size = new System.Drawing.Size(50, 15);
             this.labelDaily.TabIndex = 15;
             this.labelDaily.Tag = "7";
             this.labelDaily.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             // 
             // labelSunday
             // 
-            this.labelSunday.Location = new System.Drawing.Point(258, 104);
+            this.labelSunday.Location = new System.Drawing.Point(246, 104);
             this.labelSunday.Name = "labelSunday";
-            this.labelSunday.Size = new System.Drawing.Size(40, 15);
+            this.labelSunday.Size = new System.Drawing.Size(38, 15);
             this.labelSunday.TabIndex = 14;
             this.labelSunday.Tag = "6";
             this.labelSunday.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             // 
             // labelSaturday
             // 
-            this.labelSaturday.Location = new System.Drawing.Point(216, 104);
+            this.labelSaturday.Location = new System.Drawing.Point(206, 104);
             this.labelSaturday.Name = "labelSaturday";
-            this.labelSaturday.Size = new System.Drawing.Size(40, 15);
+            this.labelSaturday.Size = new System.Drawing.Size(38, 15);
             this.labelSaturday.TabIndex = 13;
             this.labelSaturday.Tag = "5";
             this.labelSaturday.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             // 
             // labelFriday
             // 
-            this.labelFriday.Location = new System.Drawing.Point(174, 104);
+            this.labelFriday.Location = new System.Drawing.Point(166, 104);
             this.labelFriday.Name = "labelFriday";
-            this.labelFriday.Size = new System.Drawing.Size(40, 15);
+            this.labelFriday.Size = new System.Drawing.Size(38, 15);
             this.labelFriday.TabIndex = 12;
             this.labelFriday.Tag = "4";
             this.labelFriday.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             // 
             // labelThursday
             // 
-            this.labelThursday.Location = new System.Drawing.Point(132, 104);
+            this.labelThursday.Location = new System.Drawing.Point(126, 104);
             this.labelThursday.Name = "labelThursday";
-            this.labelThursday.Size = new System.Drawing.Size(40, 15);
+            this.labelThursday.Size = new System.Drawing.Size(38, 15);
             this.labelThursday.TabIndex = 11;
             this.labelThursday.Tag = "3";
             this.labelThursday.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             // 
             // labelWednesday
             // 
-            this.labelWednesday.Location = new System.Drawing.Point(90, 104);
+            this.labelWednesday.Location = new System.Drawing.Point(86, 104);
             this.labelWednesday.Name = "labelWednesday";
-            this.labelWednesday.Size = new System.Drawing.Size(40, 15);
+            this.labelWednesday.Size = new System.Drawing.Size(38, 15);
             this.labelWednesday.TabIndex = 10;
             this.labelWednesday.Tag = "2";
             this.labelWednesday.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             // 
             // labelTuesday
             // 
-            this.labelTuesday.Location = new System.Drawing.Point(48, 104);
+            this.labelTuesday.Location = new System.Drawing.Point(46, 104);
             this.labelTuesday.Name = "labelTuesday";
-            this.labelTuesday.Size = new System.Drawing.Size(40, 15);
+            this.labelTuesday.Size = new System.Drawing.Size(38, 15);
             this.labelTuesday.TabIndex = 9;
             this.labelTuesday.Tag = "1";
             this.labelTuesday.TextAlign = System.Drawing.ContentAlignment.TopCenter;
@@ -1623,7 +1623,7 @@ namespace SW_Tool
             // 
             this.labelMonday.Location = new System.Drawing.Point(6, 104);
             this.labelMonday.Name = "labelMonday";
-            this.labelMonday.Size = new System.Drawing.Size(40, 15);
+            this.labelMonday.Size = new System.Drawing.Size(38, 15);
             this.labelMonday.TabIndex = 8;
             this.labelMonday.Tag = "0";
             this.labelMonday.TextAlign = System.Drawing.ContentAlignment.TopCenter;
@@ -1697,7 +1697,7 @@ namespace SW_Tool
             // 
             this.labelDateRangeExplantion.Location = new System.Drawing.Point(6, 16);
             this.labelDateRangeExplantion.Name = "labelDateRangeExplantion";
-            this.labelDateRangeExplantion.Size = new System.Drawing.Size(340, 28);
+            this.labelDateRangeExplantion.Size = new System.Drawing.Size(330, 28);
             this.labelDateRangeExplantion.TabIndex = 0;
             // 
             // groupBoxOffset
@@ -1783,7 +1783,7 @@ namespace SW_Tool
             this.domainUpDownSunsetMinute.Items.Add("02");
             this.domainUpDownSunsetMinute.Items.Add("01");
             this.domainUpDownSunsetMinute.Items.Add("00");
-            this.domainUpDownSunsetMinute.Location = new System.Drawing.Point(205, 64);
+            this.domainUpDownSunsetMinute.Location = new System.Drawing.Point(235, 64);
             this.domainUpDownSunsetMinute.Name = "domainUpDownSunsetMinute";
             this.domainUpDownSunsetMinute.ReadOnly = true;
             this.domainUpDownSunsetMinute.Size = new System.Drawing.Size(45, 20);
@@ -1791,7 +1791,7 @@ namespace SW_Tool
             // 
             // domainUpDownSunsetHour
             // 
-            this.domainUpDownSunsetHour.Location = new System.Drawing.Point(150, 64);
+            this.domainUpDownSunsetHour.Location = new System.Drawing.Point(180, 64);
             this.domainUpDownSunsetHour.Name = "domainUpDownSunsetHour";
             this.domainUpDownSunsetHour.ReadOnly = true;
             this.domainUpDownSunsetHour.Size = new System.Drawing.Size(45, 20);
@@ -1799,7 +1799,7 @@ namespace SW_Tool
             // 
             // buttonOffsetSunset
             // 
-            this.buttonOffsetSunset.Location = new System.Drawing.Point(112, 63);
+            this.buttonOffsetSunset.Location = new System.Drawing.Point(142, 63);
             this.buttonOffsetSunset.Name = "buttonOffsetSunset";
             this.buttonOffsetSunset.Size = new System.Drawing.Size(32, 22);
             this.buttonOffsetSunset.TabIndex = 9;
@@ -1809,7 +1809,7 @@ namespace SW_Tool
             // textBoxOffsetSunset
             // 
             this.textBoxOffsetSunset.ReadOnly = true;
-            this.textBoxOffsetSunset.Location = new System.Drawing.Point(90, 64);
+            this.textBoxOffsetSunset.Location = new System.Drawing.Point(120, 64);
             this.textBoxOffsetSunset.Name = "textBoxOffsetSunset";
             this.textBoxOffsetSunset.Size = new System.Drawing.Size(20, 20);
             this.textBoxOffsetSunset.TabIndex = 8;
@@ -1820,7 +1820,7 @@ namespace SW_Tool
             this.Sunsetlabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.Sunsetlabel.Location = new System.Drawing.Point(6, 64);
             this.Sunsetlabel.Name = "Sunsetlabel";
-            this.Sunsetlabel.Size = new System.Drawing.Size(80, 20);
+            this.Sunsetlabel.Size = new System.Drawing.Size(110, 20);
             this.Sunsetlabel.TabIndex = 7;
             // 
             // domainUpDownSunriseMinute
@@ -1885,7 +1885,7 @@ namespace SW_Tool
             this.domainUpDownSunriseMinute.Items.Add("02");
             this.domainUpDownSunriseMinute.Items.Add("01");
             this.domainUpDownSunriseMinute.Items.Add("00");
-            this.domainUpDownSunriseMinute.Location = new System.Drawing.Point(205, 36);
+            this.domainUpDownSunriseMinute.Location = new System.Drawing.Point(235, 36);
             this.domainUpDownSunriseMinute.Name = "domainUpDownSunriseMinute";
             this.domainUpDownSunriseMinute.ReadOnly = true;
             this.domainUpDownSunriseMinute.Size = new System.Drawing.Size(45, 20);
@@ -1894,7 +1894,7 @@ namespace SW_Tool
             // 
             // domainUpDownSunriseHour
             // 
-            this.domainUpDownSunriseHour.Location = new System.Drawing.Point(150, 36);
+            this.domainUpDownSunriseHour.Location = new System.Drawing.Point(180, 36);
             this.domainUpDownSunriseHour.Name = "domainUpDownSunriseHour";
             this.domainUpDownSunriseHour.ReadOnly = true;
             this.domainUpDownSunriseHour.Size = new System.Drawing.Size(45, 20);
@@ -1903,7 +1903,7 @@ namespace SW_Tool
             // 
             // buttonOffsetSunrise
             // 
-            this.buttonOffsetSunrise.Location = new System.Drawing.Point(112, 35);
+            this.buttonOffsetSunrise.Location = new System.Drawing.Point(142, 35);
             this.buttonOffsetSunrise.Name = "buttonOffsetSunrise";
             this.buttonOffsetSunrise.Size = new System.Drawing.Size(32, 22);
             this.buttonOffsetSunrise.TabIndex = 4;
@@ -1913,7 +1913,7 @@ namespace SW_Tool
             // textBoxOffsetSunrise
             // 
             this.textBoxOffsetSunrise.ReadOnly = true;
-            this.textBoxOffsetSunrise.Location = new System.Drawing.Point(90, 36);
+            this.textBoxOffsetSunrise.Location = new System.Drawing.Point(120, 36);
             this.textBoxOffsetSunrise.Name = "textBoxOffsetSunrise";
             this.textBoxOffsetSunrise.Size = new System.Drawing.Size(20, 20);
             this.textBoxOffsetSunrise.TabIndex = 3;
@@ -1924,13 +1924,13 @@ namespace SW_Tool
             this.Sunriselabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.Sunriselabel.Location = new System.Drawing.Point(6, 36);
             this.Sunriselabel.Name = "Sunriselabel";
-            this.Sunriselabel.Size = new System.Drawing.Size(80, 20);
+            this.Sunriselabel.Size = new System.Drawing.Size(110, 20);
             this.Sunriselabel.TabIndex = 2;
             // 
             // labelOffsetMinute
             // 
             this.labelOffsetMinute.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            this.labelOffsetMinute.Location = new System.Drawing.Point(205, 16);
+            this.labelOffsetMinute.Location = new System.Drawing.Point(235, 16);
             this.labelOffsetMinute.Name = "labelOffsetMinute";
             this.labelOffsetMinute.Size = new System.Drawing.Size(45, 15);
             this.labelOffsetMinute.TabIndex = 1;
@@ -1938,7 +1938,7 @@ namespace SW_Tool
             // labelOffsetHour
             // 
             this.labelOffsetHour.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            this.labelOffsetHour.Location = new System.Drawing.Point(150, 16);
+            this.labelOffsetHour.Location = new System.Drawing.Point(180, 16);
             this.labelOffsetHour.Name = "labelOffsetHour";
             this.labelOffsetHour.Size = new System.Drawing.Size(45, 15);
             this.labelOffsetHour.TabIndex = 0;
@@ -1959,7 +1959,7 @@ namespace SW_Tool
             // sunsetProgramComboBox
             // 
             this.sunsetProgramComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.sunsetProgramComboBox.Location = new System.Drawing.Point(90, 53);
+            this.sunsetProgramComboBox.Location = new System.Drawing.Point(140, 53);
             this.sunsetProgramComboBox.Name = "sunsetProgramComboBox";
             this.sunsetProgramComboBox.Size = new System.Drawing.Size(120, 21);
             this.sunsetProgramComboBox.TabIndex = 3;
@@ -1970,13 +1970,13 @@ namespace SW_Tool
             this.labelSunset.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.labelSunset.Location = new System.Drawing.Point(6, 54);
             this.labelSunset.Name = "labelSunset";
-            this.labelSunset.Size = new System.Drawing.Size(80, 20);
+            this.labelSunset.Size = new System.Drawing.Size(130, 20);
             this.labelSunset.TabIndex = 2;
             // 
             // sunriseProgramComboBox
             // 
             this.sunriseProgramComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.sunriseProgramComboBox.Location = new System.Drawing.Point(90, 25);
+            this.sunriseProgramComboBox.Location = new System.Drawing.Point(140, 25);
             this.sunriseProgramComboBox.Name = "sunriseProgramComboBox";
             this.sunriseProgramComboBox.Size = new System.Drawing.Size(120, 21);
             this.sunriseProgramComboBox.TabIndex = 1;
@@ -1987,14 +1987,14 @@ namespace SW_Tool
             this.labelSunrise.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.labelSunrise.Location = new System.Drawing.Point(6, 26);
             this.labelSunrise.Name = "labelSunrise";
-            this.labelSunrise.Size = new System.Drawing.Size(80, 20);
+            this.labelSunrise.Size = new System.Drawing.Size(130, 20);
             this.labelSunrise.TabIndex = 0;
             // 
             // saveProgramButton
             // 
             this.saveProgramButton.Location = new System.Drawing.Point(1161, 62);
             this.saveProgramButton.Name = "saveProgramButton";
-            this.saveProgramButton.Size = new System.Drawing.Size(100, 30);
+            this.saveProgramButton.Size = new System.Drawing.Size(130, 30);
             this.saveProgramButton.TabIndex = 5;
             this.saveProgramButton.Click += new System.EventHandler(this.saveProgramButton_Click);
             // 
@@ -2021,7 +2021,7 @@ namespace SW_Tool
             // 
             // label20
             // 
-            this.label20.Location = new System.Drawing.Point(229, 100);
+            this.label20.Location = new System.Drawing.Point(271, 100);
             this.label20.Name = "label20";
             this.label20.Size = new System.Drawing.Size(30, 15);
             this.label20.TabIndex = 11;
@@ -2088,7 +2088,7 @@ namespace SW_Tool
             this.domainUpDownNightOnMinute.Items.Add("02");
             this.domainUpDownNightOnMinute.Items.Add("01");
             this.domainUpDownNightOnMinute.Items.Add("00");
-            this.domainUpDownNightOnMinute.Location = new System.Drawing.Point(182, 98);
+            this.domainUpDownNightOnMinute.Location = new System.Drawing.Point(224, 98);
             this.domainUpDownNightOnMinute.Name = "domainUpDownNightOnMinute";
             this.domainUpDownNightOnMinute.ReadOnly = true;
             this.domainUpDownNightOnMinute.Size = new System.Drawing.Size(45, 20);
@@ -2097,7 +2097,7 @@ namespace SW_Tool
             // 
             // label18
             // 
-            this.label18.Location = new System.Drawing.Point(155, 100);
+            this.label18.Location = new System.Drawing.Point(197, 100);
             this.label18.Name = "label18";
             this.label18.Size = new System.Drawing.Size(25, 15);
             this.label18.TabIndex = 9;
@@ -2128,7 +2128,7 @@ namespace SW_Tool
             this.domainUpDownNightOnHour.Items.Add("02");
             this.domainUpDownNightOnHour.Items.Add("01");
             this.domainUpDownNightOnHour.Items.Add("00");
-            this.domainUpDownNightOnHour.Location = new System.Drawing.Point(108, 98);
+            this.domainUpDownNightOnHour.Location = new System.Drawing.Point(150, 98);
             this.domainUpDownNightOnHour.Name = "domainUpDownNightOnHour";
             this.domainUpDownNightOnHour.ReadOnly = true;
             this.domainUpDownNightOnHour.Size = new System.Drawing.Size(45, 20);
@@ -2143,13 +2143,13 @@ namespace SW_Tool
             this.checkBoxOnNightReduction.UseVisualStyleBackColor = true;
             this.checkBoxOnNightReduction.Location = new System.Drawing.Point(24, 98);
             this.checkBoxOnNightReduction.Name = "checkBoxOnNightReduction";
-            this.checkBoxOnNightReduction.Size = new System.Drawing.Size(80, 20);
+            this.checkBoxOnNightReduction.Size = new System.Drawing.Size(124, 20);
             this.checkBoxOnNightReduction.TabIndex = 7;
             this.checkBoxOnNightReduction.CheckedChanged += new System.EventHandler(this.checkBoxOnNightReduction_CheckedChanged);
             // 
             // label12
             // 
-            this.label12.Location = new System.Drawing.Point(229, 72);
+            this.label12.Location = new System.Drawing.Point(271, 72);
             this.label12.Name = "label12";
             this.label12.Size = new System.Drawing.Size(30, 15);
             this.label12.TabIndex = 6;
@@ -2216,7 +2216,7 @@ namespace SW_Tool
             this.domainUpDownNightOffMinute.Items.Add("02");
             this.domainUpDownNightOffMinute.Items.Add("01");
             this.domainUpDownNightOffMinute.Items.Add("00");
-            this.domainUpDownNightOffMinute.Location = new System.Drawing.Point(182, 70);
+            this.domainUpDownNightOffMinute.Location = new System.Drawing.Point(224, 70);
             this.domainUpDownNightOffMinute.Name = "domainUpDownNightOffMinute";
             this.domainUpDownNightOffMinute.ReadOnly = true;
             this.domainUpDownNightOffMinute.Size = new System.Drawing.Size(45, 20);
@@ -2225,7 +2225,7 @@ namespace SW_Tool
             // 
             // label11
             // 
-            this.label11.Location = new System.Drawing.Point(155, 72);
+            this.label11.Location = new System.Drawing.Point(197, 72);
             this.label11.Name = "label11";
             this.label11.Size = new System.Drawing.Size(25, 15);
             this.label11.TabIndex = 4;
@@ -2256,7 +2256,7 @@ namespace SW_Tool
             this.domainUpDownNightOffHour.Items.Add("02");
             this.domainUpDownNightOffHour.Items.Add("01");
             this.domainUpDownNightOffHour.Items.Add("00");
-            this.domainUpDownNightOffHour.Location = new System.Drawing.Point(108, 70);
+            this.domainUpDownNightOffHour.Location = new System.Drawing.Point(150, 70);
             this.domainUpDownNightOffHour.Name = "domainUpDownNightOffHour";
             this.domainUpDownNightOffHour.ReadOnly = true;
             this.domainUpDownNightOffHour.Size = new System.Drawing.Size(45, 20);
@@ -2268,7 +2268,7 @@ namespace SW_Tool
             this.labelOff.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.labelOff.Location = new System.Drawing.Point(24, 70);
             this.labelOff.Name = "labelOff";
-            this.labelOff.Size = new System.Drawing.Size(80, 20);
+            this.labelOff.Size = new System.Drawing.Size(124, 20);
             this.labelOff.TabIndex = 2;
             // 
             // radioButtonYesNigthOffperiod
@@ -2409,7 +2409,7 @@ namespace SW_Tool
             // 
             this.deleteProgramButton.Location = new System.Drawing.Point(1161, 210);
             this.deleteProgramButton.Name = "deleteProgramButton";
-            this.deleteProgramButton.Size = new System.Drawing.Size(100, 30);
+            this.deleteProgramButton.Size = new System.Drawing.Size(130, 30);
             this.deleteProgramButton.TabIndex = 11;
             this.deleteProgramButton.Click += new System.EventHandler(this.deleteProgramButton_Click);
             // 
@@ -2583,7 +2583,7 @@ namespace SW_Tool
             // 
             this.buttonCancel.Location = new System.Drawing.Point(1161, 300);
             this.buttonCancel.Name = "buttonCancel";
-            this.buttonCancel.Size = new System.Drawing.Size(100, 30);
+            this.buttonCancel.Size = new System.Drawing.Size(130, 30);
             this.buttonCancel.TabIndex = 12;
             this.buttonCancel.Click += new System.EventHandler(this.cancelButton_Click);
             // 
