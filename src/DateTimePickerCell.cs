@@ -47,6 +47,18 @@ public class DateTimePickerCell : DataGridViewTextBoxCell
         }
         ctl.Value = (DateTime)this.Value;
     }
+    /// <summary>
+    /// A value equal to the cell's own is not set again. Mono's grid raises CellValueChanged for
+    /// every new boxed value, where .NET raises it only for a changed one; the tables' handlers
+    /// rebuild the rows, which ends the edit that is being committed, and would commit the same
+    /// value again without end.
+    /// </summary>
+    protected override bool SetValue(int rowIndex, object value)
+    {
+        if (Equals(GetValue(rowIndex), value))
+            return true;
+        return base.SetValue(rowIndex, value);
+    }
     public override Type EditType
     {
         // get the column DateTimePickerEditingControl

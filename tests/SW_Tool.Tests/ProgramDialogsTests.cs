@@ -9,76 +9,308 @@ namespace SW_Tool.Tests
     // The dialogs and controls that create and edit programs, as the main window uses them
     public class ProgramDialogsTests
     {
-        /// <summary>
-        /// Answers the modal dialogs a handler opens, in the order given: each answer waits for an
-        /// open form of its type. A dialog that nobody answers is cancelled after two seconds, so
-        /// a test fails instead of hanging.
-        /// </summary>
-        private sealed class DialogAnswers : IDisposable
+        // An answer to the next dialog of type T
+        private static KeyValuePair<Type, Action<Form>> Answer<T>(Action<T> answer) where T : Form
         {
-            private readonly Queue<Func<Form, bool>> answers = new Queue<Func<Form, bool>>();
-            private readonly Timer timer = new Timer { Interval = 20 };
-            private int idleTicks;
+            return new KeyValuePair<Type, Action<Form>>(typeof(T), form => answer((T)form));
+        }
 
-            internal DialogAnswers()
-            {
-                this.timer.Tick += this.Tick;
-                this.timer.Start();
-            }
-
-            internal DialogAnswers Then<T>(Action<T> answer) where T : Form
-            {
-                this.answers.Enqueue(form =>
-                {
-                    if (!(form is T))
-                        return false;
-                    answer((T)form);
-                    return true;
-                });
-                return this;
-            }
-
-            private void Tick(object sender, EventArgs e)
+        /// <summary>
+        /// Runs the action and answers the modal dialogs it opens, in the order given. An answer
+        /// runs from the dialog's own message loop, so it may open further dialogs. A dialog that
+        /// nobody answers is cancelled after two seconds, so a test fails instead of hanging.
+        /// </summary>
+        private static void WithDialogs(Action action, params KeyValuePair<Type, Action<Form>>[] answers)
+        {
+            Queue<KeyValuePair<Type, Action<Form>>> pending = new Queue<KeyValuePair<Type, Action<Form>>>(answers);
+            List<Form> answered = new List<Form>();
+            int idleTicks = 0;
+            Timer timer = new Timer { Interval = 20 };
+            timer.Tick += (sender, e) =>
             {
                 List<Form> open = new List<Form>();
                 foreach (Form form in Application.OpenForms)
                 {
-                    if (form.Visible && form != Program.mainDialog && DialogResult.None == form.DialogResult)
+                    if (form.Visible && form != Program.mainDialog && DialogResult.None == form.DialogResult && !answered.Contains(form))
                         open.Add(form);
                 }
-                if (0 == open.Count)
-                    return;
-                if (0 < this.answers.Count && open.Exists(form => this.answers.Peek()(form)))
+                Form dialog = 0 < pending.Count ? open.Find(pending.Peek().Key.IsInstanceOfType) : null;
+                if (null != dialog)
                 {
-                    this.answers.Dequeue();
-                    this.idleTicks = 0;
+                    idleTicks = 0;
+                    answered.Add(dialog);
+                    Action<Form> answer = pending.Dequeue().Value;
+                    dialog.BeginInvoke((Action)(() => answer(dialog)));
                 }
-                else if (100 < ++this.idleTicks)
+                else if (0 < open.Count && 100 < ++idleTicks)
                     open.ForEach(form => form.DialogResult = DialogResult.Cancel);
-            }
-
-            public void Dispose()
+            };
+            timer.Start();
+            try
             {
-                this.timer.Dispose();
-                Assert.Empty(this.answers);
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            Assert.Empty(pending);
+        }
+
+        private static object Invoke(object target, string method, params object[] arguments)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, arguments);
+        }
+
+        private static object Get(object target, string field)
+        {
+            return target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        private static Event_Manager Events(Dialog_MainDialog window)
+        {
+            return (Event_Manager)Get(window, "eventMng");
+        }
+
+        /// <summary>
+        /// The window with a new program for the model, chosen as File/New does: the timer dialog,
+        /// then for a model without weekly holidays the settings dialog, answered by settings or
+        /// with OK. The program tab of that name is shown.
+        /// </summary>
+        private static Dialog_MainDialog NewProgram(string model, string tab, params KeyValuePair<Type, Action<Form>>[] settings)
+        {
+            Dialog_MainDialog window = TestEnvironment.Start();
+            // As the Load handler does before it asks for the program
+            typeof(Dialog_MainDialog).GetField("holidayTS", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window, new ToolStripMenuItem());
+            window.SetUpHolidays(DateTime.Now.Year);
+            window.fileSaved = true;
+            // File/New is offered once a program exists.
+            if (null == Get(window, "eventMng"))
+            {
+                Program.usedTimer = new WelnodexTimer(model);
+                Invoke(window, "CreateManagerForTimer");
+            }
+            List<KeyValuePair<Type, Action<Form>>> answers = new List<KeyValuePair<Type, Action<Form>>>();
+            answers.Add(Answer<Dialog_SelectTimer>(dialog =>
+            {
+                ((ComboBox)Get(dialog, "comboBoxModel")).SelectedItem = Program.configMng.availableTimers.Find(t => t.name == model);
+                Invoke(dialog, "okButton_Click", null, EventArgs.Empty);
+            }));
+            if (0 < settings.Length)
+                answers.AddRange(settings);
+            else if (!Program.configMng.availableTimers.Find(t => t.name == model).weeklyHoliday)
+                answers.Add(Answer<Form>(dialog => Invoke(dialog, dialog is TimerSettings ? "buttonOk_Click" : "okButton_Click", null, EventArgs.Empty)));
+            WithDialogs(() => Invoke(window, "SelectNewTimer", false), answers.ToArray());
+            ((TabControl)Get(window, "programsTabControl")).SelectedTab = (TabPage)Get(window, tab);
+            return window;
+        }
+
+        private static readonly DateRange Summer = new DateRange(new DateTime(2024, 7, 1), new DateTime(2024, 7, 14));
+        private static readonly DateRange Christmas = new DateRange(new DateTime(2024, 12, 25), new DateTime(2024, 12, 25), true, "United Kingdom", "Christmas Day", true);
+
+        // A 1 second pulse at 12:30 on channel 1, on the summer dates and Christmas, every year
+        private static Event AddAnnualPulse(Dialog_MainDialog window)
+        {
+            Invoke(window, "pulseButton_Click", window, EventArgs.Empty);
+            WithDialogs(() => Invoke(window, "annualGraphDataGridView_CellContentClick", window, new DataGridViewCellEventArgs(12 * 12 + 6, 0)),
+                Answer<Dialog_PulseCycleSettings>(pulse => Invoke(pulse, "okButton_Click", null, EventArgs.Empty)),
+                Answer<PopUpCalendar>(calendar =>
+                {
+                    calendar.selectedDates.Add(Summer);
+                    calendar.fixedHolidays.Add(Christmas);
+                    Invoke(calendar, "buttonApply_Click", null, EventArgs.Empty);
+                }),
+                Answer<AROrNon>(question => Invoke(question, "buttonAR_Click", null, EventArgs.Empty)));
+            return Assert.Single(Events(window).annualEvents);
+        }
+
+        [Fact]
+        public void AnnualPulseOnChosenDatesEveryYear()
+        {
+            Event pulse = AddAnnualPulse(NewProgram("Astro 4 LAN", "annualTabPage"));
+
+            Assert.Equal(PROGRAM_ID.PULSE, pulse.id);
+            Assert.Equal(PROGRAM_TYPE.ANNUALLY, pulse.type);
+            Assert.Equal(new[] { 12, 30, 12, 30, 1 }, new[] { pulse.startingHour, pulse.startingMinute, pulse.endingHour, pulse.endingMinute, pulse.pulseSecond });
+            Assert.Equal(new[] { Christmas, Summer }, pulse.dateRange);
+            Assert.Equal(new[] { 1, 1, 1, 1, 1, 1, 1, 1 }, pulse.startingWeekday);
+            Assert.Equal(new[] { 1 }, pulse.channel);
+        }
+
+        [Fact]
+        public void AnnualProgramForThisYearOnHolidaysSplitsOffTheFloatingOnes()
+        {
+            Dialog_MainDialog window = NewProgram("Top 2", "annualTabPage");
+            int lastYear = DateTime.Now.Year + 2;
+            Invoke(window, "onOffButton_Click", window, EventArgs.Empty);
+            Invoke(window, "annualGraphDataGridView_CellContentClick", window, new DataGridViewCellEventArgs(8 * 12, 0));
+            WithDialogs(() => Invoke(window, "annualGraphDataGridView_CellContentClick", window, new DataGridViewCellEventArgs(18 * 12, 0)),
+                Answer<PopUpCalendar>(calendar =>
+                {
+                    Invoke(calendar, "buttonHolidays_Click", null, EventArgs.Empty);
+                    Invoke(calendar, "buttonApply_Click", null, EventArgs.Empty);
+                }),
+                Answer<HolidayDateSelection>(selection => Invoke(selection, "buttonHolidays_Click", null, EventArgs.Empty)),
+                Answer<Dialog_HolidaysOther>(holidays =>
+                {
+                    foreach (ListViewItem item in ((ListView)Get(holidays, "listViewHolidays")).Items)
+                        item.Checked = item.Text == "Christmas Day" || item.Text == "Easter Monday";
+                    Invoke(holidays, "buttonOk_Click", null, EventArgs.Empty);
+                }),
+                Answer<AROrNon>(question => Invoke(question, "buttonANR_Click", null, EventArgs.Empty)),
+                Answer<YearForFloating>(year =>
+                {
+                    ((NumericUpDown)Get(year, "numericUpDownYear")).Value = lastYear;
+                    Invoke(year, "buttonOk_Click", null, EventArgs.Empty);
+                }));
+
+            // The fixed holiday stays in a yearly program; Easter Monday gets its own dates up to
+            // the year asked for.
+            List<Event> events = Events(window).annualEvents;
+            Assert.Equal(2, events.Count);
+            Assert.Equal(PROGRAM_TYPE.ANNUALLY, events[0].type);
+            DateRange christmas = Assert.Single(events[0].dateRange);
+            Assert.Equal(new[] { 12, 25 }, new[] { christmas.from.Month, christmas.from.Day });
+            Assert.True(christmas.fixedDay);
+            Assert.Equal(PROGRAM_TYPE.SINGLEDAY_ANNUAL, events[1].type);
+            Assert.Equal(new[] { lastYear - 2, lastYear - 1, lastYear }, events[1].dateRange.ConvertAll(d => d.from.Year));
+            Assert.All(events[1].dateRange, d => Assert.Equal(DayOfWeek.Monday, d.from.DayOfWeek));
+            Assert.All(events, e => Assert.Equal(new[] { 8, 0, 18, 0 }, new[] { e.startingHour, e.startingMinute, e.endingHour, e.endingMinute }));
+        }
+
+        [Fact]
+        public void ExtensionsOfTheSameModelKeepTheProgramAndAddChannels()
+        {
+            Dialog_MainDialog window = NewProgram("Astro 4 LAN", "annualTabPage");
+            Event pulse = AddAnnualPulse(window);
+            // Not asked to save first
+            window.fileSaved = true;
+
+            WithDialogs(() => Assert.Equal(DialogResult.OK, Invoke(window, "SelectNewTimer", true)),
+                Answer<Dialog_SelectTimer>(dialog =>
+                {
+                    ((ComboBox)Get(dialog, "comboBoxExtensions")).SelectedIndex = 2;
+                    Invoke(dialog, "okButton_Click", null, EventArgs.Empty);
+                }),
+                Answer<TimerSettings>(settings => Invoke(settings, "buttonOk_Click", null, EventArgs.Empty)));
+
+            Assert.Equal(8, Program.usedTimer.TotalChannels);
+            Assert.Equal(8, ((TabControl)Get(window, "channelsTabControl")).TabCount);
+            Assert.Same(pulse, Assert.Single(Events(window).annualEvents));
+        }
+
+        [Fact]
+        public void CancellingTheRepeatQuestionLeavesAnEditedProgramAsItWas()
+        {
+            Dialog_MainDialog window = NewProgram("Astro 4 LAN", "annualTabPage");
+            Event pulse = AddAnnualPulse(window);
+
+            WithDialogs(() => Invoke(window, "annualTableDataGridView_CellDoubleClick", window, new DataGridViewCellEventArgs(1, 0)),
+                Answer<PopUpCalendar>(calendar =>
+                {
+                    Invoke(calendar, "monthCalendar_DateSelected", null, new DateRangeEventArgs(Summer.from, Summer.from));
+                    Invoke(calendar, "buttonApply_Click", null, EventArgs.Empty);
+                }),
+                Answer<AROrNon>(question => Invoke(question, "buttonCancel_Click", null, EventArgs.Empty)));
+
+            Assert.Same(pulse, Assert.Single(Events(window).annualEvents));
+            Assert.Equal(new[] { Christmas, Summer }, pulse.dateRange);
+            Assert.Equal(PROGRAM_TYPE.ANNUALLY, pulse.type);
+        }
+
+        [Fact]
+        public void TheTimeCellsOfATableEditTheProgram()
+        {
+            Dialog_MainDialog window = NewProgram("Astro 4 LAN", "annualTabPage");
+            Event pulse = AddAnnualPulse(window);
+            DataGridView table = (DataGridView)Get(window, "annualTableDataGridView");
+            // The pulse's minutes and seconds, shown as "mm:ss"
+            table.CurrentCell = table.Rows[0].Cells[5];
+            Assert.True(table.BeginEdit(true));
+            ((DateTimePicker)table.EditingControl).Value = new DateTime(2024, 1, 1, 0, 2, 7);
+            Assert.True(table.EndEdit());
+
+            Assert.Equal(new[] { 0, 0, 2, 7 }, new[] { pulse.pulseDay, pulse.pulseHour, pulse.pulseMinute, pulse.pulseSecond });
+        }
+
+        [Fact]
+        public void AWeeklyProgramGetsTheHolidayPeriod()
+        {
+            Dialog_MainDialog window = NewProgram("Digital 2", "weeklyTabPage");
+            ((CheckBox)Get(window, "holidayCheckBox")).Checked = true;
+            Invoke(window, "onOffButton_Click", window, EventArgs.Empty);
+            Invoke(window, "weeklyGraphDataGridView_CellContentClick", window, new DataGridViewCellEventArgs(8 * 12, 0));
+            WithDialogs(() => Invoke(window, "weeklyGraphDataGridView_CellContentClick", window, new DataGridViewCellEventArgs(17 * 12, 4)),
+                Answer<Dialog_HolidaySettings>(holiday =>
+                {
+                    ((DateTimePicker)Get(holiday, "dateTimePickerStart")).Value = new DateTime(2024, 12, 24);
+                    ((DateTimePicker)Get(holiday, "dateTimePickerEnd")).Value = new DateTime(2025, 1, 6);
+                    Invoke(holiday, "okButton_Click", null, EventArgs.Empty);
+                }));
+
+            Event onOff = Assert.Single(Events(window).weeklyEvents);
+            Assert.True(onOff.holiday);
+            Assert.Equal(new[] { 12, 24, 1, 6 }, new[] { onOff.holidayStartingMonth, onOff.holidayStartingDay, onOff.holidayEndingMonth, onOff.holidayEndingDay });
+        }
+
+        [Fact]
+        public void CalibratedDaylightSavingTakesTheEnteredDates()
+        {
+            ConfigurationManager.DSTMODE mode = Program.configMng.DSTSet;
+            DateTime start = Program.configMng.DSTStart, end = Program.configMng.DSTEnd;
+            try
+            {
+                NewProgram("Astro 4 LAN", "astroTabPage",
+                    Answer<TimerSettings>(settings =>
+                    {
+                        ((ComboBox)Get(settings, "comboBoxDST")).SelectedItem = Program.languageMng.timerSettings_calibrate1;
+                        Invoke(settings, "buttonOk_Click", null, EventArgs.Empty);
+                    }),
+                    Answer<EnterDST>(dst =>
+                    {
+                        ((CustomControls.DatePicker)Get(dst, "dateTimePickerDateBegin")).Value = new DateTime(2012, 3, 25);
+                        ((CustomControls.DatePicker)Get(dst, "dateTimePickerDateEnd")).Value = new DateTime(2012, 10, 28);
+                        Invoke(dst, "buttonOk_Click", null, EventArgs.Empty);
+                    }));
+
+                Assert.Equal(ConfigurationManager.DSTMODE.CALIBRATE1, Program.configMng.DSTSet);
+                Assert.Equal(new DateTime(2012, 3, 25), Program.configMng.DSTStart);
+                Assert.Equal(new DateTime(2012, 10, 28), Program.configMng.DSTEnd);
+            }
+            finally
+            {
+                Program.configMng.DSTSet = mode;
+                Program.configMng.DSTStart = start;
+                Program.configMng.DSTEnd = end;
             }
         }
 
-        private static void Invoke(object target, string method, params object[] arguments)
+        [Fact]
+        public void AstroProgramWithSunrisePulseOnADateRange()
         {
-            target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, arguments);
-        }
+            Dialog_MainDialog window = NewProgram("Astro 4 LAN", "astroTabPage");
+            WithDialogs(() => ((ComboBox)Get(window, "sunriseProgramComboBox")).SelectedItem = Program.languageMng.g11n_Pulse,
+                Answer<AstroPulse>(pulse =>
+                {
+                    pulse.settings = new[] { 0, 2, 30 };
+                    pulse.DialogResult = DialogResult.OK;
+                }));
+            ((ComboBox)Get(window, "sunsetProgramComboBox")).SelectedItem = Program.languageMng.g11n_None;
+            ((CustomControls.DatePicker)Get(window, "fromDateTimePicker")).Value = new DateTime(2012, 3, 1);
+            ((CustomControls.DatePicker)Get(window, "toDateTimePicker")).Value = new DateTime(2012, 10, 31);
+            Invoke(window, "saveProgramButton_Click", window, EventArgs.Empty);
 
-        private static void LoadTexts()
-        {
-            TestEnvironment.Configure();
-            Program.languageMng.LanguageLoad(Program.configMng.language);
+            Event astro = Assert.Single(Events(window).astroEvents);
+            Assert.Equal(PROGRAM_ID.PULSE, astro.id);
+            Assert.Equal(new[] { 0, 2, 30 }, new[] { astro.pulseHour, astro.pulseMinute, astro.pulseSecond });
+            Assert.Equal(new DateTime(2012, 3, 1), astro.dateRange[0].from);
+            Assert.Equal(new DateTime(2012, 10, 31), astro.dateRange[0].to);
         }
 
         [Fact]
         public void CalendarSortsTheDatesAndSelectingChosenDaysRemovesThem()
         {
-            LoadTexts();
+            TestEnvironment.Start();
             DateTime easterMonday = new DateTime(2024, 4, 1), christmas = new DateTime(2024, 12, 25);
             List<DateRange> ranges = new List<DateRange>
             {
