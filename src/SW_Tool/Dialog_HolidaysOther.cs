@@ -9,10 +9,9 @@ using System.Windows.Forms;
 namespace SW_Tool
 {
     /// <summary>
-    /// Lists the public holidays of a country for one year, fixed ones from the country's holiday
-    /// list and floating ones from Holidays_floating.csv, and lets the user tick them. A holiday
-    /// whose name is on the floating list counts as floating. The buttons tick all fixed, all
-    /// floating, none or all of them.
+    /// Lists the public holidays of a country for one year (HolidaysForCountry) and lets the user
+    /// tick them. A holiday named in Holidays_floating.csv counts as floating, any other as fixed.
+    /// The buttons tick all fixed, all floating, none or all of them.
     /// </summary>
     internal class Dialog_HolidaysOther : Form
     {
@@ -63,31 +62,23 @@ namespace SW_Tool
         private void comboBoxCountry_SelectedIndexChanged(object sender, EventArgs e)
         {
             string country = (string)this.comboBoxCountry.SelectedItem;
-            List<DateRange> holidays = new List<DateRange>();
+            // Names of the country's floating holidays: lines "rule;weekday rule;country;name"
             List<string> floatingNames = new List<string>();
-            // A line belongs to the country when one of its ';' fields is the country's name.
-            using (StreamReader reader = new StreamReader(Program.applicationPath + "Holidays_floating.csv", Encoding.Unicode))
+            foreach (string line in File.ReadAllLines(Program.applicationPath + "Holidays_floating.csv", Encoding.Unicode))
             {
-                string line;
-                while ((line = reader.ReadLine()) != null)
-                {
-                    if (line.Contains("//") || Array.IndexOf(line.Split(';'), country) < 0)
-                        continue;
-                    HolidayCalculation hc = new HolidayCalculation(line, this.year);
-                    DateTime date = new DateTime(this.year, hc.Month, hc.Day);
-                    floatingNames.Add(hc.Name);
-                    if (this.showFloating)
-                        holidays.Add(new DateRange(date, date, country, hc.Name, true));
-                }
+                string[] fields = line.Split(';');
+                if (fields.Length > 3 && fields[2] == country && !line.Contains("//"))
+                    floatingNames.Add(fields[3]);
             }
-            if (this.showFixed)
+            List<DateRange> holidays = new List<DateRange>();
+            foreach (HolidayCalculation hc in new HolidaysForCountry("Holidays_fixed.csv", this.year, country).holydays)
             {
-                foreach (HolidayCalculation hc in new HolidaysForCountry("Holidays_fixed.csv", this.year, country).holydays)
-                {
-                    DateTime date = new DateTime(this.year, hc.Month, hc.Day);
-                    if (!floatingNames.Contains(hc.Name))
-                        holidays.Add(new DateRange(date, date, true, country, hc.Name, true));
-                }
+                bool fixedDay = !floatingNames.Contains(hc.Name);
+                DateTime date = new DateTime(hc.Year, hc.Month, hc.Day);
+                if (fixedDay && this.showFixed)
+                    holidays.Add(new DateRange(date, date, true, country, hc.Name, true));
+                else if (!fixedDay && this.showFloating)
+                    holidays.Add(new DateRange(date, date, country, hc.Name, true));
             }
             holidays.Sort((a, b) => a.from.CompareTo(b.from));
             this.listViewHolidays.Items.Clear();
