@@ -204,7 +204,7 @@ namespace SW_Tool
             this.labelHeader.BackColor = System.Drawing.Color.Transparent;
             this.labelHeader.Font = new System.Drawing.Font("Arial", 20F);
             this.labelHeader.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
-            this.labelHeader.Location = new System.Drawing.Point(30, 15);
+            this.labelHeader.Location = new System.Drawing.Point(30, 135);
             this.labelHeader.Name = "labelHeader";
             this.labelHeader.Size = new System.Drawing.Size(200, 32);
             this.labelHeader.TabIndex = 0;
@@ -214,7 +214,7 @@ namespace SW_Tool
             // 
             this.labelYear.AutoSize = true;
             this.labelYear.BackColor = System.Drawing.Color.Transparent;
-            this.labelYear.Location = new System.Drawing.Point(30, 67);
+            this.labelYear.Location = new System.Drawing.Point(30, 187);
             this.labelYear.Name = "labelYear";
             this.labelYear.Size = new System.Drawing.Size(40, 16);
             this.labelYear.TabIndex = 0;
@@ -222,7 +222,7 @@ namespace SW_Tool
             // 
             // numericUpDownYear
             // 
-            this.numericUpDownYear.Location = new System.Drawing.Point(100, 65);
+            this.numericUpDownYear.Location = new System.Drawing.Point(100, 185);
             this.numericUpDownYear.Maximum = new decimal(new int[] { 2255, 0, 0, 0 });
             this.numericUpDownYear.Minimum = new decimal(new int[] { 2000, 0, 0, 0 });
             this.numericUpDownYear.Name = "numericUpDownYear";
@@ -234,7 +234,7 @@ namespace SW_Tool
             // monthCalendar
             // 
             this.monthCalendar.CalendarDimensions = new System.Drawing.Size(4, 3);
-            this.monthCalendar.Location = new System.Drawing.Point(30, 100);
+            this.monthCalendar.Location = new System.Drawing.Point(30, 220);
             this.monthCalendar.MaxSelectionCount = 366;
             this.monthCalendar.Name = "monthCalendar";
             this.monthCalendar.ShowToday = false;
@@ -244,7 +244,7 @@ namespace SW_Tool
             // groupBoxWeekDays
             // 
             this.groupBoxWeekDays.BackColor = System.Drawing.Color.Transparent;
-            this.groupBoxWeekDays.Location = new System.Drawing.Point(870, 100);
+            this.groupBoxWeekDays.Location = new System.Drawing.Point(870, 220);
             this.groupBoxWeekDays.Name = "groupBoxWeekDays";
             this.groupBoxWeekDays.Size = new System.Drawing.Size(180, 240);
             this.groupBoxWeekDays.TabIndex = 3;
@@ -254,7 +254,7 @@ namespace SW_Tool
             // buttonHolidays
             // 
             this.buttonHolidays.BackColor = System.Drawing.Color.Gainsboro;
-            this.buttonHolidays.Location = new System.Drawing.Point(870, 355);
+            this.buttonHolidays.Location = new System.Drawing.Point(870, 475);
             this.buttonHolidays.Name = "buttonHolidays";
             this.buttonHolidays.Size = new System.Drawing.Size(180, 30);
             this.buttonHolidays.TabIndex = 4;
@@ -265,7 +265,7 @@ namespace SW_Tool
             // buttonDelete
             // 
             this.buttonDelete.BackColor = System.Drawing.Color.Gainsboro;
-            this.buttonDelete.Location = new System.Drawing.Point(870, 395);
+            this.buttonDelete.Location = new System.Drawing.Point(870, 515);
             this.buttonDelete.Name = "buttonDelete";
             this.buttonDelete.Size = new System.Drawing.Size(180, 30);
             this.buttonDelete.TabIndex = 5;
@@ -277,7 +277,7 @@ namespace SW_Tool
             // 
             this.buttonApply.BackColor = System.Drawing.Color.Gainsboro;
             this.buttonApply.Font = new System.Drawing.Font("Arial", 12F);
-            this.buttonApply.Location = new System.Drawing.Point(870, 500);
+            this.buttonApply.Location = new System.Drawing.Point(870, 620);
             this.buttonApply.Name = "buttonApply";
             this.buttonApply.Size = new System.Drawing.Size(85, 30);
             this.buttonApply.TabIndex = 6;
@@ -289,7 +289,7 @@ namespace SW_Tool
             // 
             this.buttonCancel.BackColor = System.Drawing.Color.Gainsboro;
             this.buttonCancel.Font = new System.Drawing.Font("Arial", 12F);
-            this.buttonCancel.Location = new System.Drawing.Point(965, 500);
+            this.buttonCancel.Location = new System.Drawing.Point(965, 620);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new System.Drawing.Size(85, 30);
             this.buttonCancel.TabIndex = 7;
@@ -301,7 +301,8 @@ namespace SW_Tool
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
-            this.ClientSize = new System.Drawing.Size(1070, 560);
+            this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.ClientSize = new System.Drawing.Size(1070, 680);
             this.Controls.Add(this.buttonCancel);
             this.Controls.Add(this.buttonApply);
             this.Controls.Add(this.buttonDelete);
