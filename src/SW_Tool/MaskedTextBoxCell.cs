@@ -45,12 +45,8 @@ namespace SW_Tool
         public override void InitializeEditingControl(int rowIndex,
             object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            // Mono's DataGridViewTextBoxCell puts its own text box in as the grid's editing
-            // control, which would replace this one; Mono's grid has placed it already, so the
-            // base is called on .NET only.
-            if (Type.GetType("Mono.Runtime") == null)
-                base.InitializeEditingControl(rowIndex,
-                    initialFormattedValue, dataGridViewCellStyle);
+            base.InitializeEditingControl(rowIndex,
+                initialFormattedValue, dataGridViewCellStyle);
 
             System.Windows.Forms.DataGridViewCell cell;
             theMaskedTextBoxColumn column;                
