@@ -24,8 +24,6 @@ namespace SW_Tool.Tests
                 // A program of the module's timer model (the download names it "08,00,02") with one weekly event
                 Program.usedTimer = Program.configMng.availableTimers.Find(t => t.timerID2 == "08,00,02");
                 typeof(Dialog_MainDialog).GetMethod("CreateManagerForTimer", Private).Invoke(main, null);
-                // The Load handler builds the holiday OFF entry before its start dialog.
-                typeof(Dialog_MainDialog).GetField("holidayTS", Private).SetValue(main, new ToolStripMenuItem());
                 FieldInfo eventMng = typeof(Dialog_MainDialog).GetField("eventMng", Private);
                 ((Event_Manager)eventMng.GetValue(main)).OnOffEventAdd(PROGRAM_TYPE.WEEKLY, PROGRAM_ID.ON_OFF, new[] { 1, 1, 1, 1, 1, 0, 0 }, 7, 30, new[] { 1, 1, 1, 1, 1, 0, 0 }, 18, 0, new List<int> { 1 }, null);
                 string program = ((Event_Manager)eventMng.GetValue(main)).SaveToFile();

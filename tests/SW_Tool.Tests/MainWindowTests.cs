@@ -28,8 +28,6 @@ namespace SW_Tool.Tests
         private static Dialog_MainDialog NewProgram(string model)
         {
             Dialog_MainDialog window = TestEnvironment.Start();
-            // The Load handler builds the holiday OFF entry before its start dialog.
-            typeof(Dialog_MainDialog).GetField("holidayTS", Members).SetValue(window, new ToolStripMenuItem());
             Program.usedTimer = new WelnodexTimer(model);
             Call(window, "CreateManagerForTimer");
             typeof(Dialog_MainDialog).GetMethod("InitializeComponents", Members).Invoke(window, new object[] { Program.usedTimer, null });

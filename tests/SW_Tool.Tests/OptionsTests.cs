@@ -34,7 +34,6 @@ namespace SW_Tool.Tests
         private static Dialog_MainDialog NewProgram(string model)
         {
             Dialog_MainDialog window = TestEnvironment.Start();
-            typeof(Dialog_MainDialog).GetField("holidayTS", Members).SetValue(window, new ToolStripMenuItem());
             Program.usedTimer = new WelnodexTimer(model);
             Program.configMng.InitializeTimerSettings();
             Call(window, "CreateManagerForTimer");

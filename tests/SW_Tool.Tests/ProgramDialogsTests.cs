@@ -80,8 +80,6 @@ namespace SW_Tool.Tests
         private static Dialog_MainDialog NewProgram(string model, string tab, params KeyValuePair<Type, Action<Form>>[] settings)
         {
             Dialog_MainDialog window = TestEnvironment.Start();
-            // As the Load handler does before it asks for the program
-            typeof(Dialog_MainDialog).GetField("holidayTS", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window, new ToolStripMenuItem());
             window.SetUpHolidays(DateTime.Now.Year);
             window.fileSaved = true;
             // File/New is offered once a program exists.

@@ -65,8 +65,6 @@ namespace SW_Tool.Tests
         {
             // a program as toTaxxiToolStripMenuItem_Click saves it for the send dialog
             Dialog_MainDialog window = TestEnvironment.Start();
-            // built by the window's Load handler, which the test environment does not raise
-            typeof(Dialog_MainDialog).GetField("holidayTS", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window, new System.Windows.Forms.ToolStripMenuItem());
             Program.usedTimer = new WelnodexTimer("Top 2 Astro");
             Call(window, "CreateManagerForTimer");
             Event_Manager eventMng = (Event_Manager)Field.GetValue(window);

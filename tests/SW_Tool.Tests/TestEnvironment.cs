@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 
 namespace SW_Tool.Tests
 {
@@ -36,6 +38,9 @@ namespace SW_Tool.Tests
                 Program.languageMng.LanguageLoad(Program.configMng.language);
                 Program.mainDialog = new Dialog_MainDialog();
                 Program.mainDialog.CreatingEnviroment(string.Empty, false);
+                // The Load handler, which a hidden window does not run, builds the holiday OFF
+                // entry before it asks for the program.
+                typeof(Dialog_MainDialog).GetField("holidayTS", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Program.mainDialog, new ToolStripMenuItem());
             }
             return Program.mainDialog;
         }
