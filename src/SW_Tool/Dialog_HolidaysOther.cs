@@ -2,15 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.IO;
-using System.Text;
 using System.Windows.Forms;
 
 namespace SW_Tool
 {
     /// <summary>
     /// Lists the public holidays of a country for one year (HolidaysForCountry) and lets the user
-    /// tick them. A holiday named in Holidays_floating.csv counts as floating, any other as fixed.
+    /// tick them. A holiday of the fixed file counts as fixed, one of Holidays_floating.csv as floating.
     /// The buttons tick all fixed, all floating, none or all of them.
     /// </summary>
     internal class Dialog_HolidaysOther : Form
@@ -62,22 +60,13 @@ namespace SW_Tool
         private void comboBoxCountry_SelectedIndexChanged(object sender, EventArgs e)
         {
             string country = (string)this.comboBoxCountry.SelectedItem;
-            // Names of the country's floating holidays: lines "rule;weekday rule;country;name"
-            List<string> floatingNames = new List<string>();
-            foreach (string line in File.ReadAllLines(Program.applicationPath + "Holidays_floating.csv", Encoding.Unicode))
-            {
-                string[] fields = line.Split(';');
-                if (fields.Length > 3 && fields[2] == country && !line.Contains("//"))
-                    floatingNames.Add(fields[3]);
-            }
             List<DateRange> holidays = new List<DateRange>();
             foreach (HolidayCalculation hc in new HolidaysForCountry("Holidays_fixed.csv", this.year, country).holydays)
             {
-                bool fixedDay = !floatingNames.Contains(hc.Name);
                 DateTime date = new DateTime(hc.Year, hc.Month, hc.Day);
-                if (fixedDay && this.showFixed)
+                if (hc.fixedDay && this.showFixed)
                     holidays.Add(new DateRange(date, date, true, country, hc.Name, true));
-                else if (!fixedDay && this.showFloating)
+                else if (!hc.fixedDay && this.showFloating)
                     holidays.Add(new DateRange(date, date, country, hc.Name, true));
             }
             holidays.Sort((a, b) => a.from.CompareTo(b.from));

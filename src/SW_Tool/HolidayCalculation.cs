@@ -19,6 +19,8 @@ namespace SW_Tool
     {
         public int Year, Month, Day;
         public string Name;
+        // A holiday of the fixed file (on the same day every year), not a floating rule
+        internal bool fixedDay;
 
         public HolidayCalculation(string csvLine, int year)
         {
@@ -54,6 +56,7 @@ namespace SW_Tool
             Year = year;
             Month = month;
             Day = day;
+            fixedDay = true;
         }
 
         // Gregorian computus (anonymous algorithm).
