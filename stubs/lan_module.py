@@ -5,8 +5,8 @@
 Listens on 127.0.0.1 TCP port 9752. On connect it greets
 with "06" (ACK). Requests are ASCII hex lines:
   "78" + address(4) + data(16)  write 8 bytes  -> "87" + address + "00"
-  "52" + address(4)             read 8 bytes   -> "C4" + address + "00" + data(16)
-("52" is CmdType.ReadDevice, "C4" is CmdType.DataSet + 0x80.) Memory is kept for the life of
+  "3C" + address(4)             read 8 bytes   -> "C3" + address + "00" + data(16)
+(LanComm.LANCOMMAND: WRITE_REQUEST/WRITE_CONFIRM and READ_REQUEST/READ_CONFIRM.) Memory is kept for the life of
 the process; addresses never written read as FF (the end mark of a download).
 Start: python3 stubs/lan_module.py
 """
@@ -24,8 +24,8 @@ class Module(socketserver.StreamRequestHandler):
             if kind == "78":
                 memory[address] = line[6:22]
                 reply = "87" + address + "00"
-            elif kind == "52":
-                reply = "C4" + address + "00" + memory.get(address, "FF" * 8)
+            elif kind == "3C":
+                reply = "C3" + address + "00" + memory.get(address, "FF" * 8)
             else:
                 continue
             self.wfile.write((reply + "\r\n").encode("ascii"))

@@ -117,7 +117,7 @@ namespace SW_Tool
             this.labelWToS.AutoSize = true;
             this.labelWToS.BackColor = System.Drawing.Color.Transparent;
             this.labelWToS.Font = new System.Drawing.Font("Arial", 10F);
-            this.labelWToS.Location = new System.Drawing.Point(160, 362);
+            this.labelWToS.Location = new System.Drawing.Point(160, 292);
             this.labelWToS.MaximumSize = new System.Drawing.Size(119, 32);
             this.labelWToS.Name = "labelWToS";
             this.labelWToS.Size = new System.Drawing.Size(119, 16);
@@ -129,7 +129,7 @@ namespace SW_Tool
             this.labelSToW.AutoSize = true;
             this.labelSToW.BackColor = System.Drawing.Color.Transparent;
             this.labelSToW.Font = new System.Drawing.Font("Arial", 10F);
-            this.labelSToW.Location = new System.Drawing.Point(160, 292);
+            this.labelSToW.Location = new System.Drawing.Point(160, 362);
             this.labelSToW.MaximumSize = new System.Drawing.Size(119, 32);
             this.labelSToW.Name = "labelSToW";
             this.labelSToW.Size = new System.Drawing.Size(117, 16);

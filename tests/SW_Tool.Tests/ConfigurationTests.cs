@@ -46,6 +46,8 @@ namespace SW_Tool.Tests
                 Assert.Equal(model.timerID2, timer.timerID2);
             }
             Assert.Contains(Program.configMng.availableTimers, t => t.timerID2 == Properties.Settings.Default.TRICKUNIT && t.timerID == TIMER_ID.TOP_TIMER);
+            // The LAN menus only for the model that a download from the module writes
+            Assert.Equal(new[] { "08,00,02" }, Program.configMng.availableTimers.FindAll(t => t.lanMenus).ConvertAll(t => t.timerID2));
         }
     }
 }

@@ -96,7 +96,7 @@ namespace SW_Tool.Tests
         [Theory]
         [InlineData("Digital 2")]
         [InlineData("Top 2")]
-        [InlineData("Astro 4 LAN")]
+        [InlineData("Astro 4")]
         public void ASavedProgramLoadsWithItsEvents(string model)
         {
             Dialog_MainDialog window = NewProgram(model);

@@ -125,7 +125,7 @@ namespace SW_Tool.Tests
         [Fact]
         public void AnnualPulseOnChosenDatesEveryYear()
         {
-            Event pulse = AddAnnualPulse(NewProgram("Astro 4 LAN", "annualTabPage"));
+            Event pulse = AddAnnualPulse(NewProgram("Astro 4", "annualTabPage"));
 
             Assert.Equal(PROGRAM_ID.PULSE, pulse.id);
             Assert.Equal(PROGRAM_TYPE.ANNUALLY, pulse.type);
@@ -179,7 +179,7 @@ namespace SW_Tool.Tests
         [Fact]
         public void ExtensionsOfTheSameModelKeepTheProgramAndAddChannels()
         {
-            Dialog_MainDialog window = NewProgram("Astro 4 LAN", "annualTabPage");
+            Dialog_MainDialog window = NewProgram("Astro 4", "annualTabPage");
             Event pulse = AddAnnualPulse(window);
             // Not asked to save first
             window.fileSaved = true;
@@ -200,7 +200,7 @@ namespace SW_Tool.Tests
         [Fact]
         public void CancellingTheRepeatQuestionLeavesAnEditedProgramAsItWas()
         {
-            Dialog_MainDialog window = NewProgram("Astro 4 LAN", "annualTabPage");
+            Dialog_MainDialog window = NewProgram("Astro 4", "annualTabPage");
             Event pulse = AddAnnualPulse(window);
 
             WithDialogs(() => Invoke(window, "annualTableDataGridView_CellDoubleClick", window, new DataGridViewCellEventArgs(1, 0)),
@@ -219,7 +219,7 @@ namespace SW_Tool.Tests
         [Fact]
         public void TheTimeCellsOfATableEditTheProgram()
         {
-            Dialog_MainDialog window = NewProgram("Astro 4 LAN", "annualTabPage");
+            Dialog_MainDialog window = NewProgram("Astro 4", "annualTabPage");
             Event pulse = AddAnnualPulse(window);
             DataGridView table = (DataGridView)Get(window, "annualTableDataGridView");
             // The pulse's minutes and seconds, shown as "mm:ss"
@@ -258,7 +258,7 @@ namespace SW_Tool.Tests
             DateTime start = Program.configMng.DSTStart, end = Program.configMng.DSTEnd;
             try
             {
-                NewProgram("Astro 4 LAN", "astroTabPage",
+                NewProgram("Astro 4", "astroTabPage",
                     Answer<TimerSettings>(settings =>
                     {
                         ((ComboBox)Get(settings, "comboBoxDST")).SelectedItem = Program.languageMng.timerSettings_calibrate1;
@@ -286,7 +286,7 @@ namespace SW_Tool.Tests
         [Fact]
         public void AstroProgramWithSunrisePulseOnADateRange()
         {
-            Dialog_MainDialog window = NewProgram("Astro 4 LAN", "astroTabPage");
+            Dialog_MainDialog window = NewProgram("Astro 4", "astroTabPage");
             WithDialogs(() => ((ComboBox)Get(window, "sunriseProgramComboBox")).SelectedItem = Program.languageMng.g11n_Pulse,
                 Answer<AstroPulse>(pulse =>
                 {
