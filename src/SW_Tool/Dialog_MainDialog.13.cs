@@ -217,6 +217,20 @@ namespace SW_Tool
               }
           }
 
+          // Mono never raises CurrentCellDirtyStateChanged, and a check box cell left in edit mode
+          // raises CellValueChanged again when the handlers below remove its rows. So the three
+          // tables commit a tick at the click: the edit is closed and the value set once.
+          private void TableDataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
+          {
+              DataGridView table = (DataGridView)sender;
+              if (table.CurrentCell is DataGridViewCheckBoxCell && table.IsCurrentCellInEditMode)
+              {
+                  object ticked = table.CurrentCell.EditedFormattedValue;
+                  table.CancelEdit();
+                  table.CurrentCell.Value = ticked;
+              }
+          }
+
           // method for the datagridview event generated when the cell content is changed
           private void weeklyTableDataGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
           {

@@ -107,9 +107,10 @@ namespace SW_Tool
 
                 //hour minute
                 String[] timeZoneList;
-                // When the coordinate group is disabled, the coordinates and time zone stay zero,
-                // dst stays null and dstConf stays empty.
-                if (true == groupBoxCoordinates.Enabled)
+                // A TOP timer's program carries its own location: the boxes show it, also when a
+                // later program on the channel finds them disabled. For other timers the
+                // coordinates and time zone stay zero, dst stays null and dstConf stays empty.
+                if (TIMER_ID.TOP_TIMER == Program.usedTimer.timerID)
                 {
                     longitudeDegrees = Convert.ToInt32(longitudeDegreesTextBox.Text); //calculates with astro time
                     longitudeMinutes = Convert.ToInt32(longitudeMinutesTextBox.Text); //calculates with astro time

@@ -839,6 +839,11 @@ namespace SW_Tool
                                 // Cancel there restores the previous timer.
                                 if (!Program.usedTimer.weeklyHoliday)
                                 {
+                                    // Mono's DomainUpDown keeps its selected index through
+                                    // Items.Clear and reads that item at the next selection, so
+                                    // the selection is cleared first.
+                                    domainUpDownSunriseHour.SelectedIndex = -1;
+                                    domainUpDownSunsetHour.SelectedIndex = -1;
                                     domainUpDownSunriseHour.Items.Clear();
                                     domainUpDownSunsetHour.Items.Clear();
 

@@ -914,6 +914,7 @@ namespace SW_Tool
             this.weeklyTableDataGridView.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.weeklyTableDataGridView_CellMouseDown);
             this.weeklyTableDataGridView.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.weeklyTableDataGridView_CellValueChanged);
             this.weeklyTableDataGridView.CurrentCellDirtyStateChanged += new System.EventHandler(this.weeklyTableDataGridView_CurrentCellDirtyStateChanged);
+            this.weeklyTableDataGridView.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.TableDataGridView_CellContentClick);
             this.weeklyTableDataGridView.Scroll += new System.Windows.Forms.ScrollEventHandler(this.weeklyTableDataGridView_Scroll);
             // 
             // weeklyNumberColumn
@@ -1267,6 +1268,7 @@ namespace SW_Tool
             this.annualTableDataGridView.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.annualTableDataGridView_CellMouseDown);
             this.annualTableDataGridView.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.annualTableDataGridView_CellValueChanged);
             this.annualTableDataGridView.CurrentCellDirtyStateChanged += new System.EventHandler(this.annualTableDataGridView_CurrentCellDirtyStateChanged);
+            this.annualTableDataGridView.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.TableDataGridView_CellContentClick);
             this.annualTableDataGridView.Scroll += new System.Windows.Forms.ScrollEventHandler(this.annualTableDataGridView_Scroll);
             // 
             // annualNumberColumn
@@ -2983,6 +2985,7 @@ namespace SW_Tool
             this.dataGridViewHolidayTable.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridViewHolidayTable_CellMouseDown);
             this.dataGridViewHolidayTable.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewHolidayTable_CellValueChanged);
             this.dataGridViewHolidayTable.CurrentCellDirtyStateChanged += new System.EventHandler(this.dataGridViewHolidayTable_CurrentCellDirtyStateChanged);
+            this.dataGridViewHolidayTable.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.TableDataGridView_CellContentClick);
             // 
             // holidayNumberColumn
             // 

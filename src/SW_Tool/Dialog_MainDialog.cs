@@ -381,8 +381,9 @@ namespace SW_Tool
             int parentUpdater = 0;
 
             // Hidden detail rows are skipped. parentUpdater counts how many hidden rows have been
-            // passed, so each visible row maps to its real grid index.
-            for (int i = rowOffset; i < lastRow; ++i)
+            // passed, so each visible row maps to its real grid index. The walk ends at the last
+            // row.
+            for (int i = rowOffset; i < lastRow && i + parentUpdater < annualGraphDataGridView.RowCount; ++i)
             {
                 visibleRowIndex = i + parentUpdater;
                 DataGridViewRow row = GetNextVisibleRow(i, ref visibleRowIndex, ref parentUpdater);
@@ -404,10 +405,9 @@ namespace SW_Tool
         private DataGridViewRow GetNextVisibleRow(int visibleRowIndex, ref int rowId, ref int parentUpdater)
         {
             DataGridViewRow currentRow = annualGraphDataGridView.Rows[rowId];
-            // Walks forward from rowId until a visible row is found, updating rowId and
-            // parentUpdater for the caller. Rows[rowId] is read before the bound test, so rowId
-            // must be a valid index on every step.
-            while (rowId < annualGraphDataGridView.RowCount && !currentRow.Visible)
+            // Walks forward from rowId until a visible row or the last row is found, updating
+            // rowId and parentUpdater for the caller.
+            while (rowId + 1 < annualGraphDataGridView.RowCount && !currentRow.Visible)
             {
                 parentUpdater++;
                 rowId = visibleRowIndex + parentUpdater;

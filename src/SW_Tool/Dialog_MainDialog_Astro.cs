@@ -225,7 +225,8 @@ namespace SW_Tool
     {
       int itemIndex = 0;
 
-      if (this.groupBoxCoordinates.Enabled)
+      // A TOP timer's disabled boxes show the location of the channel's programs.
+      if (TIMER_ID.TOP_TIMER == Program.usedTimer.timerID)
       {
         this.longitudeDegreesTextBox.Text = programToModify.longitudeDegrees.ToString("D2");
         this.longitudeMinutesTextBox.Text = programToModify.longitudeMinute.ToString("D2");
@@ -277,7 +278,7 @@ namespace SW_Tool
             break;
         }//switch
 
-      }//if (groupBoxCoordinates.Enabled)
+      }//if (TIMER_ID.TOP_TIMER == Program.usedTimer.timerID)
 
       int tag;
       #region Einschaltintervalle

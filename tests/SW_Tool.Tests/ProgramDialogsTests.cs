@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -303,6 +304,73 @@ namespace SW_Tool.Tests
             Assert.Equal(new[] { 0, 2, 30 }, new[] { astro.pulseHour, astro.pulseMinute, astro.pulseSecond });
             Assert.Equal(new DateTime(2012, 3, 1), astro.dateRange[0].from);
             Assert.Equal(new DateTime(2012, 10, 31), astro.dateRange[0].to);
+        }
+
+        [Fact]
+        public void ATickedWeekdayInATableChangesItsEventOnce()
+        {
+            Dialog_MainDialog window = NewProgram("Top 2", "weeklyTabPage");
+            Invoke(window, "pulseButton_Click", window, EventArgs.Empty);
+            WithDialogs(() => Invoke(window, "weeklyGraphDataGridView_CellContentClick", window, new DataGridViewCellEventArgs(12 * 12, 0)),
+                Answer<Dialog_PulseCycleSettings>(pulse => Invoke(pulse, "okButton_Click", null, EventArgs.Empty)));
+            DataGridView table = (DataGridView)Get(window, "weeklyTableDataGridView");
+            // The click on Friday's check box, as the mouse and the space key raise it
+            table.CurrentCell = table.Rows[0].Cells[7 + 4];
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(table, new object[] { new DataGridViewCellEventArgs(7 + 4, 0) });
+
+            Event pulse = Assert.Single(Events(window).weeklyEvents);
+            Assert.Equal(new[] { 1, 0, 0, 0, 1, 0, 0, 0 }, pulse.startingWeekday);
+        }
+
+        [Fact]
+        public void TheAnnualGraphScrollsOverItsHiddenDetailRows()
+        {
+            Dialog_MainDialog window = NewProgram("Top 2", "annualTabPage");
+            AddAnnualPulse(window);
+            Invoke(window, "channelsTabControl_SelectedIndexChanged", null, null);
+            DataGridView graph = (DataGridView)Get(window, "annualGraphDataGridView");
+            Assert.Contains(graph.Rows.Cast<DataGridViewRow>(), row => !row.Visible);
+
+            // The scroll that a click in the graph raises
+            Invoke(window, "annualGraphDataGridView_Scroll", graph, new ScrollEventArgs(ScrollEventType.EndScroll, 0));
+        }
+
+        [Fact]
+        public void ALaterAstroProgramOnAChannelGetsTheChannelsLocation()
+        {
+            Dialog_MainDialog window = NewProgram("Top 2 Astro", "astroTabPage");
+            ((TextBox)Get(window, "longitudeDegreesTextBox")).Text = "13";
+            ((TextBox)Get(window, "longitudeMinutesTextBox")).Text = "24";
+            ((TextBox)Get(window, "latitudeDegreesTextBox")).Text = "52";
+            ((TextBox)Get(window, "latitudeMinutesTextBox")).Text = "31";
+            ((TextBox)Get(window, "textBoxTimeZone")).Text = "+";
+            ((DomainUpDown)Get(window, "timeZoneDomainUpDown")).SelectedItem = "1:00";
+            ((RadioButton)Get(window, "radioButtonAuto")).Checked = true;
+            ((ComboBox)Get(window, "sunriseProgramComboBox")).SelectedItem = Program.languageMng.g11n_On;
+            ((ComboBox)Get(window, "sunsetProgramComboBox")).SelectedItem = Program.languageMng.g11n_Off;
+            ((CheckBox)Get(window, "checkBoxSaturday")).Checked = ((CheckBox)Get(window, "checkBoxSunday")).Checked = false;
+            Invoke(window, "saveProgramButton_Click", window, EventArgs.Empty);
+            // The weekend on the same dates, the channel's boxes now disabled
+            foreach (string day in new[] { "checkBoxDaily", "checkBoxMonday", "checkBoxTuesday", "checkBoxWednesday", "checkBoxThursday", "checkBoxFriday" })
+                ((CheckBox)Get(window, day)).Checked = false;
+            ((CheckBox)Get(window, "checkBoxSaturday")).Checked = ((CheckBox)Get(window, "checkBoxSunday")).Checked = true;
+            Invoke(window, "saveProgramButton_Click", window, EventArgs.Empty);
+
+            List<Event> astro = Events(window).astroEvents;
+            Assert.Equal(2, astro.Count);
+            Assert.Equal(new object[] { 13, 24, 52, 31, "+", new TimeSpan(1, 0, 0), "Auto" },
+                new object[] { astro[1].longitudeDegrees, astro[1].longitudeMinute, astro[1].latitudeDegrees, astro[1].latitudeMinute, astro[1].timeZoneSign, astro[1].timeZone, astro[1].dstConf });
+            Assert.Equal(astro[0].dst.Start, astro[1].dst.Start);
+        }
+
+        [Fact]
+        public void NewFromATopModelToAV10ModelReachesItsTabs()
+        {
+            NewProgram("Top 2 Astro", "astroTabPage");
+            Dialog_MainDialog window = NewProgram("Astro 4", "astroTabPage");
+
+            Assert.Equal("Astro 4", Program.usedTimer.name);
+            Assert.Same(Get(window, "astroTabPage"), ((TabControl)Get(window, "programsTabControl")).SelectedTab);
         }
 
         [Fact]
