@@ -361,6 +361,22 @@ namespace SW_Tool
 			cell.ContextMenuStrip = contextMenu;
 		}
 
+		// Mono's DataGridView opens no cell's or row's ContextMenuStrip and takes a right-click as a
+		// click too: the grids' mouse handlers open the menu here, and the graphs' click handlers
+		// skip a right-click.
+		private bool rightClick;
+
+		private void ShowContextMenuStrip(DataGridView grid, DataGridViewCellMouseEventArgs e)
+		{
+			rightClick = MouseButtons.Right == e.Button;
+			DataGridViewCell cell = grid.Rows[e.RowIndex].Cells[e.ColumnIndex];
+			ContextMenuStrip menu = cell.ContextMenuStrip ?? cell.OwningRow.ContextMenuStrip;
+			if (rightClick && menu != null)
+			{
+				menu.Show(Cursor.Position);
+			}
+		}
+
 		private void TableLayoutPanel_SizeChanged(object sender, EventArgs e)
 		{
 			// Lays the tab's panel out again, as after a resize, so that its grids fill it.

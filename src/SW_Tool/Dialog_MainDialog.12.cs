@@ -260,6 +260,10 @@ namespace SW_Tool
                     Program.errorMng.WriteLog(new StackFrame().GetMethod().Name + ErrMsg);
                     return;
                 }
+                if (this.rightClick)
+                {
+                    return;
+                }
 
                 bool flag = false;
                 MyImageCell cell = (MyImageCell)this.weeklyGraphDataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex];
@@ -593,6 +597,7 @@ namespace SW_Tool
                 {
                     this.weeklyGraphDataGridView.CurrentCell = this.weeklyGraphDataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 }
+                this.ShowContextMenuStrip(this.weeklyGraphDataGridView, e);
             }
         }
 

@@ -572,6 +572,7 @@ namespace SW_Tool
                   flagToUpdatechannels = true;
                   ChannelCheckBoxShow(eventMng.weeklyEvents[eventNumber - 1].channel, weeklyChannelCheckBox, false);
                   WeeklyTabPageReset();
+                  ShowContextMenuStrip(weeklyTableDataGridView, e);
               }
           }
 

@@ -26,7 +26,7 @@ namespace SW_Tool
                         return;
                     }
 
-                    if (e.RowIndex < 0)
+                    if (e.RowIndex < 0 || rightClick)
                     {
                         return;
                     }
@@ -647,6 +647,7 @@ namespace SW_Tool
                     flagToUpdatechannels = true;
                     AnnualTabPageReset(false);
                     annualTableDataGridView.HorizontalScrollingOffset = scrollingoffset;
+                    ShowContextMenuStrip(annualTableDataGridView, e);
                 }
                 
             }

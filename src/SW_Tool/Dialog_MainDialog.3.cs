@@ -445,6 +445,7 @@ namespace SW_Tool {
                 if (clickedImageCell != null) {
                     AddContextMenuStrip(ref clickedImageCell);
                 }
+                ShowContextMenuStrip(annualGraphDataGridView, e);
             }
         }
 

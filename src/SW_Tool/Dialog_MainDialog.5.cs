@@ -227,6 +227,10 @@ namespace SW_Tool
                     Program.errorMng.WriteLog(new StackFrame().GetMethod().Name + aux);
                     return;
                 }
+                if (this.rightClick)
+                {
+                    return;
+                }
 
                 bool place = false;
 
@@ -686,6 +690,7 @@ namespace SW_Tool
                 {
                     this.dataGridViewHolidayGraph.CurrentCell = this.dataGridViewHolidayGraph.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 }
+                this.ShowContextMenuStrip(this.dataGridViewHolidayGraph, e);
             }
         }
 

@@ -599,6 +599,7 @@ namespace SW_Tool
                 ChannelCheckBoxShow(eventMng.holidayEvents[events - 1].channel, holidayChannelCheckBox, false);
                 WeeklyTabPageReset();
                 dataGridViewHolidayTable.HorizontalScrollingOffset = horizontalScrollPosition;
+                ShowContextMenuStrip(dataGridViewHolidayTable, e);
             }
         }
 

@@ -170,6 +170,7 @@ namespace SW_Tool
         {
           _updateDayCheckboxes = true;
         }
+        ShowContextMenuStrip(astroTableDataGridView, e);
       }
     }
 

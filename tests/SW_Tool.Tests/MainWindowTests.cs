@@ -93,6 +93,25 @@ namespace SW_Tool.Tests
             Assert.False(window.fileSaved);
         }
 
+        [Fact]
+        public void ARightClickOnAnEventOpensItsMenuWhoseDeleteRemovesIt()
+        {
+            Dialog_MainDialog window = NewProgram("Top 2");
+            Call(window, "onOffButton_Click", window, EventArgs.Empty);
+            ClickWeeklyGraph(window, 1, 6, 0);
+            ClickWeeklyGraph(window, 3, 22, 0);
+
+            // A right-click on the event's first cell as Mono raises it: mouse-down, then click
+            Call(window, "weeklyGraphDataGridView_CellMouseDown", window, new DataGridViewCellMouseEventArgs(72, 1, 0, 0, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)));
+            ClickWeeklyGraph(window, 1, 6, 0);
+            ContextMenuStrip menu = ((DataGridView)Get(window, "weeklyGraphDataGridView")).Rows[1].Cells[72].ContextMenuStrip;
+            Assert.True(menu.Visible);
+            Assert.Single(WeeklyEvents(window));
+
+            ((ToolStripMenuItem)menu.Items[0]).DropDown.Items[0].PerformClick();
+            Assert.Empty(WeeklyEvents(window));
+        }
+
         [Theory]
         [InlineData("Digital 2")]
         [InlineData("Top 2")]
