@@ -438,7 +438,7 @@ namespace SW_Tool
                     // The dry run reuses printDocumentAll with the settings SetupThePrinting
                     // chose, so the counted pages match what the real print will produce.
                     _pageCount = GetPageCount(printDocumentAll);
-                    printDocumentAll.Print();
+                    PrintPreviewDialogExtended.Print(printDocumentAll);
                 }
             }
             catch (System.Exception excep)
@@ -467,7 +467,7 @@ namespace SW_Tool
                 // when Print() runs. PrintPage reads the selected tabs each time, so a tab change
                 // between the two passes can make the count differ.
                 _pageCount = GetPageCount(printDocumentGrid);
-                printDocumentGrid.Print();
+                PrintPreviewDialogExtended.Print(printDocumentGrid);
             }
             catch (System.Exception excep)
             {

@@ -45,7 +45,31 @@ namespace SW_Tool
 
         protected override void OnLoad(EventArgs e)
         {
-            _document = Document;
+            PrintPageImages(Document);
+            Document = _pagesDocument;
+            base.OnLoad(e);
+            _zoomComboBox.SelectedItem = ZoomMode.FullPage;
+        }
+
+        /// <summary>
+        /// Prints the document whole through its page images, without showing the preview: on Mono
+        /// a document printed straight to a printer gets the text of its landscape pages misplaced.
+        /// </summary>
+        public static void Print(PrintDocument document)
+        {
+            using (PrintPreviewDialogExtended dialog = new PrintPreviewDialogExtended())
+            {
+                dialog.PrintPageImages(document);
+                dialog._pagesDocument.Print();
+            }
+        }
+
+        /// <summary>
+        /// Prints the document once into the page images and sets up the pages document for them.
+        /// </summary>
+        private void PrintPageImages(PrintDocument document)
+        {
+            _document = document;
             PrintController printController = _document.PrintController;
             _document.PrintController = new PageImageController(_pageImages);
             _document.Print();
@@ -58,9 +82,6 @@ namespace SW_Tool
             _printPageSettings.Landscape = false;
             _pagesDocument.DocumentName = _document.DocumentName;
             _pagesDocument.PrinterSettings = _document.PrinterSettings;
-            Document = _pagesDocument;
-            base.OnLoad(e);
-            _zoomComboBox.SelectedItem = ZoomMode.FullPage;
         }
 
         /// <summary>

@@ -129,9 +129,8 @@ namespace SW_Tool.Tests
             Assert.NotEqual(-1, ((TabControl)Get(window, "channelsTabControl")).TabPages[1].ImageIndex);
         }
 
-        // The pages of the first PDF the printer's stand-in writes after the start, a few seconds
-        // after the job
-        private static int PrintedPages(DateTime start)
+        // The first PDF the printer's stand-in writes after the start, a few seconds after the job
+        private static string PrintedPdf(DateTime start)
         {
             string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             FileInfo pdf = null;
@@ -147,19 +146,34 @@ namespace SW_Tool.Tests
                 Thread.Sleep(500);
                 text = File.ReadAllText(pdf.FullName);
             }
-            return Regex.Matches(text, @"/Type\s*/Page[^s]").Count;
+            return text;
         }
 
+        private static int Pages(string pdf)
+        {
+            return Regex.Matches(pdf, @"/Type\s*/Page[^s]").Count;
+        }
+
+        // The menu's and the tool bar's print give the counted pages whole, drawn as page images:
+        // the PDF holds no font.
         [Fact]
-        public void PrintingGivesThePagesTheCodeCounts()
+        public void PrintingGivesTheCountedPagesWhole()
         {
             Dialog_MainDialog window = TwoChannelProgram();
             DateTime start = DateTime.Now;
             Answer<Form>(dialog => dialog.DialogResult = DialogResult.OK);
             Click(window, "printToolStripMenuItem_Click");
+            string pdf = PrintedPdf(start);
 
             Assert.Equal(3, (int)Get(window, "_pageCount"));
-            Assert.Equal(3, PrintedPages(start));
+            Assert.Equal(3, Pages(pdf));
+            Assert.DoesNotMatch(@"/Type\s*/Font", pdf);
+
+            start = DateTime.Now;
+            Click(window, "printToolStripButton_Click");
+            pdf = PrintedPdf(start);
+            Assert.Equal((int)Get(window, "_pageCount"), Pages(pdf));
+            Assert.DoesNotMatch(@"/Type\s*/Font", pdf);
         }
 
         // The preview shows the counted pages in landscape, and its print button prints them.
@@ -181,7 +195,7 @@ namespace SW_Tool.Tests
             Assert.Equal((int)Get(window, "_pageCount"), pages.Count);
             Assert.Equal(3, pages.Count);
             Assert.All(pages, page => Assert.True(page.Width > page.Height));
-            Assert.Equal(3, PrintedPages(start));
+            Assert.Equal(3, Pages(PrintedPdf(start)));
         }
     }
 }
