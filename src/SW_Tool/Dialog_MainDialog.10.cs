@@ -363,7 +363,7 @@ namespace SW_Tool
 
 		// Mono's DataGridView opens no cell's or row's ContextMenuStrip and takes a right-click as a
 		// click too: the grids' mouse handlers open the menu here, and the graphs' click handlers
-		// skip a right-click.
+		// skip the click of a right-click.
 		private bool rightClick;
 
 		private void ShowContextMenuStrip(DataGridView grid, DataGridViewCellMouseEventArgs e)

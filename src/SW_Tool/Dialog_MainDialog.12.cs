@@ -262,6 +262,7 @@ namespace SW_Tool
                 }
                 if (this.rightClick)
                 {
+                    this.rightClick = false;
                     return;
                 }
 

@@ -28,6 +28,7 @@ namespace SW_Tool
 
                     if (e.RowIndex < 0 || rightClick)
                     {
+                        rightClick = false;
                         return;
                     }
                         

@@ -229,6 +229,7 @@ namespace SW_Tool
                 }
                 if (this.rightClick)
                 {
+                    this.rightClick = false;
                     return;
                 }
 
