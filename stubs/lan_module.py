@@ -6,8 +6,9 @@ Listens on 127.0.0.1 TCP port 9752. On connect it greets
 with "06" (ACK). Requests are ASCII hex lines:
   "78" + address(4) + data(16)  write 8 bytes  -> "87" + address + "00"
   "3C" + address(4)             read 8 bytes   -> "C3" + address + "00" + data(16)
-(LanComm.LANCOMMAND: WRITE_REQUEST/WRITE_CONFIRM and READ_REQUEST/READ_CONFIRM.) Memory is kept for the life of
-the process; addresses never written read as FF (the end mark of a download).
+(LanComm.LANCOMMAND: WRITE_REQUEST/WRITE_CONFIRM and READ_REQUEST/READ_CONFIRM.)
+Memory is kept for the life of the process; addresses never written read as FF (the end mark
+of a download).
 Start: python3 stubs/lan_module.py
 """
 import socketserver
