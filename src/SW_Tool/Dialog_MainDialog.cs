@@ -374,7 +374,10 @@ namespace SW_Tool
             {
                 return;
             }
-            int rowOffset = annualGraphDataGridView.FirstDisplayedScrollingRowIndex;
+            // Mono leaves FirstDisplayedScrollingRowIndex at 0 while the grid scrolls; the row found
+            // just below the column headers is the top one there too.
+            int rowOffset = Math.Max(annualGraphDataGridView.FirstDisplayedScrollingRowIndex,
+                annualGraphDataGridView.HitTest(1, annualGraphDataGridView.ColumnHeadersHeight + 2).RowIndex);
             int rows = annualGraphDataGridView.DisplayedRowCount(true);
             int lastRow = rowOffset + rows;
             int visibleRowIndex;

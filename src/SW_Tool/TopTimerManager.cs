@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -1360,8 +1361,8 @@ namespace SW_Tool
             int equalChannels = 0;
 
             // The first annual event with the same type, id, start and end times, pulse and cycle
-            // minutes and seconds, and channels wins. Channels are compared position by position,
-            // so the same channels in another order do not match.
+            // minutes and seconds, weekdays and channels wins. Channels are compared position by
+            // position, so the same channels in another order do not match.
             foreach (Event anEvent in annualEvents)
             {
                 if (anEvent.type == aevent.type &&
@@ -1374,6 +1375,8 @@ namespace SW_Tool
                     anEvent.cycleMinute == aevent.cycleMinute &&
                     anEvent.cycleSecond == aevent.cycleSecond &&
                     anEvent.id == aevent.id &&
+                    anEvent.startingWeekday.SequenceEqual(aevent.startingWeekday) &&
+                    anEvent.endingWeekday.SequenceEqual(aevent.endingWeekday) &&
                     anEvent.channel.Count == aevent.channel.Count)
                 {
                     equalChannels = 0;

@@ -134,6 +134,52 @@ namespace SW_Tool.Tests
             File.Delete(file);
         }
 
+        // Loads a Top 2 program file, as the program saves one, that holds these annual records
+        // besides its weekly events.
+        private static Dialog_MainDialog LoadAnnualRecords(params string[] records)
+        {
+            Dialog_MainDialog window = NewProgram("Top 2");
+            AddWeeklyEvents(window);
+            string file = Path.GetTempFileName();
+            typeof(Dialog_MainDialog).GetField("savedFileName", Members).SetValue(window, file);
+            window.SaveToFile(false, "Save", false);
+            string header = "10, 10, 10, 10, 10, 10, 10, 10" + Environment.NewLine;
+            File.WriteAllText(file, File.ReadAllText(file).Replace(header, header + string.Join(Environment.NewLine, records) + Environment.NewLine));
+
+            Assert.True((bool)Call(window, "LoadFromFile", file, false));
+            File.Delete(file);
+            return window;
+        }
+
+        [Fact]
+        public void AnnualProgramsThatDifferInTheirWeekdaysLoadAsTwo()
+        {
+            // On/off on CH 1, 09:00 to 18:00 from 01.01. to 31.01.2027, Mo to Fr and Sa + Su
+            Dialog_MainDialog window = LoadAnnualRecords("04,00,00,01,3E,12,00,3E,09,00,00,00,00,00,00,00,00,00,00,01,1F,11,1B,1B",
+                "04,00,00,01,C0,12,00,C0,09,00,00,00,00,00,00,00,00,00,00,01,1F,11,1B,1B");
+
+            Assert.Equal(new[] { "ON_OFF 9 0 1111100 18 0 1111100 0 0 1", "ON_OFF 9 0 0000011 18 0 0000011 0 0 1" },
+                ((Event_Manager)Get(window, "eventMng")).annualEvents.Select(Describe));
+        }
+
+        [Fact]
+        public void DetailRowsThatScrollIntoTheAnnualGraphAreFilled()
+        {
+            // 20 on/off programs on CH 1 in January 2027 from 09:00, 09:01 and so on to 18:00
+            Dialog_MainDialog window = LoadAnnualRecords(Enumerable.Range(0, 20).Select(minute =>
+                "04,00,00,01,FE,12,00,FE,09," + minute.ToString("X2") + ",00,00,00,00,00,00,00,00,00,01,1F,11,1B,1B").ToArray());
+            ((TabControl)Get(window, "programsTabControl")).SelectedTab = (TabPage)Get(window, "annualTabPage");
+            Call(window, "channelsTabControl_SelectedIndexChanged", window, EventArgs.Empty);
+            DataGridView graph = (DataGridView)Get(window, "annualGraphDataGridView");
+            Call(window, "annualGraphDataGridView_CellMouseDoubleClick", graph, new DataGridViewCellMouseEventArgs(1, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
+            DataGridViewRow last = graph.Rows[graph.RowCount - 1];
+            Assert.All(last.Cells.OfType<MyImageCell>(), cell => Assert.True(cell.Empty));
+
+            // The scroll bar dragged to the end, as Mono scrolls the grid
+            typeof(DataGridView).GetMethod("OnVScrollBarScroll", Members).Invoke(graph, new object[] { graph, new ScrollEventArgs(ScrollEventType.ThumbPosition, 0, graph.RowCount * graph.RowTemplate.Height) });
+            Assert.Contains(last.Cells.OfType<MyImageCell>(), cell => !cell.Empty);
+        }
+
         [Fact]
         public void AFileThatIsNoProgramIsRefused()
         {
