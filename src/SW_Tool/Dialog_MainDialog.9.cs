@@ -432,6 +432,14 @@ namespace SW_Tool
 
                         WindowSetTitle();
 
+                        // The astro offset hours are filled for the loaded model, as after New.
+                        domainUpDownSunriseHour.SelectedIndex = -1;
+                        domainUpDownSunsetHour.SelectedIndex = -1;
+                        domainUpDownSunriseHour.Items.Clear();
+                        domainUpDownSunsetHour.Items.Clear();
+                        domainUpDownSunriseHour.Items.AddRange((TIMER_ID.TOP_TIMER == Program.usedTimer.timerID ? OffsetValuesForTT : OffsetValuesForV10).ToArray());
+                        domainUpDownSunsetHour.Items.AddRange((TIMER_ID.TOP_TIMER == Program.usedTimer.timerID ? OffsetValuesForTT : OffsetValuesForV10).ToArray());
+
                         InitializeComponents(Program.usedTimer, null);
                         ChannelsTabCreatePages(Program.usedTimer.TotalChannels);
                         AddIconToChannelsTab();

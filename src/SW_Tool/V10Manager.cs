@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Globalization;
 using System.IO;
 using System.Net.NetworkInformation;
@@ -710,15 +711,15 @@ namespace SW_Tool
                             case PROGRAM_TYPE.SINGLEDAY_ANNUAL:
                             case PROGRAM_TYPE.ANNUALLY:
                                 new_ev = (V10Event)AddeventToList(events_arr, id, type, channelList, new_ev);
-                                // Annual records with the same timing and channels are merged into
-                                // the event that already exists. Added ranges then increase
-                                // memorySize by hand, because CheckMemory is skipped for merged
-                                // events.
+                                new_ev.startingWeekday = startingWeekday;
+                                new_ev.endingWeekday = endingWeekday;
+                                // Annual records with the same timing, weekdays and channels are
+                                // merged into the event that already exists. Added ranges then
+                                // increase memorySize by hand, because CheckMemory is skipped for
+                                // merged events.
                                 ev = (V10Event)EventBelongToAnnualList(new_ev);
                                 if(ev != null)
                                     new_ev = ev;
-                                new_ev.startingWeekday = startingWeekday;
-                                new_ev.endingWeekday = endingWeekday;
 
                                 if (holiday)
                                 {
@@ -981,8 +982,8 @@ namespace SW_Tool
 
         /// <summary>
         /// Returns an annual event with the same type, id, times, pulse and cycle minutes and
-        /// seconds, and the same channels in the same order. It does not compare hours or days of
-        /// the durations.
+        /// seconds, the same starting and ending weekdays, and the same channels in the same
+        /// order. It does not compare hours or days of the durations.
         /// </summary>
         private Event EventBelongToAnnualList(Event aevent)
         {
@@ -998,7 +999,8 @@ namespace SW_Tool
                                         if (ev.pulseSecond == aevent.pulseSecond)
                                             if (ev.cycleMinute == aevent.cycleMinute)
                                                 if (ev.cycleSecond == aevent.cycleSecond)
-                                                    if (ev.id == aevent.id && ev.channel.Count == aevent.channel.Count)
+                                                    if (ev.id == aevent.id && ev.channel.Count == aevent.channel.Count &&
+                                                        ev.startingWeekday.SequenceEqual(aevent.startingWeekday) && ev.endingWeekday.SequenceEqual(aevent.endingWeekday))
                                                     {
                                                         numberOfChannelsEquals = 0;
                                                         for (int i = 0; i < ev.channel.Count; ++i)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
@@ -134,28 +135,29 @@ namespace SW_Tool.Tests
             File.Delete(file);
         }
 
-        // Loads a Top 2 program file, as the program saves one, that holds these annual records
-        // besides its weekly events.
-        private static Dialog_MainDialog LoadAnnualRecords(params string[] records)
+        // Loads a program file of the model, as the program saves one, that holds these annual
+        // records after its weekly events.
+        private static Dialog_MainDialog LoadAnnualRecords(string model, params string[] records)
         {
-            Dialog_MainDialog window = NewProgram("Top 2");
+            Dialog_MainDialog window = NewProgram(model);
             AddWeeklyEvents(window);
             string file = Path.GetTempFileName();
             typeof(Dialog_MainDialog).GetField("savedFileName", Members).SetValue(window, file);
             window.SaveToFile(false, "Save", false);
-            string header = "10, 10, 10, 10, 10, 10, 10, 10" + Environment.NewLine;
-            File.WriteAllText(file, File.ReadAllText(file).Replace(header, header + string.Join(Environment.NewLine, records) + Environment.NewLine));
+            File.WriteAllText(file, Regex.Replace(File.ReadAllText(file), @"\s*</events>", end => Environment.NewLine + string.Join(Environment.NewLine, records) + end.Value));
 
             Assert.True((bool)Call(window, "LoadFromFile", file, false));
             File.Delete(file);
             return window;
         }
 
-        [Fact]
-        public void AnnualProgramsThatDifferInTheirWeekdaysLoadAsTwo()
+        [Theory]
+        [InlineData("Top 2")]
+        [InlineData("Astro 4")]
+        public void AnnualProgramsThatDifferInTheirWeekdaysLoadAsTwo(string model)
         {
             // On/off on CH 1, 09:00 to 18:00 from 01.01. to 31.01.2027, Mo to Fr and Sa + Su
-            Dialog_MainDialog window = LoadAnnualRecords("04,00,00,01,3E,12,00,3E,09,00,00,00,00,00,00,00,00,00,00,01,1F,11,1B,1B",
+            Dialog_MainDialog window = LoadAnnualRecords(model, "04,00,00,01,3E,12,00,3E,09,00,00,00,00,00,00,00,00,00,00,01,1F,11,1B,1B",
                 "04,00,00,01,C0,12,00,C0,09,00,00,00,00,00,00,00,00,00,00,01,1F,11,1B,1B");
 
             Assert.Equal(new[] { "ON_OFF 9 0 1111100 18 0 1111100 0 0 1", "ON_OFF 9 0 0000011 18 0 0000011 0 0 1" },
@@ -166,7 +168,7 @@ namespace SW_Tool.Tests
         public void DetailRowsThatScrollIntoTheAnnualGraphAreFilled()
         {
             // 20 on/off programs on CH 1 in January 2027 from 09:00, 09:01 and so on to 18:00
-            Dialog_MainDialog window = LoadAnnualRecords(Enumerable.Range(0, 20).Select(minute =>
+            Dialog_MainDialog window = LoadAnnualRecords("Top 2", Enumerable.Range(0, 20).Select(minute =>
                 "04,00,00,01,FE,12,00,FE,09," + minute.ToString("X2") + ",00,00,00,00,00,00,00,00,00,01,1F,11,1B,1B").ToArray());
             ((TabControl)Get(window, "programsTabControl")).SelectedTab = (TabPage)Get(window, "annualTabPage");
             Call(window, "channelsTabControl_SelectedIndexChanged", window, EventArgs.Empty);
@@ -178,6 +180,28 @@ namespace SW_Tool.Tests
             // The scroll bar dragged to the end, as Mono scrolls the grid
             typeof(DataGridView).GetMethod("OnVScrollBarScroll", Members).Invoke(graph, new object[] { graph, new ScrollEventArgs(ScrollEventType.ThumbPosition, 0, graph.RowCount * graph.RowTemplate.Height) });
             Assert.Contains(last.Cells.OfType<MyImageCell>(), cell => !cell.Empty);
+        }
+
+        [Fact]
+        public void AnAstroProgramIsSavedInALoadedFile()
+        {
+            Dialog_MainDialog window = NewProgram("Astro 4");
+            AddWeeklyEvents(window);
+            string file = Path.GetTempFileName();
+            typeof(Dialog_MainDialog).GetField("savedFileName", Members).SetValue(window, file);
+            window.SaveToFile(false, "Save", false);
+            // The offset hours as the start window's Open finds them
+            foreach (string hours in new[] { "domainUpDownSunriseHour", "domainUpDownSunsetHour" })
+            {
+                ((DomainUpDown)Get(window, hours)).SelectedIndex = -1;
+                ((DomainUpDown)Get(window, hours)).Items.Clear();
+            }
+            Assert.True((bool)Call(window, "LoadFromFile", file, false));
+
+            ((TabControl)Get(window, "programsTabControl")).SelectedTab = (TabPage)Get(window, "astroTabPage");
+            Call(window, "saveProgramButton_Click", window, EventArgs.Empty);
+            Assert.Single(((Event_Manager)Get(window, "eventMng")).astroEvents);
+            File.Delete(file);
         }
 
         [Fact]
