@@ -437,8 +437,9 @@ namespace SW_Tool
                         domainUpDownSunsetHour.SelectedIndex = -1;
                         domainUpDownSunriseHour.Items.Clear();
                         domainUpDownSunsetHour.Items.Clear();
-                        domainUpDownSunriseHour.Items.AddRange((TIMER_ID.TOP_TIMER == Program.usedTimer.timerID ? OffsetValuesForTT : OffsetValuesForV10).ToArray());
-                        domainUpDownSunsetHour.Items.AddRange((TIMER_ID.TOP_TIMER == Program.usedTimer.timerID ? OffsetValuesForTT : OffsetValuesForV10).ToArray());
+                        List<string> offsetValues = TIMER_ID.TOP_TIMER == Program.usedTimer.timerID ? OffsetValuesForTT : OffsetValuesForV10;
+                        domainUpDownSunriseHour.Items.AddRange(offsetValues.ToArray());
+                        domainUpDownSunsetHour.Items.AddRange(offsetValues.ToArray());
 
                         InitializeComponents(Program.usedTimer, null);
                         ChannelsTabCreatePages(Program.usedTimer.TotalChannels);

@@ -113,6 +113,15 @@ namespace SW_Tool.Tests
             Assert.Empty(WeeklyEvents(window));
         }
 
+        // Saves the window's program to a new temporary file, as File/Save does once it has a name.
+        private static string SaveToTempFile(Dialog_MainDialog window)
+        {
+            string file = Path.GetTempFileName();
+            typeof(Dialog_MainDialog).GetField("savedFileName", Members).SetValue(window, file);
+            Assert.Equal(DialogResult.OK, window.SaveToFile(false, "Save", false));
+            return file;
+        }
+
         [Theory]
         [InlineData("Digital 2")]
         [InlineData("Top 2")]
@@ -122,10 +131,7 @@ namespace SW_Tool.Tests
             Dialog_MainDialog window = NewProgram(model);
             AddWeeklyEvents(window);
             string[] saved = WeeklyEvents(window).Select(Describe).ToArray();
-            string file = Path.GetTempFileName();
-            typeof(Dialog_MainDialog).GetField("savedFileName", Members).SetValue(window, file);
-
-            Assert.Equal(DialogResult.OK, window.SaveToFile(false, "Save", false));
+            string file = SaveToTempFile(window);
             NewProgram(model);
             Assert.True((bool)Call(window, "LoadFromFile", file, false));
 
@@ -141,9 +147,7 @@ namespace SW_Tool.Tests
         {
             Dialog_MainDialog window = NewProgram(model);
             AddWeeklyEvents(window);
-            string file = Path.GetTempFileName();
-            typeof(Dialog_MainDialog).GetField("savedFileName", Members).SetValue(window, file);
-            window.SaveToFile(false, "Save", false);
+            string file = SaveToTempFile(window);
             File.WriteAllText(file, Regex.Replace(File.ReadAllText(file), @"\s*</events>", end => Environment.NewLine + string.Join(Environment.NewLine, records) + end.Value));
 
             Assert.True((bool)Call(window, "LoadFromFile", file, false));
@@ -187,9 +191,7 @@ namespace SW_Tool.Tests
         {
             Dialog_MainDialog window = NewProgram("Astro 4");
             AddWeeklyEvents(window);
-            string file = Path.GetTempFileName();
-            typeof(Dialog_MainDialog).GetField("savedFileName", Members).SetValue(window, file);
-            window.SaveToFile(false, "Save", false);
+            string file = SaveToTempFile(window);
             // The offset hours as the start window's Open finds them
             foreach (string hours in new[] { "domainUpDownSunriseHour", "domainUpDownSunsetHour" })
             {
