@@ -501,11 +501,12 @@ namespace SW_Tool
             // A preview controller renders the pages without sending them to the printer. Every
             // PrintPage raised during this dry run adds one to the count.
             printDocument.PrintController = new System.Drawing.Printing.PreviewPrintController();
-            // A new handler is added on every call and none is ever removed. So each later print
-            // or preview also runs the counters of earlier calls, all on locals that are no longer
-            // read.
-            printDocument.PrintPage += (sender, eventArgs) => ++pageCount;;
+            // The counting handler is removed after the dry run, so later prints and previews do
+            // not run it.
+            PrintPageEventHandler countPage = (sender, eventArgs) => ++pageCount;
+            printDocument.PrintPage += countPage;
             printDocument.Print();
+            printDocument.PrintPage -= countPage;
             // Reset the controller property to the default value.  
             printDocument.PrintController = new System.Drawing.Printing.StandardPrintController();
             this.Cursor = System.Windows.Forms.Cursors.Default;

@@ -581,9 +581,15 @@ namespace SW_Tool
 
                         writer.WriteEntry(Welnodex.Session.ELEMENT_IDX.EVENTS, eventMng.SaveToFile());
 
+                        // The writer is closed here, so that a failure to write the rest of the
+                        // file, as on a full disk, is caught below; the finally block closes only
+                        // a writer that a failure left open.
+                        Welnodex.SessionWriter written = writer;
+                        writer = null;
+                        written.Close();
+
                         FileInfo fInfo = new FileInfo(fileName);
-                        // The file times are read after the write, while the writer is still open;
-                        // the finally block closes it afterwards.
+                        // The file times are read after the file is written and closed.
                         Program.configMng.creationTime = fInfo.CreationTime;
                         Program.configMng.lastWriteTime = fInfo.LastWriteTime;
                         savedFileName = fileName;
@@ -593,9 +599,11 @@ namespace SW_Tool
                 }
                 catch (Exception e)
                 {
-                    // Write failures are only logged. The method still returns the dialog result,
-                    // so callers cannot tell that the save failed.
+                    // A failed write is logged and told, and the result is Cancel, so that
+                    // callers stop before the unsaved program is replaced or closed.
                     Program.errorMng.WriteLog("SaveToFile: " + e.Message);
+                    MessageBox.Show(Program.languageMng.messages_operationFailed, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    yn = DialogResult.Cancel;
                 }
                 finally
                 {
@@ -605,8 +613,8 @@ namespace SW_Tool
                     }
                 }
             }
-            // Possible results are No, Cancel from the prompt or the dialog, Yes when the prompt
-            // was skipped, or OK from the file step.
+            // Possible results are No, Cancel from the prompt, the dialog or a failed write, Yes
+            // when the prompt was skipped, or OK from the file step.
             return yn;
         }
 

@@ -84,11 +84,11 @@ namespace SW_Tool
                 }
                 else
                 {
-                    StreamReader file = new StreamReader(fileName, Encoding.Default);
-
-                    string fileFormatLine = file.ReadLine().Replace(" ", "");
-
-                    file.Close();
+                    string fileFormatLine;
+                    using (StreamReader file = new StreamReader(fileName, Encoding.Default))
+                    {
+                        fileFormatLine = file.ReadLine().Replace(" ", "");
+                    }
 
                     string tempLine = fileFormatLine;
 
@@ -880,6 +880,8 @@ namespace SW_Tool
                                     if (DialogResult.Cancel == rtn)
                                     {
                                         Program.usedTimer = tempTimer;
+                                        Program.configMng.creator = oldCreator;
+                                        Program.configMng.projectName = oldProjectName;
                                         return DialogResult.Cancel;
                                     }
                                 }
@@ -895,6 +897,7 @@ namespace SW_Tool
                                     eventMng.weeklyEvents.Clear();
                                     eventMng.astroEvents.Clear();
                                     eventMng.holidayEvents.Clear();
+                                    eventMng.trickEvents.Clear();
                                 }
                                 else
                                 {

@@ -134,6 +134,9 @@ namespace SW_Tool
 
     private void UpdateAstroFormularData(DataGridViewRow row)
     {
+      // The row only fills the form: programToModify is restored below, so that a click neither
+      // starts an edit nor stops a later double-click from starting one.
+      Event editedProgram = programToModify;
       try
       {
         int eventNumber = Convert.ToInt32(row.Cells[0].Value);
@@ -151,6 +154,7 @@ namespace SW_Tool
       catch (Exception) { }
       finally
       {
+        programToModify = editedProgram;
         _updateDayCheckboxes = true;
       }
     }
@@ -195,9 +199,9 @@ namespace SW_Tool
 
     private void astroTableDataGridView_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
     {
-      // The combo boxes are re-enabled only when at most one row was removed in that event, as
-      // reported by e.RowCount. Adding any row disables them.
-      EnableAstroComboBoxes(1 >= e.RowCount);
+      // The combo boxes are re-enabled only when the grid holds no row any more. Adding any row
+      // disables them.
+      EnableAstroComboBoxes(0 == astroTableDataGridView.RowCount);
     }
 
     private void astroTableDataGridView_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
@@ -487,10 +491,9 @@ namespace SW_Tool
 
             string[] strValues = values[4].Split('.');
             // A city GMT field such as "5.5" maps to "5:30", and any other fraction maps to ":00".
-            // A whole negative value such as "-3" has its sign stripped so it matches an item like
-            // "3:00", because the sign lives in textBoxTimeZone. A fractional negative keeps its
-            // "-" in strValues[0], and IndexOf then returns -1, which makes Items[-1] throw.
-            itemIndex = (1 < strValues.Length) ? this.timeZoneDomainUpDown.Items.IndexOf(strValues[0] + ":" + (("5" == strValues[1])? "30" : "00"))
+            // A negative value such as "-3" or "-3.5" has its sign stripped so it matches an item
+            // like "3:00" or "3:30", because the sign lives in textBoxTimeZone.
+            itemIndex = (1 < strValues.Length) ? this.timeZoneDomainUpDown.Items.IndexOf(strValues[0].TrimStart('-') + ":" + (("5" == strValues[1])? "30" : "00"))
               : (strValues[0].Contains("-")? this.timeZoneDomainUpDown.Items.IndexOf(strValues[0].Substring(1) + ":00") : this.timeZoneDomainUpDown.Items.IndexOf(strValues[0] + ":00"));
 
             this.timeZoneDomainUpDown.SelectedItem = this.timeZoneDomainUpDown.Items[itemIndex];

@@ -223,5 +223,114 @@ namespace SW_Tool.Tests
             Assert.Equal(events, WeeklyEvents(window).Select(Describe));
             File.Delete(file);
         }
+
+        // The astro program of the tab's fields, saved as its Save program button does
+        private static DataGridView SaveAstroProgram(Dialog_MainDialog window)
+        {
+            ((TabControl)Get(window, "programsTabControl")).SelectedTab = (TabPage)Get(window, "astroTabPage");
+            Call(window, "saveProgramButton_Click", window, EventArgs.Empty);
+            return (DataGridView)Get(window, "astroTableDataGridView");
+        }
+
+        // Answers the timer selection with the model, and the location dialog after it with OK
+        // or Cancel.
+        private static void AnswerModelAndLocation(string model, string locationButton)
+        {
+            Answer(select =>
+            {
+                ComboBox models = (ComboBox)Get(select, "comboBoxModel");
+                models.SelectedItem = models.Items.Cast<WelnodexTimer>().First(t => t.name == model);
+                Answer(location => ((Button)Get(location, locationButton)).PerformClick());
+                ((Button)Get(select, "okButton")).PerformClick();
+            });
+        }
+
+        [Fact]
+        public void AnotherModelOfTheFamilyKeepsEachTrickEventOnce()
+        {
+            // A sunrise off, sunset on program in London on the trick model
+            Dialog_MainDialog window = NewProgram("Top 2 Astro");
+            ((TabControl)Get(window, "programsTabControl")).SelectedTab = (TabPage)Get(window, "astroTabPage");
+            ((ComboBox)Get(window, "comboBoxCity")).SelectedItem = "London";
+            SaveAstroProgram(window);
+            Event_Manager events = (Event_Manager)Get(window, "eventMng");
+            Assert.Single(events.trickEvents);
+            File.Delete(SaveToTempFile(window));
+
+            AnswerModelAndLocation("Top 2 LAN", "okButton");
+            Call(window, "setDeviceToolStripMenuItem_Click", window, EventArgs.Empty);
+
+            Assert.Equal("Top 2 LAN", Program.usedTimer.name);
+            Assert.Single(events.astroEvents);
+            Assert.Single(events.trickEvents);
+        }
+
+        [Fact]
+        public void ADoubleClickAfterAClickOpensAnAstroProgramForEditing()
+        {
+            Dialog_MainDialog window = NewProgram("Astro 4");
+            DataGridView table = SaveAstroProgram(window);
+            Assert.Equal(1, table.RowCount);
+
+            // The first click of the double-click on the program's row, then the double-click
+            Call(window, "astroTableDataGridView_CellMouseClick", table, new DataGridViewCellMouseEventArgs(1, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            Call(window, "astroTableDataGridView_CellDoubleClick", table, new DataGridViewCellEventArgs(1, 0));
+
+            // The program is taken out of the table while it is edited.
+            Assert.Equal(0, table.RowCount);
+        }
+
+        [Fact]
+        public void AProgramThatCannotBeWrittenIsToldAndNotTakenAsSaved()
+        {
+            Dialog_MainDialog window = NewProgram("Top 2");
+            AddWeeklyEvents(window);
+            // A file in a folder that is not there any more
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "program.swp");
+            typeof(Dialog_MainDialog).GetField("savedFileName", Members).SetValue(window, file);
+
+            Answer(message => message.Close());
+            Assert.Equal(DialogResult.Cancel, window.SaveToFile(false, "Save", false));
+            Assert.False(window.fileSaved);
+        }
+
+        [Fact]
+        public void ACityHalfAnHourBehindAWholeHourGetsItsTimeZone()
+        {
+            Dialog_MainDialog window = NewProgram("Top 2 Astro");
+            string cities = "SW_Tool.Tests.cities.csv";
+            File.WriteAllText(Program.applicationPath + cities, "Canada;St. John's;-53;48;-3,5" + Environment.NewLine, System.Text.Encoding.Unicode);
+            window.astroCities = cities;
+            try
+            {
+                ComboBox country = (ComboBox)Get(window, "comboBoxCountry");
+                country.Items.Add("Canada");
+                country.SelectedItem = "Canada";
+                ((ComboBox)Get(window, "comboBoxCity")).SelectedItem = "St. John's";
+
+                Assert.Equal("-", ((TextBox)Get(window, "textBoxTimeZone")).Text);
+                Assert.Equal("3:30", ((DomainUpDown)Get(window, "timeZoneDomainUpDown")).SelectedItem);
+            }
+            finally
+            {
+                window.astroCities = "AstroCoordinates.csv";
+                File.Delete(Program.applicationPath + cities);
+            }
+        }
+
+        [Fact]
+        public void CancellingTheLocationOfANewModelKeepsTheProjectNameAndCreator()
+        {
+            Dialog_MainDialog window = NewProgram("Astro 4");
+            Program.configMng.projectName = "Garden";
+            Program.configMng.creator = "Ann";
+
+            AnswerModelAndLocation("Top 2", "cancelButton");
+            Call(window, "newToolStripMenuItem_Click", window, EventArgs.Empty);
+
+            Assert.Equal("Astro 4", Program.usedTimer.name);
+            Assert.Equal("Garden", Program.configMng.projectName);
+            Assert.Equal("Ann", Program.configMng.creator);
+        }
     }
 }
