@@ -193,7 +193,8 @@ namespace SW_Tool {
         this.endingHour = SwappedBCD2Integer(bytes[x++]);
         this.endingMinute = SwappedBCD2Integer(bytes[x]);
         break;
-      // For an unknown id the record is only logged and the event keeps default times.
+      // For an unknown id the record is only logged and the event keeps default times; it has
+      // size 0, and LoadFromFile does not add it.
       default:
         string text = string.Empty;
         foreach (int i in bytes) {

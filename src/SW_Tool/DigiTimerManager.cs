@@ -153,6 +153,7 @@ namespace SW_Tool {
     /// </summary>
     internal override void LoadFromFile(ref string fileName, bool taxxiFile, bool migrating) {
       StreamReader file = null;
+      SessionWriter wallet = null;
       try {
         // Imported or migrated files are first turned into an XML session file in the application
         // folder, and fileName is switched to point at it so the shared loading code below reads
@@ -166,7 +167,7 @@ namespace SW_Tool {
           string line = string.Empty;
           file = new StreamReader(fileName);
           fileName = Program.localApplicationPath + programDataFile;
-          SessionWriter wallet = new SessionWriter(fileName, Properties.Settings.Default.XMLVERSION);
+          wallet = new SessionWriter(fileName, Properties.Settings.Default.XMLVERSION);
           eventsHeader = file.ReadLine().Replace(" ", "").Substring(remove, 8);
           string eventsContent = string.Empty;
           // Reading stops at the first empty line as well as at the end of the file.
@@ -227,7 +228,10 @@ namespace SW_Tool {
               bytes[i] = Convert.ToInt32(fields[i].Replace(" ", ""), 16);
             }
             DigiTimerEvent current = new DigiTimerEvent(bytes);
-            CheckMemory(current);
+            // A record of an unknown program id has no size; it is only logged, not added.
+            if (0 < current.Size) {
+              CheckMemory(current);
+            }
           }
         }
       }
@@ -238,10 +242,13 @@ namespace SW_Tool {
         MessageBox.Show(ex.ToString(), Program.languageMng.messages_InsertingNewEvent);
         Program.errorMng.WriteLog(ex.ToString());
       }
-      // This also runs after an exception, so the reader opened for import is closed on failure
-      // too.
+      // This also runs after an exception, so the reader and the session writer opened for import
+      // are closed on failure too.
       if (file != null) {
         file.Close();
+      }
+      if (wallet != null && WriteState.Closed != wallet.WriteState) {
+        wallet.Close();
       }
     }
   }

@@ -88,9 +88,11 @@ namespace SW_Tool
         /// <returns>number of items left; -1 iff overflow</returns>
         internal int UndoEvent()
         {
-            // Only the last weekly event is removed. Returns -1 when the weekly list is empty.
+            // Only the last weekly event is removed, and its memory freed. Returns -1 when the
+            // weekly list is empty.
             if (0 < this.weeklyEvents.Count)
             {
+                this.memorySize -= this.weeklyEvents[weeklyEvents.Count - 1].Size;
                 this.weeklyEvents.RemoveAt(weeklyEvents.Count - 1);
                 return weeklyEvents.Count;
             }
@@ -482,6 +484,7 @@ namespace SW_Tool
             em.annualEvents.AddRange(this.annualEvents);
             em.weeklyEvents.AddRange(this.weeklyEvents);
             em.astroEvents.AddRange(this.astroEvents);
+            em.holidayEvents.AddRange(this.holidayEvents);
             em.trickEvents.AddRange(this.trickEvents);
             em.maxMemorySize = this.maxMemorySize;
             em.memorySize = this.memorySize;

@@ -886,10 +886,9 @@ namespace SW_Tool
 
                             foreach (int channel in aevent.channel)
                             {
-                                // A channel only breaks the match when it is missing from the
-                                // trick event and the two channel counts also differ. Lists of
-                                // equal length always count as matching.
-                                if (!trickEvent.channel.Contains(channel) && trickEvent.channel.Count != aevent.channel.Count)
+                                // A channel missing from the trick event, or a different channel
+                                // count, breaks the match, so only the same channels match.
+                                if (!trickEvent.channel.Contains(channel) || trickEvent.channel.Count != aevent.channel.Count)
                                 {
                                     allIn = false;
                                     break;
@@ -976,7 +975,7 @@ namespace SW_Tool
             int repeatTimes;
             string allLines, upper, lower, line;
             string eventLines;
-            Welnodex.SessionWriter sessionWriter;
+            Welnodex.SessionWriter sessionWriter = null;
             string[] priority;
             string prioValues = "";
 
@@ -1347,11 +1346,16 @@ namespace SW_Tool
             }
 
             // The reader may already have been closed after conversion; closing a StreamReader
-            // again has no effect.
+            // again has no effect. The session writer is closed here only when a failure skipped
+            // its close.
             if (sr != null)
             {
                 sr.Close();
             } 
+            if (sessionWriter != null && WriteState.Closed != sessionWriter.WriteState)
+            {
+                sessionWriter.Close();
+            }
         }
 
         // Searches for a event equal to aevent and return it.
@@ -1361,7 +1365,7 @@ namespace SW_Tool
             int equalChannels = 0;
 
             // The first annual event with the same type, id, start and end times, pulse and cycle
-            // minutes and seconds, weekdays and channels wins. Channels are compared position by
+            // durations, weekdays and channels wins. Channels are compared position by
             // position, so the same channels in another order do not match.
             foreach (Event anEvent in annualEvents)
             {
@@ -1370,8 +1374,12 @@ namespace SW_Tool
                     anEvent.startingMinute == aevent.startingMinute &&
                     anEvent.endingHour == aevent.endingHour &&
                     anEvent.endingMinute == aevent.endingMinute &&
+                    anEvent.pulseDay == aevent.pulseDay &&
+                    anEvent.pulseHour == aevent.pulseHour &&
                     anEvent.pulseMinute == aevent.pulseMinute &&
                     anEvent.pulseSecond == aevent.pulseSecond &&
+                    anEvent.cycleDay == aevent.cycleDay &&
+                    anEvent.cycleHour == aevent.cycleHour &&
                     anEvent.cycleMinute == aevent.cycleMinute &&
                     anEvent.cycleSecond == aevent.cycleSecond &&
                     anEvent.id == aevent.id &&

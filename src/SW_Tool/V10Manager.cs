@@ -307,9 +307,8 @@ namespace SW_Tool
                             // holiday name and is not marked with "//".
                             StreamReader sr = new StreamReader(Program.applicationPath + "Holidays_floating.csv", Encoding.Unicode);
                             String line = sr.ReadLine();
-                            // The loop stops when the stream ends. A matching last line is not
-                            // checked, because EndOfStream is true by then.
-                            while (!sr.EndOfStream && line != null)
+                            // The loop stops after the last line of the table.
+                            while (line != null)
                             {
                                 if (line.Contains(dr.country) && !line.Contains(@"//") && line.Contains(dr.holidayName))
                                 {
@@ -516,6 +515,7 @@ namespace SW_Tool
         internal override void LoadFromFile(ref String fileName, bool taxxiFile, bool migrating)
         {
             StreamReader sr = null;
+            SessionWriter wr = null;
             try
             {
                 if (taxxiFile || migrating)
@@ -529,7 +529,7 @@ namespace SW_Tool
                     // From here on, fileName points to the converted session file. The caller's
                     // variable is replaced through ref, and the XML load below reads that file.
                     fileName = Program.localApplicationPath + programDataFile;
-                    SessionWriter wr = new SessionWriter(fileName, Properties.Settings.Default.XMLVERSION);
+                    wr = new SessionWriter(fileName, Properties.Settings.Default.XMLVERSION);
                     //Identificador del Timer
                     String ID = sr.ReadLine().Replace(" ", "").Substring(iniIDX, 8);
                     //Prioridades
@@ -656,12 +656,11 @@ namespace SW_Tool
                             int byteNumber = 2 - ((i - 1) / (8));
                             int shift = ((i - 1) % (8));
                             int bit = (1 << shift);
-                            // Only bytes 2 and 3 (channels 1-16) are scanned; byteNumber 0 is
-                            // skipped, so channels 17-24 are never restored. This differs from
-                            // SaveToFile, which also writes channels[0], and on annual country
-                            // holidays channels[2] holds the country index rather than a channel
-                            // mask.
-                            if (byteNumber != 0 && bit == (events_arr[1 + byteNumber] & bit))
+                            // Byte 1 (channels 17-24) is skipped only on the records that hold a
+                            // country index there instead of a channel mask: the annual country
+                            // holidays read below, where SaveToFile writes the index in
+                            // channels[2].
+                            if ((byteNumber != 0 || !(64 == (events_arr[0] & 0x40) || events_arr[22] == 254)) && bit == (events_arr[1 + byteNumber] & bit))
                             {
                                 channelList.Add(i);
                                 extensions = i > extensions ? i : extensions;
@@ -764,17 +763,16 @@ namespace SW_Tool
                                             // 0 falls through to "- 0".
                                             day_hd = (0 < domingoIndexS) ? "+ " + domingoIndexS : "- " + (Math.Abs(domingoIndexS));
                                             string[] tmp_day_hd = day_hd.Split(' ');
-                                            // Any text containing the digit 0 is reduced to its
-                                            // number without the sign, so counts like 10 or -20
-                                            // lose the sign used for matching.
-                                            day_hd = (day_hd.Contains("0")) ? tmp_day_hd[1] : day_hd;
+                                            // Only a count of 0 is reduced to its number without
+                                            // the sign; counts like 10 or -20 keep it for matching.
+                                            day_hd = (0 == domingoIndexS) ? tmp_day_hd[1] : day_hd;
                                         }
                                         else
                                             day_hd = events_arr[20].ToString() + '-' + events_arr[19].ToString() + '-' + events_arr[21].ToString();
                                         
                                         StreamReader str = new StreamReader(Program.applicationPath + "Holidays_floating.csv", Encoding.Unicode);
                                         string fline = str.ReadLine();
-                                        while (!str.EndOfStream && fline != null)
+                                        while (fline != null)
                                         {
                                             if (fline.Contains(country) && !fline.Contains(@"//") && fline.Contains(day_hd))
                                             {
@@ -892,7 +890,7 @@ namespace SW_Tool
                                       ssOff2M = (Int16)(Math.Abs(((Int16)(events_arr[9] << 8) + events_arr[8]) % 60));
                                 TimeSpan offsetS = (((events_arr[18] & 0x30) >> 4) != 0x00) ? new TimeSpan(ssOff, ssOffM, 0) : new TimeSpan(0, 0, 0);
                                 TimeSpan offsetS2 = ((events_arr[18] & 0x03) != 0x00) ? new TimeSpan(ssOff2, ssOff2M, 0) : new TimeSpan(0, 0, 0);
-                                string signPos = ((events_arr[18] & 0x03) != 0x00) ? ((((Int16)(events_arr[6] << 8) + events_arr[5]) >= 0) ? "+" : "-") : "+";
+                                string signPos = (((events_arr[18] & 0x30) >> 4) != 0x00) ? ((((Int16)(events_arr[6] << 8) + events_arr[5]) >= 0) ? "+" : "-") : "+";
                                 string signPos2 = ((events_arr[18] & 0x03) != 0x00) ? ((((Int16)(events_arr[9] << 8) + events_arr[8]) >= 0) ? "+" : "-") : "+";
 
                                 DateTime ct_dr = new DateTime(2000 + events_arr[22], events_arr[21] & 0xf, events_arr[19]);
@@ -938,9 +936,12 @@ namespace SW_Tool
                 Program.errorMng.WriteLog(ex.ToString());
             }
 
-            // Closes the reader if an exception skipped the close inside the try.
+            // Closes the reader and the session writer if an exception skipped their close inside
+            // the try.
             if (sr != null)
                 sr.Close();
+            if (wr != null && WriteState.Closed != wr.WriteState)
+                wr.Close();
         }   // LoadFromFile(ref String fileName, bool taxxiFile, bool migrating)
 
         /// <summary>
@@ -981,9 +982,8 @@ namespace SW_Tool
         }
 
         /// <summary>
-        /// Returns an annual event with the same type, id, times, pulse and cycle minutes and
-        /// seconds, the same starting and ending weekdays, and the same channels in the same
-        /// order. It does not compare hours or days of the durations.
+        /// Returns an annual event with the same type, id, times, pulse and cycle durations, the
+        /// same starting and ending weekdays, and the same channels in the same order.
         /// </summary>
         private Event EventBelongToAnnualList(Event aevent)
         {
@@ -1000,7 +1000,8 @@ namespace SW_Tool
                                             if (ev.cycleMinute == aevent.cycleMinute)
                                                 if (ev.cycleSecond == aevent.cycleSecond)
                                                     if (ev.id == aevent.id && ev.channel.Count == aevent.channel.Count &&
-                                                        ev.startingWeekday.SequenceEqual(aevent.startingWeekday) && ev.endingWeekday.SequenceEqual(aevent.endingWeekday))
+                                                        ev.startingWeekday.SequenceEqual(aevent.startingWeekday) && ev.endingWeekday.SequenceEqual(aevent.endingWeekday) &&
+                                                        ev.pulseDay == aevent.pulseDay && ev.pulseHour == aevent.pulseHour && ev.cycleDay == aevent.cycleDay && ev.cycleHour == aevent.cycleHour)
                                                     {
                                                         numberOfChannelsEquals = 0;
                                                         for (int i = 0; i < ev.channel.Count; ++i)
