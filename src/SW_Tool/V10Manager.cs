@@ -892,6 +892,15 @@ namespace SW_Tool
                                 TimeSpan offsetS2 = ((events_arr[18] & 0x03) != 0x00) ? new TimeSpan(ssOff2, ssOff2M, 0) : new TimeSpan(0, 0, 0);
                                 string signPos = (((events_arr[18] & 0x30) >> 4) != 0x00) ? ((((Int16)(events_arr[6] << 8) + events_arr[5]) >= 0) ? "+" : "-") : "+";
                                 string signPos2 = ((events_arr[18] & 0x03) != 0x00) ? ((((Int16)(events_arr[9] << 8) + events_arr[8]) >= 0) ? "+" : "-") : "+";
+                                // For a sunrise type of ON, SaveToFile writes the sunset offset
+                                // first and the sunrise offset second; each goes back to its side.
+                                if (PAINT_ID.ON == (PAINT_ID)((events_arr[18] & 0x70) >> 4))
+                                {
+                                    offsetS = new TimeSpan(ssOff2, ssOff2M, 0);
+                                    signPos = (((Int16)(events_arr[9] << 8) + events_arr[8]) >= 0) ? "+" : "-";
+                                    offsetS2 = ((events_arr[18] & 0x03) != 0x00) ? new TimeSpan(ssOff, ssOffM, 0) : new TimeSpan(0, 0, 0);
+                                    signPos2 = ((events_arr[18] & 0x03) != 0x00) ? ((((Int16)(events_arr[6] << 8) + events_arr[5]) >= 0) ? "+" : "-") : "+";
+                                }
 
                                 DateTime ct_dr = new DateTime(2000 + events_arr[22], events_arr[21] & 0xf, events_arr[19]);
                                 DateTime ct_dr2 = new DateTime(2000 + events_arr[23], events_arr[21] >> 4, events_arr[20]);
