@@ -242,13 +242,14 @@ namespace SW_Tool {
         MessageBox.Show(ex.ToString(), Program.languageMng.messages_InsertingNewEvent);
         Program.errorMng.WriteLog(ex.ToString());
       }
-      // This also runs after an exception, so the reader and the session writer opened for import
-      // are closed on failure too.
+      // This also runs after an exception, so the reader opened for import is closed on failure
+      // too. The session writer's file is then released without ending its document, so the
+      // caller still finds it unreadable.
       if (file != null) {
         file.Close();
       }
       if (wallet != null && WriteState.Closed != wallet.WriteState) {
-        wallet.Close();
+        wallet.BaseStream.Close();
       }
     }
   }

@@ -1346,15 +1346,15 @@ namespace SW_Tool
             }
 
             // The reader may already have been closed after conversion; closing a StreamReader
-            // again has no effect. The session writer is closed here only when a failure skipped
-            // its close.
+            // again has no effect. When a failure skipped the session writer's close, its file is
+            // released here without ending its document, so the caller still finds it unreadable.
             if (sr != null)
             {
                 sr.Close();
             } 
             if (sessionWriter != null && WriteState.Closed != sessionWriter.WriteState)
             {
-                sessionWriter.Close();
+                sessionWriter.BaseStream.Close();
             }
         }
 

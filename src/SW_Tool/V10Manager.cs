@@ -945,12 +945,13 @@ namespace SW_Tool
                 Program.errorMng.WriteLog(ex.ToString());
             }
 
-            // Closes the reader and the session writer if an exception skipped their close inside
-            // the try.
+            // Closes the reader if an exception skipped the close inside the try. The session
+            // writer's file is then released without ending its document, so the caller still
+            // finds it unreadable.
             if (sr != null)
                 sr.Close();
             if (wr != null && WriteState.Closed != wr.WriteState)
-                wr.Close();
+                wr.BaseStream.Close();
         }   // LoadFromFile(ref String fileName, bool taxxiFile, bool migrating)
 
         /// <summary>
