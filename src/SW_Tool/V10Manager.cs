@@ -615,6 +615,9 @@ namespace SW_Tool
 
                 // Split the events into rows
                 String[] evArr = events.Split(new String[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                // extensions keeps the highest channel seen over all events, so the extension
+                // count follows the highest channel of the whole program.
+                int extensions = 0;
                 foreach (String line in evArr)
                 {
                     // Convert each hex string into a integer
@@ -650,7 +653,6 @@ namespace SW_Tool
                         bool holiday = (0x80 == (events_arr[0] & 0x80));
 
                         List<int> channelList = new List<int>();
-                        int extensions = 0;
                         for (int i = 1; i <= 24; i++)
                         {
                             int byteNumber = 2 - ((i - 1) / (8));
@@ -668,9 +670,9 @@ namespace SW_Tool
                         }
                         // Rounds the highest used channel up to an even number. For example, 7
                         // becomes 8. The extension count then becomes (highest - base channels) /
-                        // 2.
+                        // 2, and 0 when only base channels are used.
                         extensions = extensions % 2 == 0 ? extensions : extensions + 1;
-                        Program.usedTimer.extentions = (extensions - Program.usedTimer.channels) / 2;
+                        Program.usedTimer.extentions = Math.Max(0, (extensions - Program.usedTimer.channels) / 2);
 
                         int c = 0;
                         int[] startingWeekday = new int[8];
