@@ -21,15 +21,15 @@ namespace SW_Tool
 
         /// <summary>
         /// The grid creates new cells by cloning the template, so every masking field must be
-        /// copied here, or new rows lose their mask. The clone shares the same MaskedTextProvider
-        /// until a Mask is set on either cell, which gives that cell a new one.
+        /// copied here, or new rows lose their mask. The clone gets its own copy of the
+        /// MaskedTextProvider, so a prompt set on one cell leaves the others alone.
         /// </summary>
         public override object Clone()
         {
             MaskedTextBoxCell maskedTextBoxCell =
                 new MaskedTextBoxCell();
             maskedTextBoxCell._mask = _mask;
-            maskedTextBoxCell._maskProvider = _maskProvider;
+            maskedTextBoxCell._maskProvider = _maskProvider == null ? null : (MaskedTextProvider)_maskProvider.Clone();
             maskedTextBoxCell._promptChar = _promptChar;
             maskedTextBoxCell._getFormat = _getFormat;
             maskedTextBoxCell._setFormat = _setFormat;
@@ -140,16 +140,15 @@ namespace SW_Tool
         /// <summary>
         /// Stored strings are run through the mask and returned in the get format. With mask
         /// "000-000", stored "123456" and IncludeLiterals, the grid shows "123-456". Values that
-        /// are not strings pass through unchanged.
+        /// are not strings, or that do not fit the mask, pass through unchanged.
         /// </summary>
         protected override object GetValue(int rowIndex)
         {
             if (_maskProvider == null)
                 return base.GetValue(rowIndex);
             object value = base.GetValue(rowIndex);
-            if (value is string)
+            if (value is string && _maskProvider.Set((string)value))
             {
-                _maskProvider.Set((string)value);
                 return _maskProvider.ToString(IncludeGetPrompt, IncludeGetLiterals);
             }
             return value;

@@ -320,7 +320,7 @@ namespace SW_Tool
                 }
                 else
                 {
-                    gr.DrawImage(_backgroundImage, new RectangleF(20, 20, (_pageHeight - 40), (_pageWidth - 40)));
+                    gr.DrawImage(_backgroundImage, new RectangleF(20, 20, (_pageWidth - 40), (_pageHeight - 40)));
                 }
             }
 
@@ -459,7 +459,7 @@ namespace SW_Tool
                 }
                 else
                 {
-                    gr.DrawImage(_backgroundImage, new RectangleF(20, 20, (_pageHeight - 40), (_pageWidth - 40)));
+                    gr.DrawImage(_backgroundImage, new RectangleF(20, 20, (_pageWidth - 40), (_pageHeight - 40)));
                 }
             }
 
@@ -596,6 +596,7 @@ namespace SW_Tool
                     }
                     else
                     {
+                        _pageCount = _pageNumber;
                         return false;
                     }
                 }
@@ -813,8 +814,8 @@ namespace SW_Tool
                         // 969.
                         if ((int)_currentY > _pageHeight - _topMargin - _bottomMargin)
                         {
-                            // Resume with the next row, or with 0 if this was the last one, in
-                            // which case the next page starts this table afresh.
+                            // Resume with the next row. After the last row the table is done and
+                            // false is returned; a following table finds no room on this page.
                             if (i < chEvents.Count - 1)
                             {
                                 _actEvent = i + 1;
@@ -823,7 +824,7 @@ namespace SW_Tool
                             {
                                 _actEvent = 0;
                             }
-                            return true;
+                            return i < chEvents.Count - 1;
                         }
                     }
                     // This runs only while the page still has room, so a later call begins at the
@@ -1229,10 +1230,17 @@ namespace SW_Tool
                     _cellCheckBox.DrawToBitmap(b, new Rectangle((b.Width - _cellCheckBox.Width) / 2, (b.Height - _cellCheckBox.Height) / 2, _cellCheckBox.Width, _cellCheckBox.Height));
 
                     gr.DrawImage(b, new Point((int)cellBounds.X, (int)cellBounds.Y + 2));
+                    bg.Dispose();
+                    b.Dispose();
                 }
                 gr.DrawRectangle(cellPen, theX, (float)_currentY, theWidth, ROWHEIGHT);
                 theX = theX + theWidth;
             }
+            font.Dispose();
+            cellPen.Dispose();
+            blackBrush.Dispose();
+            alternateWhiteBrush.Dispose();
+            whiteBrush.Dispose();
         }
 
         /// <summary>

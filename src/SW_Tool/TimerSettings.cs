@@ -135,7 +135,7 @@ namespace SW_Tool
 				comboBoxCity.Text = comboBoxCountry.Text = string.Empty;
 			}
 			
-			if(!string.IsNullOrEmpty(country))
+			if(!string.IsNullOrEmpty(country) && comboBoxCountry.Items.Contains(country))
 			{
 				// Selecting the country fires SelectedCountryChanged, which fills the city list
 				// that the next check searches.
@@ -177,6 +177,7 @@ namespace SW_Tool
                         int index = comboBoxDST.Items.IndexOf(Program.languageMng.timerSettings_none);
                         comboBoxDST.SelectedItem = (index > -1) ? comboBoxDST.Items[index] : comboBoxDST.Items[0];
 					}
+					secondDialog.Dispose();
 				}
 			}
 		}
@@ -233,9 +234,9 @@ namespace SW_Tool
 				while (!streamReader.EndOfStream)
 				{
 					line = streamReader.ReadLine();
-					// This is a substring match on the whole line, so every line containing both
-					// names updates the fields, and the last such line wins.
-					if (line.Contains(comboBoxCountry.Text) && line.Contains(comboBoxCity.Text) && !line.Contains("//"))
+					// Only the line whose first two fields are the chosen country and city updates
+					// the fields.
+					if (line.StartsWith(comboBoxCountry.Text + ";" + comboBoxCity.Text + ";") && !line.Contains("//"))
 					{
 						string[] linedata = line.Split(new char[] {';'}, StringSplitOptions.None);
 						// Values outside ±180 and ±90 are rejected by the NumericUpDown range and
@@ -275,8 +276,9 @@ namespace SW_Tool
 			if(comboBoxCountry.Visible)
 			{
 				// In astro mode a remaining placeholder keeps the dialog open, because
-				// DialogResult is never set.
-				if(comboBoxCountry.Text.Equals("--" + Program.languageMng.timerSettings_select + "--") || comboBoxCity.Text.Equals("--" + Program.languageMng.timerSettings_select + "--"))
+				// DialogResult is never set. The drop-down lists show no placeholder text, so its
+				// cases are checked: a country without its city, or neither with no coordinates.
+				if(comboBoxCity.SelectedItem == null && (comboBoxCountry.SelectedItem != null || (domainUpDownLongitudeDegrees.Value == 0 && domainUpDownLatitudeDegrees.Value == 0)))
 				{
 					isAllOk = false;
 				}
@@ -308,7 +310,8 @@ namespace SW_Tool
 				
 			if(isAllOk)
 			{
-				dstType = (ConfigurationManager.DSTMODE)comboBoxDST.SelectedIndex;
+				// The list is sorted, so the mode is the chosen text's place in DSTModes.
+				dstType = (ConfigurationManager.DSTMODE)Array.IndexOf(DSTModes, comboBoxDST.SelectedItem);
 				timeFormat24h = comboBoxTimeFormat.Text.Contains("24");
 				timeZone = (string)DomainUpDownTimeZone.SelectedItem;
 				// Any text other than the Monday entry means Sunday.

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
@@ -196,6 +199,151 @@ namespace SW_Tool.Tests
             Assert.Equal(3, pages.Count);
             Assert.All(pages, page => Assert.True(page.Width > page.Height));
             Assert.Equal(3, Pages(PrintedPdf(start)));
+        }
+
+        // The tool bar's print of the selected table, drawn on bitmaps as the print document
+        // raises its handlers; it stops after max pages. Returns the pages drawn.
+        private static int PrintTable(Dialog_MainDialog window, int max)
+        {
+            PrintDocument document = (PrintDocument)Get(window, "printDocumentGrid");
+            document.DefaultPageSettings.Landscape = true;
+            document.DefaultPageSettings.Margins = new Margins(40, 40, 40, 40);
+            Call(window, "printDocumentGrid_BeginPrint", document, new PrintEventArgs());
+            int pages = 0;
+            bool more = true;
+            for (; more && pages < max; pages++)
+            {
+                using (Bitmap bitmap = new Bitmap(1169, 827))
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                {
+                    PrintPageEventArgs page = new PrintPageEventArgs(graphics, new Rectangle(40, 40, 1089, 747), new Rectangle(0, 0, 1169, 827), document.DefaultPageSettings);
+                    Call(window, "printDocumentGrid_PrintPage", document, page);
+                    more = page.HasMorePages;
+                }
+            }
+            return pages;
+        }
+
+        // A weekly table whose last row lands past the page's bottom limit ends on that page.
+        [Fact]
+        public void ATableThatFillsItsPageEndsThere()
+        {
+            Dialog_MainDialog window = NewProgram("Top 2");
+            ((TabControl)Get(window, "programsTabControl")).SelectedTab = (TabPage)Get(window, "weeklyTabPage");
+            ((TabControl)Get(window, "channelsTabControl")).SelectedIndex = 0;
+            Event_Manager events = (Event_Manager)Get(window, "eventMng");
+            int[] monday = { 1, 0, 0, 0, 0, 0, 0, 0 };
+            for (int i = 0; i < 40; i++)
+                events.OnOffEventAdd(PROGRAM_TYPE.WEEKLY, PROGRAM_ID.ON_OFF, monday, i / 2, i % 2 * 30, monday, i / 2, i % 2 * 30 + 10, new List<int> { 1 }, null);
+            // The rows that fit on the first page
+            PrintTable(window, 1);
+            int rows = (int)Get(Get(window, "_printer"), "_actEvent");
+            events.weeklyEvents.RemoveRange(rows, events.weeklyEvents.Count - rows);
+
+            Assert.Equal(1, PrintTable(window, 3));
+        }
+
+        // The summer time chosen is saved, also in a language whose names sort in another order.
+        [Fact]
+        public void TimerSettingsSaveTheChosenSummerTime()
+        {
+            Dialog_MainDialog window = NewProgram("Astro 4");
+            ConfigurationManager.DSTMODE mode = Program.configMng.DSTSet;
+            Language_Manager texts = Program.languageMng;
+            try
+            {
+                texts.timerSettings_autoUE = "Automatique (UE)";
+                texts.timerSettings_autoUS = "Automatique (USA)";
+                texts.timerSettings_calibrate1 = "Dates propres 1";
+                texts.timerSettings_calibrate2 = "Dates propres 2";
+                texts.timerSettings_none = "Aucune";
+                Answer<TimerSettings>(dialog =>
+                {
+                    ((ComboBox)Get(dialog, "comboBoxDST")).SelectedItem = "Aucune";
+                    Click(dialog, "buttonOk_Click");
+                });
+                Click(window, "setTimerSettingsToolStripMenuItem_Click");
+
+                Assert.Equal(ConfigurationManager.DSTMODE.NONE, Program.configMng.DSTSet);
+            }
+            finally
+            {
+                texts.LanguageLoad("English");
+                Program.configMng.DSTSet = mode;
+            }
+        }
+
+        // A saved country that the cities file no longer lists leaves the country to choose.
+        [Fact]
+        public void TimerSettingsOpenForACountryNoLongerListed()
+        {
+            Dialog_MainDialog window = NewProgram("Astro 4");
+            string country = Program.configMng.astroCountry;
+            string shown = null;
+            try
+            {
+                Program.configMng.astroCountry = "Atlantis";
+                Answer<TimerSettings>(dialog =>
+                {
+                    shown = ((ComboBox)Get(dialog, "comboBoxCountry")).Text;
+                    Click(dialog, "buttonCancel_Click");
+                });
+                Click(window, "setTimerSettingsToolStripMenuItem_Click");
+
+                Assert.Equal(string.Empty, shown);
+            }
+            finally
+            {
+                Program.configMng.astroCountry = country;
+            }
+        }
+
+        // The chosen city's own line gives the coordinates, also where another city's name
+        // begins with it.
+        [Fact]
+        public void TimerSettingsTakeTheChosenCitysCoordinates()
+        {
+            Dialog_MainDialog window = NewProgram("Astro 4");
+            string cities = window.astroCities;
+            decimal[] coordinates = null;
+            File.WriteAllLines(Program.applicationPath + "Cities.Tests.csv", new[] { "Deutschland;Frankfurt;9;50;1", "Deutschland;Frankfurt (Oder);15;52;1", "United Kingdom;London;0;52;0" }, Encoding.Unicode);
+            try
+            {
+                window.astroCities = "Cities.Tests.csv";
+                Answer<TimerSettings>(dialog =>
+                {
+                    ((ComboBox)Get(dialog, "comboBoxCountry")).SelectedItem = "Deutschland";
+                    ((ComboBox)Get(dialog, "comboBoxCity")).SelectedItem = "Frankfurt";
+                    coordinates = new[] { ((NumericUpDown)Get(dialog, "domainUpDownLongitudeDegrees")).Value, ((NumericUpDown)Get(dialog, "domainUpDownLatitudeDegrees")).Value };
+                    Click(dialog, "buttonCancel_Click");
+                });
+                Click(window, "setTimerSettingsToolStripMenuItem_Click");
+
+                Assert.Equal(new decimal[] { 9, 50 }, coordinates);
+            }
+            finally
+            {
+                window.astroCities = cities;
+                File.Delete(Program.applicationPath + "Cities.Tests.csv");
+            }
+        }
+
+        // A country chosen without its city keeps the dialog open.
+        [Fact]
+        public void TimerSettingsAskForTheCityOfTheChosenCountry()
+        {
+            Dialog_MainDialog window = NewProgram("Astro 4");
+            DialogResult result = DialogResult.Abort;
+            Answer<TimerSettings>(dialog =>
+            {
+                ((ComboBox)Get(dialog, "comboBoxCountry")).SelectedItem = "Deutschland";
+                Click(dialog, "buttonOk_Click");
+                result = dialog.DialogResult;
+                Click(dialog, "buttonCancel_Click");
+            });
+            Click(window, "setTimerSettingsToolStripMenuItem_Click");
+
+            Assert.Equal(DialogResult.None, result);
         }
     }
 }

@@ -284,6 +284,40 @@ namespace SW_Tool.Tests
             }
         }
 
+        // A begin later than the end moves the end up to it.
+        [Fact]
+        public void CalibratedDaylightSavingEndsNoEarlierThanItBegins()
+        {
+            TestEnvironment.Start();
+            ConfigurationManager.DSTMODE mode = Program.configMng.DSTSet;
+            DateTime start = Program.configMng.DSTStart, end = Program.configMng.DSTEnd;
+            try
+            {
+                NewProgram("Astro 4", "astroTabPage",
+                    Answer<TimerSettings>(settings =>
+                    {
+                        ((ComboBox)Get(settings, "comboBoxDST")).SelectedItem = Program.languageMng.timerSettings_calibrate1;
+                        Invoke(settings, "buttonOk_Click", null, EventArgs.Empty);
+                    }),
+                    Answer<EnterDST>(dst =>
+                    {
+                        ((CustomControls.DatePicker)Get(dst, "dateTimePickerDateBegin")).Value = new DateTime(2012, 3, 25);
+                        ((CustomControls.DatePicker)Get(dst, "dateTimePickerDateEnd")).Value = new DateTime(2012, 10, 28);
+                        ((CustomControls.DatePicker)Get(dst, "dateTimePickerDateBegin")).Value = new DateTime(2012, 11, 4);
+                        Invoke(dst, "buttonOk_Click", null, EventArgs.Empty);
+                    }));
+
+                Assert.Equal(new DateTime(2012, 11, 4), Program.configMng.DSTStart);
+                Assert.Equal(new DateTime(2012, 11, 4), Program.configMng.DSTEnd);
+            }
+            finally
+            {
+                Program.configMng.DSTSet = mode;
+                Program.configMng.DSTStart = start;
+                Program.configMng.DSTEnd = end;
+            }
+        }
+
         [Fact]
         public void AstroProgramWithSunrisePulseOnADateRange()
         {
@@ -400,6 +434,22 @@ namespace SW_Tool.Tests
                 Assert.Equal(new DateTime(2024, 8, 6), added.to);
                 Assert.Empty(calendar.fixedHolidays);
                 Assert.Single(calendar.floatingHolidays);
+            }
+        }
+
+        // A masked cell whose text no longer fits the mask shows that text, not the one before.
+        [Fact]
+        public void AMaskedCellShowsItsTextThatDoesNotFitTheMask()
+        {
+            using (DataGridView table = new DataGridView())
+            {
+                table.Columns.Add(new theMaskedTextBoxColumn { Mask = "00:00" });
+                table.Rows.Add("1230");
+                DataGridViewCell cell = table.Rows[0].Cells[0];
+                Assert.Equal("12:30", cell.Value);
+
+                cell.Value = "noon";
+                Assert.Equal("noon", cell.Value);
             }
         }
     }
