@@ -24,9 +24,9 @@ public class DateTimePickerColumn : DataGridViewColumn
         }
         set
         {
-            // A null template is accepted; any other value passes only when its type is one
-            // DateTimePickerCell can be assigned to.
-            if (value != null && !value.GetType().IsAssignableFrom(typeof(DateTimePickerCell)))
+            // A null template is accepted; any other value passes only when it is a
+            // DateTimePickerCell or derives from it.
+            if (value != null && !typeof(DateTimePickerCell).IsAssignableFrom(value.GetType()))
             {
                 throw new InvalidCastException("Must be a CalendarCell");
             }

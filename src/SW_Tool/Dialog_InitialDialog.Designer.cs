@@ -17,6 +17,10 @@ namespace SW_Tool
             {
                 components.Dispose();
             }
+            if (disposing && (BackgroundImage != null))
+            {
+                BackgroundImage.Dispose();
+            }
             base.Dispose(disposing);
         }
 

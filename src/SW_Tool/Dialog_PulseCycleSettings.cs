@@ -157,8 +157,6 @@ namespace SW_Tool
       // setup.
       if (this.cycleSecondComboBox.SelectedItem == null)
         return;
-      TimeSpan timeSpan1 = new TimeSpan(Convert.ToInt32(this.pulseDayComboBox.SelectedItem), Convert.ToInt32(this.pulseHourComboBox.SelectedItem), Convert.ToInt32(this.pulseMinuteComboBox.SelectedItem), Convert.ToInt32(this.pulseSecondComboBox.SelectedItem));
-      TimeSpan timeSpan2 = new TimeSpan(Convert.ToInt32(this.cycleDayComboBox.SelectedItem), Convert.ToInt32(this.cycleHourComboBox.SelectedItem), Convert.ToInt32(this.cycleMinuteComboBox.SelectedItem), Convert.ToInt32(this.cycleSecondComboBox.SelectedItem));
       // On the first day, hour or minute change, both seconds go to 00. Pulse seconds then return
       // to 01 only if every pulse field is 00, so the pulse does not become zero.
       if (this.firstTimePulseOrCycle && sender != null)
@@ -168,6 +166,8 @@ namespace SW_Tool
         this.cycleSecondComboBox.SelectedItem = this.cycleSecondComboBox.Items[0];
         this.pulseSecondComboBox.SelectedIndex = this.pulseDayComboBox.SelectedIndex != 0 || this.pulseHourComboBox.SelectedIndex != 0 || this.pulseMinuteComboBox.SelectedIndex != 0 || this.pulseSecondComboBox.SelectedIndex != 0 ? 0 : 1;
       }
+      TimeSpan timeSpan1 = new TimeSpan(Convert.ToInt32(this.pulseDayComboBox.SelectedItem), Convert.ToInt32(this.pulseHourComboBox.SelectedItem), Convert.ToInt32(this.pulseMinuteComboBox.SelectedItem), Convert.ToInt32(this.pulseSecondComboBox.SelectedItem));
+      TimeSpan timeSpan2 = new TimeSpan(Convert.ToInt32(this.cycleDayComboBox.SelectedItem), Convert.ToInt32(this.cycleHourComboBox.SelectedItem), Convert.ToInt32(this.cycleMinuteComboBox.SelectedItem), Convert.ToInt32(this.cycleSecondComboBox.SelectedItem));
       // A pulse at or above the cycle pushes the cycle to pulse + 1 s. If that reaches 7 days,
       // beyond the 00-06 day list, both step back 1 s: a pulse of 6d 23:59:59 gives a cycle of 6d
       // 23:59:59 and a pulse of 6d 23:59:58.

@@ -76,6 +76,10 @@ namespace SW_Tool
     {
       if (disposing && this.components != null)
         this.components.Dispose();
+      if (disposing && this.BackgroundImage != null)
+        this.BackgroundImage.Dispose();
+      if (disposing && this.pictureBox1.Image != null)
+        this.pictureBox1.Image.Dispose();
       base.Dispose(disposing);
     }
 

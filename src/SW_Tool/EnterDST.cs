@@ -98,6 +98,8 @@ namespace SW_Tool
         {
             if (disposing && this.components != null)
                 this.components.Dispose();
+            if (disposing && this.BackgroundImage != null)
+                this.BackgroundImage.Dispose();
             base.Dispose(disposing);
         }
 

@@ -64,6 +64,7 @@ namespace SW_Tool
                 this.selectedDates = hday.daysSelected;
                 this.DialogResult = DialogResult.Ignore;
             }
+            hday.Dispose();
         }
 
 
@@ -98,6 +99,8 @@ namespace SW_Tool
         {
             if (disposing && this.components != null)
                 this.components.Dispose();
+            if (disposing && this.BackgroundImage != null)
+                this.BackgroundImage.Dispose();
             base.Dispose(disposing);
         }
 

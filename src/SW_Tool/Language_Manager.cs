@@ -446,8 +446,9 @@ namespace SW_Tool
             // previous language.
             g11n_DaysOfWeek = new string[8];
             // The file is read as UTF-16 little endian. A byte order mark at its start can still
-            // switch the reader to the encoding that mark names.
-            StreamReader languageFile = new StreamReader(lang_file, Encoding.Unicode);
+            // switch the reader to the encoding that mark names. Its bytes are read whole first,
+            // so a section that throws below leaves no file open.
+            StreamReader languageFile = new StreamReader(new MemoryStream(File.ReadAllBytes(lang_file)), Encoding.Unicode);
             string block;
             // Loading stops at the first empty line or at the end of the file. A blank line
             // between sections ends the load, and every section after it is ignored. Blank lines
@@ -1054,7 +1055,7 @@ namespace SW_Tool
                     }
                 }
             }
-            // The file is closed only after the whole loop has run.
+            // The reader is closed only after the whole loop has run.
             languageFile.Close();
             // The setting is written only after a load that raised no exception. A failing file
             // leaves the previously recorded language unchanged, even when some fields were

@@ -334,7 +334,6 @@ namespace SW_Tool
         private static void DirectoryCopy(string sourceDirName, string destDirName, bool copySubDirs)
         {
             DirectoryInfo dir = new DirectoryInfo(sourceDirName);
-            DirectoryInfo[] dirs = dir.GetDirectories();
 
             if (!dir.Exists)
             {
@@ -342,6 +341,7 @@ namespace SW_Tool
                     "Source directory does not exist or could not be found: "
                     + sourceDirName);
             }
+            DirectoryInfo[] dirs = dir.GetDirectories();
 
             // If the destination directory doesn't exist, create it.
             if (!Directory.Exists(destDirName))

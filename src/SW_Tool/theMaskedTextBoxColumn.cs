@@ -36,7 +36,7 @@ namespace SW_Tool
             set
             {
                 if (value != null &&
-                    !value.GetType().IsAssignableFrom(typeof(MaskedTextBoxCell)))
+                    !typeof(MaskedTextBoxCell).IsAssignableFrom(value.GetType()))
                 {
                     string exMsg = "Cell type is not based upon the MaskedTextBoxCell.";
                     throw new InvalidCastException(exMsg);
