@@ -400,6 +400,12 @@ namespace SW_Tool
                                   {
                                       for (int day = 0; day < 7; day++)
                                       {
+                                          startDays[day] = weeklyEvent.startingWeekday[day];
+                                          endDays[day] = weeklyEvent.endingWeekday[day];
+                                      }
+
+                                      for (int day = 0; day < 7; day++)
+                                      {
                                           if (1 == weeklyEvent.startingWeekday[day])
                                           {
                                               firstDay = day;

@@ -278,7 +278,7 @@ namespace SW_Tool
                                         if (first == null)                  //if it is the first time a is a cell choosen
                                         {
                                             dgvb.Value = Resources.off_16x16;
-                                            dataGridViewHolidayGraph.Cursor = new System.Windows.Forms.Cursor(Program.imagesPath + @"off-16x16.ico");
+                                            annualGraphDataGridView.Cursor = new System.Windows.Forms.Cursor(Program.imagesPath + @"off-16x16.ico");
                                             first = dgvb;
                                         }
                                         else                                //the second time a cell was choosen
@@ -779,10 +779,28 @@ namespace SW_Tool
                                         eventToModify.dateRange.Clear();
                                         eventToModify.dateRange.AddRange(floatingHolidays);
                                         int currentPosition = eventMng.annualEvents.IndexOf(eventToModify);
-                                        eventToModify.dateRange.Clear();
-                                        eventToModify.dateRange.AddRange(dlg.fixedHolidays);
-                                        eventToModify.dateRange.AddRange(dlg.selectedDates);
-                                        eventMng.annualEvents.Insert(currentPosition + 1, eventToModify);
+                                        // The other dates go to a copy of the event after it.
+                                        Event fixedEvent = new Event();
+                                        fixedEvent.id = eventToModify.id;
+                                        fixedEvent.type = eventToModify.type;
+                                        fixedEvent.channel = new List<int>(eventToModify.channel);
+                                        fixedEvent.startingWeekday = (int[])eventToModify.startingWeekday.Clone();
+                                        fixedEvent.endingWeekday = (int[])eventToModify.endingWeekday.Clone();
+                                        fixedEvent.startingHour = eventToModify.startingHour;
+                                        fixedEvent.startingMinute = eventToModify.startingMinute;
+                                        fixedEvent.endingHour = eventToModify.endingHour;
+                                        fixedEvent.endingMinute = eventToModify.endingMinute;
+                                        fixedEvent.pulseDay = eventToModify.pulseDay;
+                                        fixedEvent.pulseHour = eventToModify.pulseHour;
+                                        fixedEvent.pulseMinute = eventToModify.pulseMinute;
+                                        fixedEvent.pulseSecond = eventToModify.pulseSecond;
+                                        fixedEvent.cycleDay = eventToModify.cycleDay;
+                                        fixedEvent.cycleHour = eventToModify.cycleHour;
+                                        fixedEvent.cycleMinute = eventToModify.cycleMinute;
+                                        fixedEvent.cycleSecond = eventToModify.cycleSecond;
+                                        fixedEvent.dateRange.AddRange(dlg.fixedHolidays);
+                                        fixedEvent.dateRange.AddRange(dlg.selectedDates);
+                                        eventMng.annualEvents.Insert(currentPosition + 1, fixedEvent);
                                     }
                                     else
                                     {

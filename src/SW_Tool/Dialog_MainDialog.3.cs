@@ -349,7 +349,7 @@ namespace SW_Tool {
 
                     //Calc Holidays after readLine
                     if (!String.IsNullOrEmpty(holidayDate.country) && !String.IsNullOrEmpty(holidayDate.holidayName)) {
-                        while (!sr2.EndOfStream && sr2 != null) {
+                        while (null != dummyLine) {
                             // A line matches when it contains both the country and the holiday
                             // name as substrings and no "//"; lines with "//" are skipped.
                             if (dummyLine.Contains(holidayDate.country) && dummyLine.Contains(holidayDate.holidayName)

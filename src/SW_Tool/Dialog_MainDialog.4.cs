@@ -408,9 +408,9 @@ namespace SW_Tool
                                     bool same = true;
                                     foreach (int i in programToModify.channel)
                                     {
-                                        // A channel marks a mismatch only when it is missing and
-                                        // the channel counts also differ.
-                                        if (false == trickEvent.channel.Contains(i) && trickEvent.channel.Count != programToModify.channel.Count)
+                                        // A channel marks a mismatch when it is missing or the
+                                        // channel counts differ.
+                                        if (false == trickEvent.channel.Contains(i) || trickEvent.channel.Count != programToModify.channel.Count)
                                         {
                                             same = false;
                                             break;
@@ -419,13 +419,9 @@ namespace SW_Tool
 
                                     if (true == same)
                                     {
-                                        //remove last event
+                                        //remove last event; it is changed or removed below once
+                                        //the memory check has passed
                                         tempTrickEvent = trickEvent;
-
-                                        trickEvent.channel = channelList;
-
-                                        trickEvent.dateRange[0].from = new DateTime(2255, fromDate.Month, fromDate.Day);
-                                        trickEvent.dateRange[0].to = new DateTime(2255, toDate.Month, toDate.Day);
 
                                         break;
                                     }
@@ -440,6 +436,7 @@ namespace SW_Tool
                         int eventCountOld = 0;
                         int eventCountNew = 0;
                         Event newTrickEvent = new Event();//do not save yet, makes memory check counter complicated
+                        bool removeTrickEvent = false;
 
                         if (TIMER_ID.TOP_TIMER == Program.usedTimer.timerID)
                         {
@@ -476,7 +473,7 @@ namespace SW_Tool
                                 {
                                     if (PAINT_ID.OFF == programToModify.sunriseType)
                                     {
-                                        eventMng.trickEvents.Remove(tempTrickEvent);
+                                        removeTrickEvent = true;
                                         // The removed trick event frees one entry from the new
                                         // count.
                                         --eventCountNew;
@@ -504,7 +501,8 @@ namespace SW_Tool
                                         newTrickEvent.latitudeMinute = latitudeMinutes;
                                         newTrickEvent.timeZoneSign = timeZoneSign;
                                         newTrickEvent.timeZone = timeZone;
-                                        newTrickEvent.dateRange.Add(new DateRange(new DateTime(2255, fromDate.Month, fromDate.Day), new DateTime(2255, toDate.Month, toDate.Day)));
+                                        // 2012 is a leap year, so a range on 29 February can be built.
+                                        newTrickEvent.dateRange.Add(new DateRange(new DateTime(2012, fromDate.Month, fromDate.Day), new DateTime(2012, toDate.Month, toDate.Day)));
                                         newTrickEvent.daysInterval = daysInterval;
                                         newTrickEvent.dst = dst;
                                         newTrickEvent.pulseHour = pulseHour;
@@ -527,8 +525,7 @@ namespace SW_Tool
                         if (eventCountNew > eventCountOld)
                         {
                             // Throws before memorySize is touched, so the counter stays as it was
-                            // on failure. Changes already made to trick events above (channel,
-                            // date range, removal) are not undone when this throws.
+                            // on failure, and before the trick events are changed.
                             if (eventMng.memorySize > eventMng.maxMemorySize - (eventCountNew - eventCountOld))
                             {
                                 throw new OutOfMemoryException();
@@ -541,8 +538,8 @@ namespace SW_Tool
                         else if (eventCountNew < eventCountOld)
                         {
                             // A shrinking program is checked against the limit too, so a counter
-                            // already over the limit blocks any change.
-                            if (eventMng.memorySize > eventMng.maxMemorySize - (eventCountOld - eventCountNew))
+                            // still over the limit after the shrink blocks the change.
+                            if (eventMng.maxMemorySize < eventMng.memorySize - (eventCountOld - eventCountNew))
                             {
                                 throw new OutOfMemoryException();
                             }
@@ -550,6 +547,17 @@ namespace SW_Tool
                             {
                                 eventMng.memorySize -= eventCountOld - eventCountNew;
                             }
+                        }
+                        if (null != tempTrickEvent)
+                        {
+                            tempTrickEvent.channel = channelList;
+                            // 2012 is a leap year, so a range on 29 February can be built.
+                            tempTrickEvent.dateRange[0].from = new DateTime(2012, fromDate.Month, fromDate.Day);
+                            tempTrickEvent.dateRange[0].to = new DateTime(2012, toDate.Month, toDate.Day);
+                        }
+                        if (removeTrickEvent)
+                        {
+                            eventMng.trickEvents.Remove(tempTrickEvent);
                         }
                         // newTrickEvent only has a date range if it was filled in above. It is
                         // stored only after the memory check passed.
@@ -560,8 +568,8 @@ namespace SW_Tool
                     }
                     catch (OutOfMemoryException noMemory)
                     {
-                        // Refreshes the table, so changes made before the throw become visible.
-                        channelsTabControl_SelectedIndexChanged(null, null);//refresh deleted things
+                        // Refreshes the table; the rejected change has touched no event.
+                        channelsTabControl_SelectedIndexChanged(null, null);
                         // Cleared so the next save starts as a new program.
                         programToModify = null;
                         MessageBox.Show(Program.languageMng.messages_noMemoryAvailable.Split(',')[0] + " " + Program.usedTimer.name + ": " + Program.languageMng.messages_noMemoryAvailable.Split(',')[1] + " " + Program.usedTimer.maxPrograms, Program.languageMng.messages_memoryFull, MessageBoxButtons.OK, MessageBoxIcon.Error);

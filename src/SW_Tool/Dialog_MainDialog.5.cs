@@ -442,7 +442,8 @@ namespace SW_Tool
                                 }
                             }
                         }
-                        else
+                        // Also after the date dialog was cancelled
+                        if (DialogResult.Cancel == dr)
                         {
                             // Obtengo el channel de channelsTabControl.SelectedTab.
                             int channel = Convert.ToInt32(channelsTabControl.SelectedTab.Text.Split()[1]);
@@ -542,7 +543,8 @@ namespace SW_Tool
                                     }
                                 }
                             }
-                            else
+                            // Also after the date dialog was cancelled
+                            if (DialogResult.Cancel == dr)
                             {
                                 // Obtengo el channel de channelsTabControl.SelectedTab.
                                 int channel = Convert.ToInt32(channelsTabControl.SelectedTab.Text.Split()[1]);
@@ -666,8 +668,8 @@ namespace SW_Tool
                 // stays selected.
                 Program.errorMng.WriteLog("holidayGraphDataGridView_CellContentClick: " + ex.ToString());
                 
-                this.HolidayTabPageReset();
                 GraphDataGridViewCellDelete(ref this.first);
+                this.HolidayTabPageReset();
                 this.dataGridViewHolidayGraph.Cursor = Cursors.Default;
                 this.eventMng.currentProgram = PROGRAM_ID.NONE;
             }

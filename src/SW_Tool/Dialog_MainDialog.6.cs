@@ -445,6 +445,11 @@ namespace SW_Tool
                                 {
                                     for (int i = 0; i < 7; i++)
                                     {
+                                        checkboxStart[i] = holidayEvent.startingWeekday[i];
+                                        checkboxEnd[i] = holidayEvent.endingWeekday[i];
+                                    }
+                                    for (int i = 0; i < 7; i++)
+                                    {
                                         if (1 == holidayEvent.startingWeekday[i])
                                         {
                                             oldStartingWeekday0 = i;

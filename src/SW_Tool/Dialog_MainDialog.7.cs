@@ -511,7 +511,7 @@ namespace SW_Tool
             }
             else
             {
-                if (eventList[checkForRowNumber - 1].channel.Contains(Convert.ToInt32(cb.Text.Split(' ')[1])))
+                if (eventList.Count >= checkForRowNumber && eventList[checkForRowNumber - 1].channel.Contains(Convert.ToInt32(cb.Text.Split(' ')[1])))
                 {
                     eventList[checkForRowNumber - 1].channel.Remove(Convert.ToInt32(cb.Text.Split(' ')[1]));
                 }
