@@ -13,7 +13,8 @@ namespace SW_Tool
     ///   leading zeros; w is 1 = Monday ... 7 = Sunday, n is 1..4, or 5 for the last one.
     ///   "4-4-11" is the fourth Thursday of November, "5-1-5" the last Monday of May.
     /// The readers match lines by substrings (country, name, "yes", and the rule as V10Manager
-    /// writes it back), and never read the last line of the file, so the file ends with a comment.
+    /// writes it back); V10Manager's never read the last line of the file, so the file ends with a
+    /// comment.
     /// </summary>
     public class HolidayCalculation
     {

@@ -402,5 +402,184 @@ namespace SW_Tool.Tests
                 Assert.Single(calendar.floatingHolidays);
             }
         }
+
+        // Ticks Friday on the first row of the table, as a click on its check box does
+        private static void TickFriday(DataGridView table)
+        {
+            table.CurrentCell = table.Rows[0].Cells[7 + 4];
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(table, new object[] { new DataGridViewCellEventArgs(7 + 4, 0) });
+        }
+
+        [Fact]
+        public void AWeekdayTickedOnAWeeklyProgramOverDaysKeepsItsOtherDays()
+        {
+            // On from Tuesday 06:00 to Thursday 22:00
+            Dialog_MainDialog window = NewProgram("Top 2", "weeklyTabPage");
+            Invoke(window, "onOffButton_Click", window, EventArgs.Empty);
+            Invoke(window, "weeklyGraphDataGridView_CellContentClick", window, new DataGridViewCellEventArgs(6 * 12, 1));
+            Invoke(window, "weeklyGraphDataGridView_CellContentClick", window, new DataGridViewCellEventArgs(22 * 12, 3));
+            TickFriday((DataGridView)Get(window, "weeklyTableDataGridView"));
+
+            Event onOff = Assert.Single(Events(window).weeklyEvents);
+            Assert.Equal(new[] { 0, 1, 0, 0, 1, 0, 0, 0 }, onOff.startingWeekday);
+            Assert.Equal(new[] { 0, 0, 0, 1, 0, 0, 1, 0 }, onOff.endingWeekday);
+        }
+
+        [Fact]
+        public void AWeekdayTickedOnAHolidayProgramOverDaysKeepsItsOtherDays()
+        {
+            // On from Tuesday 06:00 to Thursday 22:00 in the summer
+            Dialog_MainDialog window = NewProgram("Astro 4", "holidayTabPage");
+            Invoke(window, "onOffButton_Click", window, EventArgs.Empty);
+            Invoke(window, "dataGridViewHolidayGraph_CellContentClick", window, new DataGridViewCellEventArgs(6 * 12, 1));
+            WithDialogs(() => Invoke(window, "dataGridViewHolidayGraph_CellContentClick", window, new DataGridViewCellEventArgs(22 * 12, 3)),
+                Answer<HolidayDateSelection>(dates => Invoke(dates, "buttonOk_Click", null, EventArgs.Empty)));
+            TickFriday((DataGridView)Get(window, "dataGridViewHolidayTable"));
+
+            Event onOff = Assert.Single(Events(window).holidayEvents);
+            Assert.Equal(new[] { 0, 1, 0, 0, 1, 0, 0, 0 }, onOff.startingWeekday);
+            Assert.Equal(new[] { 0, 0, 0, 1, 0, 0, 1, 0 }, onOff.endingWeekday);
+        }
+
+        [Fact]
+        public void AnAnnualProgramEditedToAFloatingHolidayAndOtherDatesIsSplitInTwo()
+        {
+            Dialog_MainDialog window = NewProgram("Top 2", "annualTabPage");
+            Event pulse = AddAnnualPulse(window);
+            DateRange easterMonday = new DateRange(new DateTime(2024, 4, 1), new DateTime(2024, 4, 1), "United Kingdom", "Easter Monday");
+            WithDialogs(() => Invoke(window, "annualTableDataGridView_CellDoubleClick", window, new DataGridViewCellEventArgs(1, 0)),
+                Answer<PopUpCalendar>(calendar =>
+                {
+                    calendar.floatingHolidays.Add(easterMonday);
+                    Invoke(calendar, "buttonApply_Click", null, EventArgs.Empty);
+                }),
+                Answer<AROrNon>(question => Invoke(question, "buttonANR_Click", null, EventArgs.Empty)));
+
+            // Easter Monday up to this year, then the other dates in a second program
+            List<Event> events = Events(window).annualEvents;
+            Assert.Equal(2, events.Count);
+            Assert.Same(pulse, events[0]);
+            Assert.Equal(Enumerable.Range(2024, DateTime.Now.Year - 2023), events[0].dateRange.ConvertAll(d => d.from.Year));
+            Assert.All(events[0].dateRange, d => Assert.Equal("Easter Monday", d.holidayName));
+            Assert.Equal(new[] { Christmas, Summer }, events[1].dateRange);
+            Assert.Equal(new[] { 12, 30, 1 }, new[] { events[1].startingHour, events[1].startingMinute, events[1].pulseSecond });
+        }
+
+        [Fact]
+        public void AFloatingHolidayOnTheLastLineOfItsFileIsCalculated()
+        {
+            Dialog_MainDialog window = TestEnvironment.Start();
+            string path = Program.applicationPath, folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "SW_Tool.Tests.floating") + System.IO.Path.DirectorySeparatorChar;
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(folder + "Holidays_floating.csv", "// rule;weekday rule;country;name" + Environment.NewLine + "5-1-8;yes;United Kingdom;Summer Bank Holiday");
+            Event program = new Event();
+            program.dateRange.Add(new DateRange(new DateTime(2024, 8, 26), new DateTime(2024, 8, 26), "United Kingdom", "Summer Bank Holiday"));
+            try
+            {
+                Program.applicationPath = folder;
+                List<DateRange> dates = (List<DateRange>)Invoke(window, "calculateFloatingDates", program, 2026);
+
+                Assert.Equal(new[] { new DateTime(2024, 8, 26), new DateTime(2025, 8, 25), new DateTime(2026, 8, 31) }, dates.ConvertAll(d => d.from));
+            }
+            finally
+            {
+                Program.applicationPath = path;
+            }
+        }
+
+        private static readonly string[] Weekdays = { "checkBoxMonday", "checkBoxTuesday", "checkBoxWednesday", "checkBoxThursday", "checkBoxFriday", "checkBoxSaturday", "checkBoxSunday", "checkBoxDaily" };
+
+        // Saves the astro tab's program of Top 2 Astro: on at sunrise and off at sunset, or off and
+        // on (which gives the trick unit's event too), every day from..to on the channel's weekday
+        private static void SaveAstroProgram(Dialog_MainDialog window, string sunrise, DateTime from, DateTime to, int channel, int weekday)
+        {
+            ((TextBox)Get(window, "longitudeDegreesTextBox")).Text = "13";
+            ((TextBox)Get(window, "longitudeMinutesTextBox")).Text = "24";
+            ((TextBox)Get(window, "latitudeDegreesTextBox")).Text = "52";
+            ((TextBox)Get(window, "latitudeMinutesTextBox")).Text = "31";
+            ((TextBox)Get(window, "textBoxTimeZone")).Text = "+";
+            ((DomainUpDown)Get(window, "timeZoneDomainUpDown")).SelectedItem = "1:00";
+            ((ComboBox)Get(window, "sunriseProgramComboBox")).SelectedItem = sunrise;
+            ((ComboBox)Get(window, "sunsetProgramComboBox")).SelectedItem = sunrise == Program.languageMng.g11n_On ? Program.languageMng.g11n_Off : Program.languageMng.g11n_On;
+            ((CustomControls.DatePicker)Get(window, "fromDateTimePicker")).Value = from;
+            ((CustomControls.DatePicker)Get(window, "toDateTimePicker")).Value = to;
+            ((NumericUpDown)Get(window, "daysIntervalNumericUpDown")).Value = 1;
+            for (int day = 0; day < Weekdays.Length; day++)
+                ((CheckBox)Get(window, Weekdays[day])).Checked = day == weekday;
+            CheckBox[] channels = (CheckBox[])Get(window, "astroChannelCheckBox");
+            for (int box = 0; box < channels.Length; box++)
+                channels[box].Checked = box + 1 == channel;
+            Invoke(window, "saveProgramButton_Click", window, EventArgs.Empty);
+        }
+
+        // Opens channel 1's first astro program for editing, gives it the new end date and saves it
+        private static void EditAstroProgramEnd(Dialog_MainDialog window, DateTime to)
+        {
+            Invoke(window, "channelsTabControl_SelectedIndexChanged", null, null);
+            Invoke(window, "astroTableDataGridView_CellDoubleClick", window, new DataGridViewCellEventArgs(0, 0));
+            ((CustomControls.DatePicker)Get(window, "toDateTimePicker")).Value = to;
+            // The form shows an interval of 1 as 2.
+            ((NumericUpDown)Get(window, "daysIntervalNumericUpDown")).Value = 1;
+            Invoke(window, "saveProgramButton_Click", window, EventArgs.Empty);
+        }
+
+        // Five programs over the whole year on channel 2, each on its own weekday: 1830 of Top 2
+        // Astro's 2048 entries
+        private static void FillAstroMemory(Dialog_MainDialog window)
+        {
+            for (int day = 0; day < 5; day++)
+                SaveAstroProgram(window, Program.languageMng.g11n_On, new DateTime(2012, 1, 1), new DateTime(2012, 12, 31), 2, day);
+            Assert.Equal(1830, Events(window).memorySize);
+        }
+
+        [Fact]
+        public void AnAstroProgramEditedOnATrickUnitChangesTheTrickEventOfItsChannel()
+        {
+            Dialog_MainDialog window = NewProgram("Top 2 Astro", "astroTabPage");
+            SaveAstroProgram(window, Program.languageMng.g11n_Off, new DateTime(2012, 2, 1), new DateTime(2012, 2, 20), 2, 0);
+            SaveAstroProgram(window, Program.languageMng.g11n_Off, new DateTime(2012, 2, 1), new DateTime(2012, 2, 20), 1, 0);
+            EditAstroProgramEnd(window, new DateTime(2012, 2, 25));
+
+            List<Event> tricks = Events(window).trickEvents;
+            Assert.Equal(new[] { "2 20.02.", "1 25.02." }, tricks.Select(t => string.Join(",", t.channel) + " " + t.dateRange[0].to.ToString("dd.MM.")));
+        }
+
+        [Fact]
+        public void AnAstroProgramFrom29FebruaryIsEditedOnATrickUnit()
+        {
+            Dialog_MainDialog window = NewProgram("Top 2 Astro", "astroTabPage");
+            SaveAstroProgram(window, Program.languageMng.g11n_Off, new DateTime(2012, 2, 29), new DateTime(2012, 3, 10), 1, 0);
+            EditAstroProgramEnd(window, new DateTime(2012, 3, 20));
+
+            DateRange trick = Assert.Single(Events(window).trickEvents).dateRange[0];
+            Assert.Equal(new[] { 2, 29, 3, 20 }, new[] { trick.from.Month, trick.from.Day, trick.to.Month, trick.to.Day });
+        }
+
+        [Fact]
+        public void AnAstroProgramThatNoLongerFitsLeavesItsTrickEventAsItWas()
+        {
+            Dialog_MainDialog window = NewProgram("Top 2 Astro", "astroTabPage");
+            FillAstroMemory(window);
+            SaveAstroProgram(window, Program.languageMng.g11n_Off, new DateTime(2012, 2, 1), new DateTime(2012, 2, 29), 1, 0);
+            WithDialogs(() => EditAstroProgramEnd(window, new DateTime(2012, 9, 30)),
+                Answer<Form>(message => message.Close()));
+
+            Assert.Equal(new DateTime(2012, 2, 29), Events(window).astroEvents[5].dateRange[0].to);
+            DateRange trick = Assert.Single(Events(window).trickEvents).dateRange[0];
+            Assert.Equal(new[] { 2, 29 }, new[] { trick.to.Month, trick.to.Day });
+        }
+
+        [Fact]
+        public void AShorterAstroProgramIsSavedWhenTheMemoryIsNearlyFull()
+        {
+            Dialog_MainDialog window = NewProgram("Top 2 Astro", "astroTabPage");
+            FillAstroMemory(window);
+            SaveAstroProgram(window, Program.languageMng.g11n_On, new DateTime(2012, 1, 1), new DateTime(2012, 7, 31), 1, 0);
+            // With no message about a full memory
+            WithDialogs(() => EditAstroProgramEnd(window, new DateTime(2012, 6, 30)));
+
+            Assert.Equal(new DateTime(2012, 6, 30), Events(window).astroEvents[5].dateRange[0].to);
+            Assert.Equal(1830 + 182, Events(window).memorySize);
+        }
     }
 }
