@@ -318,9 +318,9 @@ namespace SW_Tool
       this.fromDateTimePicker.Value = new DateTime(dateYear, programToModify.dateRange[0].from.Month, programToModify.dateRange[0].from.Day);
       this.toDateTimePicker.Value = new DateTime(dateYear, programToModify.dateRange[0].to.Month, programToModify.dateRange[0].to.Day);
 
-      // Values below 2 are not written back, so the control keeps its current value, which is 2
+      // A value below 1 is not written back, so the control keeps its current value, which is 2
       // after a reset.
-      if (2 <= programToModify.daysInterval)
+      if (1 <= programToModify.daysInterval)
       {
         this.daysIntervalNumericUpDown.Value = programToModify.daysInterval;
       }

@@ -568,8 +568,6 @@ namespace SW_Tool.Tests
             Invoke(window, "channelsTabControl_SelectedIndexChanged", null, null);
             Invoke(window, "astroTableDataGridView_CellDoubleClick", window, new DataGridViewCellEventArgs(0, 0));
             ((CustomControls.DatePicker)Get(window, "toDateTimePicker")).Value = to;
-            // The form shows an interval of 1 as 2.
-            ((NumericUpDown)Get(window, "daysIntervalNumericUpDown")).Value = 1;
             Invoke(window, "saveProgramButton_Click", window, EventArgs.Empty);
         }
 
