@@ -24,6 +24,8 @@ namespace SW_Tool
 		{
 			InitializeComponent();
 			pictureBox1.BackgroundImage = Image.FromFile(Program.customizationPath + LogoName);
+			// the logo's file and handle are released when the banner closes
+			FormClosed += (sender, e) => pictureBox1.BackgroundImage.Dispose();
 			UpdateControls();
 		}
 

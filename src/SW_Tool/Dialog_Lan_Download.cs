@@ -111,7 +111,7 @@ namespace SW_Tool
                 {
                     // Matched by name because the combobox may skip entries. The device index
                     // relies on comboBoxDevice listing deviceList in order.
-                    if ((lanWorkgroups[i] != null) && (lanWorkgroups[i].workGroupName.Equals(comboBoxWorkGroup.SelectedItem)))
+                    if ((lanWorkgroups[i] != null) && (lanWorkgroups[i].workGroupName != null) && (lanWorkgroups[i].workGroupName.Equals(comboBoxWorkGroup.SelectedItem)))
                     {
                         selectedDevice = lanWorkgroups[i].deviceList[comboBoxDevice.SelectedIndex];
                         workgroupNumber = i;
@@ -205,6 +205,7 @@ namespace SW_Tool
                 else
                 {
                     this.DialogResult = DialogResult.Cancel;
+                    return;
                 }
             }
 
@@ -274,14 +275,14 @@ namespace SW_Tool
 
 
                     // The all-FF block marks the end. It is not written, and the address does not
-                    // advance.
+                    // advance. The block at FINAL_READ is the last one read.
                     this.stopSending = data.Contains("FFFFFFFFFFFFFFFF");
                     if (!this.stopSending)
                     {
                         if (this.programsFileStream != null)
                             this.programsFileStream.WriteLine(tempdata);
-                        // The UInt16 cast wraps 0xFFF8 + 8 back to 0.
                         this.address = (UInt16)(this.address + 8);
+                        this.stopSending = FINAL_READ < this.address;
                     }
                     this.retry = 0; // angekommener Empfang belässt nächste Adr-Leftktuer auf Nulll
                     this.ReadDevice();

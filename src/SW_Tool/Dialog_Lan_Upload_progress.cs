@@ -124,7 +124,10 @@ namespace SW_Tool
                     sendNextData = 0;
                     state = STATE.SETTING;
 
-                    reader.BaseStream.Position = 0;
+                    // Each device reads the file from its start; a new reader neither keeps the
+                    // text buffered by the last device nor reads the byte order mark as text.
+                    reader.Close();
+                    reader = new StreamReader(this.fileName, Encoding.Default);
                     address = 0;
                     currentLine = 0;
                     do
@@ -564,15 +567,15 @@ namespace SW_Tool
                     responseTimer.Dispose();
                     responseTimer = null;
                 }
-                lanComm.isconnected = true;
                 if (null != lanComm)
                 {
+                    lanComm.isconnected = true;
                     // A new delegate for the same target and method compares equal, so this
                     // removes the handler added in StartUploading.
                     lanComm.onDataReceived -= new LanComm.delegateRead(CheckIncommingData);
                     lanComm.Close();
+                    lanComm.flagForShowRetries = false;
                 }
-                lanComm.flagForShowRetries = false;
                 lanComm = null;
 
                 if (null != reader)

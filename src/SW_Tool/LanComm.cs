@@ -175,18 +175,20 @@ namespace SW_Tool
         private void ConnectCallback(IAsyncResult ar)
         {
             string response = string.Empty;
+            // the socket of this attempt; Open may have given it up and made the next one
+            Socket client = (Socket)ar.AsyncState;
 
             try
             {
                 // Complete the connection.
-                this.client.EndConnect(ar);
+                client.EndConnect(ar);
 
                 // The communication receive timeout set to 10 segs.
-                this.client.ReceiveTimeout = 10000;
+                client.ReceiveTimeout = 10000;
 
                 // Blocks for the device's greeting for up to the 10 s ReceiveTimeout; a timeout
                 // throws and is logged.
-                this.client.Receive(buffer);  
+                client.Receive(buffer);  
 
                 response = Encoding.ASCII.GetString(buffer);
 
@@ -227,10 +229,11 @@ namespace SW_Tool
                 {
                     if (true == this.client.Connected)
                     {
-                        this.client.Close();
-
                        Program.errorMng.WriteLog("Connection closed");
                     }
+
+                    // also a socket whose connect was refused or is still pending
+                    this.client.Close();
                 }
 
                 this.client = null;
@@ -255,10 +258,11 @@ namespace SW_Tool
         {
             // Each call handles one received chunk and never starts another receive;
             // rechargeCallback must be called to arm the next one. This runs on a thread-pool
-            // thread, so handlers that touch controls must marshal to the UI thread.
+            // thread, so handlers that touch controls must marshal to the UI thread. A receive of
+            // a connection closed since is not ended on the open one.
             try
             {
-                if ((null != this.client) && (true == this.client.Connected))
+                if ((null != this.client) && (ar.AsyncState == this.client) && (true == this.client.Connected))
                 {
                     // Read data from the remote device.
                     int count = this.client.EndReceive(ar);
@@ -274,13 +278,15 @@ namespace SW_Tool
                     int length;
                     // Lines end with Environment.NewLine, which is "\r\n" on Windows. Each pass
                     // removes the bytes up to and including the first line end and raises the
-                    // event; bytes after it stay buffered for the next receive. ASCII is one byte
-                    // per character, so the string index equals the byte index RemoveRange needs.
+                    // event with that line alone; bytes of a line not yet ended stay buffered for
+                    // the next receive. ASCII is one byte per character, so the string index equals
+                    // the byte index RemoveRange needs.
                     while ((length = this.lanInputBuffer.ToArray().Length) >= 2 && (getres = Encoding.ASCII.GetString(this.lanInputBuffer.ToArray(), 0, length)).Contains(Environment.NewLine))
                     {
                         int index = getres.IndexOf(Environment.NewLine);
 
                         this.lanInputBuffer.RemoveRange(0, index + Environment.NewLine.Length);
+                        getres = getres.Substring(0, index + Environment.NewLine.Length);
 
                         // With no subscriber the line is still removed from the buffer, so it is
                         // dropped.
@@ -310,7 +316,7 @@ namespace SW_Tool
                 this.buffer = new byte[BufferSize];
                 // Arms a single receive into a fresh buffer; ReceiveCallback copies out only the
                 // received count.
-                client.BeginReceive(this.buffer, 0, this.buffer.Length, 0, new AsyncCallback(this.ReceiveCallback), null);
+                client.BeginReceive(this.buffer, 0, this.buffer.Length, 0, new AsyncCallback(this.ReceiveCallback), this.client);
             }
         }
 
@@ -389,8 +395,8 @@ namespace SW_Tool
                     IPHostEntry HostEntry;
 
                     HostEntry = Dns.GetHostEntry(ddns);
-                    // Only the first resolved address is used.
-                    IPEndPoint serverEP = new IPEndPoint(HostEntry.AddressList[0], Properties.Settings.Default.LAN_UDP_port);
+                    // Only the first resolved IPv4 address is used, as the UdpClient is IPv4.
+                    IPEndPoint serverEP = new IPEndPoint(Array.Find(HostEntry.AddressList, a => AddressFamily.InterNetwork == a.AddressFamily), Properties.Settings.Default.LAN_UDP_port);
 
                     // Example: serial "A1" and MAC "00:11:22:33:44:55" give "
                     // REQUES<A1=00-11-22-33-44-55".

@@ -201,7 +201,6 @@ namespace SW_Tool
 
                 sPort.DiscardInBuffer();
                 sPort.DiscardOutBuffer();
-                sPort.Close();
 
                 try
                 {
@@ -258,14 +257,14 @@ namespace SW_Tool
                    (serialInputBuffer.Length >= 2 * length))
             {
 
-                // take the complete message out of the buffer
+                // take the complete message out of the buffer and hand it on; a length of 0 is
+                // no message, only its byte is taken out
                 buffer = serialInputBuffer.Substring(0, 2 * length);
-                serialInputBuffer = serialInputBuffer.Substring(2 * length);
+                serialInputBuffer = serialInputBuffer.Substring(Math.Max(2, 2 * length));
 
+                if ((0 < length) && (onDataReceived != null))
+                    onDataReceived(buffer);
             }
-
-            if (onDataReceived != null)
-                onDataReceived(buffer);
 
 
 

@@ -95,6 +95,23 @@ namespace SW_Tool.Tests
             Assert.Equal(saved, ((Event_Manager)Field.GetValue(window)).SaveToFile());
         }
 
+        // what the port handler hands on from the bytes received so far: two read requests'
+        // frames together, only part of one, and one behind a length byte 0
+        [Theory]
+        [InlineData("060200000810060200001018", new[] { "060200000810", "060200001018" })]
+        [InlineData("0602000008", new String[0])]
+        [InlineData("00060200000810", new[] { "060200000810" })]
+        public void ReceivedBytesAreHandedOnAsWholeFrames(String received, String[] frames)
+        {
+            TaxxiComm comm = Comm();
+            List<String> handed = new List<String>();
+            comm.onDataReceived += frame => handed.Add(frame);
+            // the port cannot receive here: the bytes are put where the handler collects them
+            typeof(TaxxiComm).GetField("serialInputBuffer", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(comm, received);
+            Assert.True(System.Threading.Tasks.Task.Run(() => Call(comm, "sPort_DataReceived", new System.IO.Ports.SerialPort(), null)).Wait(5000));
+            Assert.Equal(frames, handed);
+        }
+
         [Fact]
         public void WrongAnswersAndEmptyPoolsAreRejected()
         {
