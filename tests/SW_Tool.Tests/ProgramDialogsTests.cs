@@ -252,41 +252,11 @@ namespace SW_Tool.Tests
             Assert.Equal(new[] { 12, 24, 1, 6 }, new[] { onOff.holidayStartingMonth, onOff.holidayStartingDay, onOff.holidayEndingMonth, onOff.holidayEndingDay });
         }
 
-        [Fact]
-        public void CalibratedDaylightSavingTakesTheEnteredDates()
-        {
-            ConfigurationManager.DSTMODE mode = Program.configMng.DSTSet;
-            DateTime start = Program.configMng.DSTStart, end = Program.configMng.DSTEnd;
-            try
-            {
-                NewProgram("Astro 4", "astroTabPage",
-                    Answer<TimerSettings>(settings =>
-                    {
-                        ((ComboBox)Get(settings, "comboBoxDST")).SelectedItem = Program.languageMng.timerSettings_calibrate1;
-                        Invoke(settings, "buttonOk_Click", null, EventArgs.Empty);
-                    }),
-                    Answer<EnterDST>(dst =>
-                    {
-                        ((CustomControls.DatePicker)Get(dst, "dateTimePickerDateBegin")).Value = new DateTime(2012, 3, 25);
-                        ((CustomControls.DatePicker)Get(dst, "dateTimePickerDateEnd")).Value = new DateTime(2012, 10, 28);
-                        Invoke(dst, "buttonOk_Click", null, EventArgs.Empty);
-                    }));
-
-                Assert.Equal(ConfigurationManager.DSTMODE.CALIBRATE1, Program.configMng.DSTSet);
-                Assert.Equal(new DateTime(2012, 3, 25), Program.configMng.DSTStart);
-                Assert.Equal(new DateTime(2012, 10, 28), Program.configMng.DSTEnd);
-            }
-            finally
-            {
-                Program.configMng.DSTSet = mode;
-                Program.configMng.DSTStart = start;
-                Program.configMng.DSTEnd = end;
-            }
-        }
-
-        // A begin later than the end moves the end up to it.
-        [Fact]
-        public void CalibratedDaylightSavingEndsNoEarlierThanItBegins()
+        // The entered dates are taken; a begin later than the end moves the end up to it.
+        [Theory]
+        [InlineData(3, 25, 10, 28)]
+        [InlineData(11, 4, 11, 4)]
+        public void CalibratedDaylightSavingTakesTheEnteredDates(int beginMonth, int beginDay, int endMonth, int endDay)
         {
             TestEnvironment.Start();
             ConfigurationManager.DSTMODE mode = Program.configMng.DSTSet;
@@ -303,12 +273,13 @@ namespace SW_Tool.Tests
                     {
                         ((CustomControls.DatePicker)Get(dst, "dateTimePickerDateBegin")).Value = new DateTime(2012, 3, 25);
                         ((CustomControls.DatePicker)Get(dst, "dateTimePickerDateEnd")).Value = new DateTime(2012, 10, 28);
-                        ((CustomControls.DatePicker)Get(dst, "dateTimePickerDateBegin")).Value = new DateTime(2012, 11, 4);
+                        ((CustomControls.DatePicker)Get(dst, "dateTimePickerDateBegin")).Value = new DateTime(2012, beginMonth, beginDay);
                         Invoke(dst, "buttonOk_Click", null, EventArgs.Empty);
                     }));
 
-                Assert.Equal(new DateTime(2012, 11, 4), Program.configMng.DSTStart);
-                Assert.Equal(new DateTime(2012, 11, 4), Program.configMng.DSTEnd);
+                Assert.Equal(ConfigurationManager.DSTMODE.CALIBRATE1, Program.configMng.DSTSet);
+                Assert.Equal(new DateTime(2012, beginMonth, beginDay), Program.configMng.DSTStart);
+                Assert.Equal(new DateTime(2012, endMonth, endDay), Program.configMng.DSTEnd);
             }
             finally
             {
