@@ -396,7 +396,7 @@ namespace SW_Tool
 
 
                         Event tempTrickEvent = null;
-                        if (SW_Tool.Properties.Settings.Default.TRICKUNIT == Program.usedTimer.timerID2)
+                        if (SW_Tool.Properties.Settings.Default.TRICKUNIT == Program.usedTimer.modelId)
                         {
                             foreach (Event trickEvent in eventMng.trickEvents)
                             {
@@ -467,7 +467,7 @@ namespace SW_Tool
                             }
 
                             //modify trick device
-                            if (SW_Tool.Properties.Settings.Default.TRICKUNIT == Program.usedTimer.timerID2)
+                            if (SW_Tool.Properties.Settings.Default.TRICKUNIT == Program.usedTimer.modelId)
                             {
                                 if (programToModify.sunriseType != sunriseType || programToModify.sunsetType != sunsetType)
                                 {

@@ -95,14 +95,14 @@ namespace SW_Tool
                     bool match = false;
 
                     // Taxxi files carry an 8-character prefix before the timer id, so it is
-                    // skipped; the next 8 characters are compared with each timer's timerID2. A
+                    // skipped; the next 8 characters are compared with each timer's modelId. A
                     // first line shorter than 8 or 16 characters throws and is handled as a failed
                     // load.
                     tempLine = tempLine.Substring((bool)taxxiFile ? 8 : 0);
 
                     foreach (WelnodexTimer tempTimer in Program.configMng.availableTimers)
                     {
-                        if (tempTimer.timerID2 == tempLine.Substring(0, 8))
+                        if (tempTimer.modelId == tempLine.Substring(0, 8))
                         {
                             match = true;
                         }

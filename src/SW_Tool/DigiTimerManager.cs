@@ -82,7 +82,7 @@ namespace SW_Tool {
     /// Saves timer programs to file. File is formatted as a string.
     /// </summary>
     internal override string SaveToFile() {
-      string fileContent = Program.usedTimer.timerID2.Replace(",", ", ") + Environment.NewLine;
+      string fileContent = Program.usedTimer.modelId.Replace(",", ", ") + Environment.NewLine;
       int x;
       foreach (DigiTimerEvent digiProgram in this.weeklyEvents) {
         x = 0;

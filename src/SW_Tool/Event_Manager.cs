@@ -125,7 +125,7 @@ namespace SW_Tool
                     this.astroEvents.Add(e);
                     // The trick copy is made only for a TOP_TIMER with the trick unit, for an
                     // astro ON/OFF event whose sunrise type is OFF.
-                    if ((Properties.Settings.Default.TRICKUNIT == Program.usedTimer.timerID2)
+                    if ((Properties.Settings.Default.TRICKUNIT == Program.usedTimer.modelId)
                         && (PROGRAM_ID.ON_OFF == e.id)
                         && (e.sunriseType == PAINT_ID.OFF)
                         && (TIMER_ID.TOP_TIMER == Program.usedTimer.timerID))
@@ -250,7 +250,7 @@ namespace SW_Tool
             }
             // This uses e after it may already have been removed, so that the paired trick copy is
             // also cleaned up.
-            if ((Properties.Settings.Default.TRICKUNIT == Program.usedTimer.timerID2) && (PROGRAM_TYPE.ASTRO == e.type)
+            if ((Properties.Settings.Default.TRICKUNIT == Program.usedTimer.modelId) && (PROGRAM_TYPE.ASTRO == e.type)
                 && (PROGRAM_ID.ON_OFF == e.id) && (e.sunriseType == PAINT_ID.OFF))
             {
                 // The loop runs over a copy so that trickEvents can be changed while iterating.

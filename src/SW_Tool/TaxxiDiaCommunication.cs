@@ -482,7 +482,7 @@ namespace SW_Tool
                             ((((dateRange[0].to - dateRange[0].from).Days + 1) % daysInterval)>0?1:0);
                         if (((sunriseType == PAINT_ID.PULSE) && (sunsetType == PAINT_ID.PULSE)) ||
                             (applyNightRedutionOff && applyNightRedutionOn)) result *= 2;
-                        if ((Properties.Settings.Default.TRICKUNIT == Program.usedTimer.timerID2) && 
+                        if ((Properties.Settings.Default.TRICKUNIT == Program.usedTimer.modelId) && 
                             (PROGRAM_ID.ON_OFF == this.id) &&
                             (sunriseType == PAINT_ID.OFF))
                             result++;

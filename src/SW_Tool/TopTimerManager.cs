@@ -322,7 +322,7 @@ namespace SW_Tool
         internal override string SaveToFile()
         {
             // The header line is the timer ID with a space added after each comma.
-            string result = Program.usedTimer.timerID2.Replace(",", ", ") + Environment.NewLine;
+            string result = Program.usedTimer.modelId.Replace(",", ", ") + Environment.NewLine;
             int[] priority = Program.configMng.priorityValues;
             string def = Properties.Settings.Default.PRIORITY_DEFAULT.ToString("X2");
 
@@ -863,7 +863,7 @@ namespace SW_Tool
 
                     // For the trick unit, maxTime keeps the latest off time across all day steps.
                     // The trick event adjustment below uses it.
-                    if (Properties.Settings.Default.TRICKUNIT == Program.usedTimer.timerID2)
+                    if (Properties.Settings.Default.TRICKUNIT == Program.usedTimer.modelId)
                     {
                         maxTime = maxTime > actTime ? maxTime : actTime;
                     }
@@ -871,7 +871,7 @@ namespace SW_Tool
                 // For the trick unit, ON_OFF events of the OFF sun type stretch matching
                 // zero-length trick events to end at the latest astro off time. A match needs the
                 // same day and month for both range ends and a trick start equal to its end.
-                if (Properties.Settings.Default.TRICKUNIT == Program.usedTimer.timerID2 && PROGRAM_ID.ON_OFF == aevent.id && aevent.sunriseType == PAINT_ID.OFF)
+                if (Properties.Settings.Default.TRICKUNIT == Program.usedTimer.modelId && PROGRAM_ID.ON_OFF == aevent.id && aevent.sunriseType == PAINT_ID.OFF)
                 {
                     foreach (Event trickEvent in trickEvents)
                     {
@@ -909,7 +909,7 @@ namespace SW_Tool
 
             # region TRICKTIMER
             //Add events for trick timer
-            if (Properties.Settings.Default.TRICKUNIT == Program.usedTimer.timerID2)
+            if (Properties.Settings.Default.TRICKUNIT == Program.usedTimer.modelId)
             {
                 action = 0;
                 foreach (Event trickEvent in trickEvents)
@@ -1225,7 +1225,7 @@ namespace SW_Tool
                                 case PROGRAM_TYPE.SINGLEDAY_ANNUAL:
                                     // An FF year pair marks a trick record. It is counted directly
                                     // in memorySize and not run through CheckMemory.
-                                    if (Properties.Settings.Default.TRICKUNIT == Program.usedTimer.timerID2 && 0xFF == bits[22] && 0xFF == bits[23])
+                                    if (Properties.Settings.Default.TRICKUNIT == Program.usedTimer.modelId && 0xFF == bits[22] && 0xFF == bits[23])
                                     {
                                         memorySize++;
                                         // 2012 is a leap year, so a 29 February trick date can

@@ -73,7 +73,7 @@ namespace SW_Tool
         //==========================================================================================
         internal override string SaveToFile()
         {
-            string strToFile = (Program.usedTimer.timerID2).Replace(",", ", ") + Environment.NewLine;
+            string strToFile = (Program.usedTimer.modelId).Replace(",", ", ") + Environment.NewLine;
             int[] priorityPINs = Program.configMng.priorityValues;
             string priority2DigitsHex = Properties.Settings.Default.PRIORITY_DEFAULT.ToString("X2");
             // Device priorities are stored as 16 minus the configured value. Slots 1 and 2 are

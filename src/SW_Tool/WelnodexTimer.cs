@@ -5,12 +5,12 @@ namespace SW_Tool
     /// <summary>
     /// A timer model with the number of extension modules used in a program. The models are the
     /// lines of the customization's models file, read by ConfigurationManager:
-    /// name;family (TIMER_ID);timerID2;maxPrograms;channels;timerImage;hasAnnualTab;hasAstroTab;
+    /// name;family (TIMER_ID);modelId;maxPrograms;channels;timerImage;hasAnnualTab;hasAstroTab;
     /// hasHolidayTab;weeklyHoliday;annualOffCmd;lanMenus;priorityTable.
     /// </summary>
     public class WelnodexTimer
     {
-        public string name, timerID2, timerImage;
+        public string name, modelId, timerImage;
         public TIMER_ID timerID;
         public int maxPrograms, channels, extentions;
         public bool hasAnnualTab, hasAstroTab, hasHolidayTab, weeklyHoliday, annualOffCmd, lanMenus, priorityTable;
@@ -34,7 +34,7 @@ namespace SW_Tool
             this.model = model;
             name = model[0];
             timerID = (TIMER_ID)Enum.Parse(typeof(TIMER_ID), model[1]);
-            timerID2 = model[2];
+            modelId = model[2];
             maxPrograms = Convert.ToInt32(model[3]);
             channels = Convert.ToInt32(model[4]);
             timerImage = model[5];

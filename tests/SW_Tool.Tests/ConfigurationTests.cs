@@ -43,11 +43,11 @@ namespace SW_Tool.Tests
                 WelnodexTimer timer = new WelnodexTimer(model.name.Replace(" ", ""));
 
                 Assert.Equal(model.name, timer.ToString());
-                Assert.Equal(model.timerID2, timer.timerID2);
+                Assert.Equal(model.modelId, timer.modelId);
             }
-            Assert.Contains(Program.configMng.availableTimers, t => t.timerID2 == Properties.Settings.Default.TRICKUNIT && t.timerID == TIMER_ID.TOP_TIMER);
+            Assert.Contains(Program.configMng.availableTimers, t => t.modelId == Properties.Settings.Default.TRICKUNIT && t.timerID == TIMER_ID.TOP_TIMER);
             // The LAN menus only for the model that a download from the module writes
-            Assert.Equal(new[] { "08,00,02" }, Program.configMng.availableTimers.FindAll(t => t.lanMenus).ConvertAll(t => t.timerID2));
+            Assert.Equal(new[] { "08,00,02" }, Program.configMng.availableTimers.FindAll(t => t.lanMenus).ConvertAll(t => t.modelId));
         }
     }
 }

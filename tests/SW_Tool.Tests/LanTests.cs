@@ -22,7 +22,7 @@ namespace SW_Tool.Tests
             using (new StandIn("stubs/lan_lookup.py " + device.serialNumber + "=" + device.macAdress))
             {
                 // A program of the module's timer model (the download names it "08,00,02") with one weekly event
-                Program.usedTimer = Program.configMng.availableTimers.Find(t => t.timerID2 == "08,00,02");
+                Program.usedTimer = Program.configMng.availableTimers.Find(t => t.modelId == "08,00,02");
                 typeof(Dialog_MainDialog).GetMethod("CreateManagerForTimer", Private).Invoke(main, null);
                 FieldInfo eventMng = typeof(Dialog_MainDialog).GetField("eventMng", Private);
                 ((Event_Manager)eventMng.GetValue(main)).OnOffEventAdd(PROGRAM_TYPE.WEEKLY, PROGRAM_ID.ON_OFF, new[] { 1, 1, 1, 1, 1, 0, 0 }, 7, 30, new[] { 1, 1, 1, 1, 1, 0, 0 }, 18, 0, new List<int> { 1 }, null);
@@ -50,7 +50,7 @@ namespace SW_Tool.Tests
             WorkgroupSettings workgroup = Program.configMng.lanWorkgroupArray[0];
             // both modules are the stand-in
             WorkgroupSettings twoModules = new WorkgroupSettings { workGroupName = workgroup.workGroupName, IsInLanNet = true, deviceList = new List<LanDevice> { workgroup.deviceList[0], workgroup.deviceList[0] } };
-            Program.usedTimer = Program.configMng.availableTimers.Find(t => t.timerID2 == "08,00,02");
+            Program.usedTimer = Program.configMng.availableTimers.Find(t => t.modelId == "08,00,02");
             typeof(Dialog_MainDialog).GetMethod("CreateManagerForTimer", Private).Invoke(main, null);
             Event_Manager eventMng = (Event_Manager)typeof(Dialog_MainDialog).GetField("eventMng", Private).GetValue(main);
             eventMng.OnOffEventAdd(PROGRAM_TYPE.WEEKLY, PROGRAM_ID.ON_OFF, new[] { 1, 1, 1, 1, 1, 0, 0 }, 7, 30, new[] { 1, 1, 1, 1, 1, 0, 0 }, 18, 0, new List<int> { 1 }, null);
