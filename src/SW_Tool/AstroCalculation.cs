@@ -57,11 +57,11 @@ namespace SW_Tool
             return d;
         }
 
-        public double GetTimeDifference(double latitude, double longitude, double declination)
+        public double GetTimeDifference(double latitude, double altitude, double declination)
         {
             // acos in radians times 12/π gives hours, from 0 to 12 (π maps to 12). An argument
             // outside [-1, 1] returns NaN.
-            return 12 * Math.Acos((Math.Sin(longitude) - Math.Sin(latitude) * Math.Sin(declination)) / (Math.Cos(latitude) * Math.Cos(declination))) / Math.PI;
+            return 12 * Math.Acos((Math.Sin(altitude) - Math.Sin(latitude) * Math.Sin(declination)) / (Math.Cos(latitude) * Math.Cos(declination))) / Math.PI;
         }
     }
 }

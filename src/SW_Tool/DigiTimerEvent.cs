@@ -260,9 +260,9 @@ namespace SW_Tool {
     /// Stores a decimal value with its nibbles swapped: 45 becomes 0x54. Values of 100 or more
     /// overflow the tens nibble.
     /// </summary>
-    internal int Integer2SwappedBCD(int tci) {
-      byte e = (byte)(tci / 10);
-      byte s = (byte)(tci % 10);
+    internal int Integer2SwappedBCD(int value) {
+      byte e = (byte)(value / 10);
+      byte s = (byte)(value % 10);
       return (s << 4) + e;
     }
 

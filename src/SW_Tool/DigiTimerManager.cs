@@ -153,7 +153,7 @@ namespace SW_Tool {
     /// </summary>
     internal override void LoadFromFile(ref string fileName, bool taxxiFile, bool migrating) {
       StreamReader file = null;
-      SessionWriter wallet = null;
+      SessionWriter sessionWriter = null;
       try {
         // Imported or migrated files are first turned into an XML session file in the application
         // folder, and fileName is switched to point at it so the shared loading code below reads
@@ -167,7 +167,7 @@ namespace SW_Tool {
           string line = string.Empty;
           file = new StreamReader(fileName);
           fileName = Program.localApplicationPath + programDataFile;
-          wallet = new SessionWriter(fileName, Properties.Settings.Default.XMLVERSION);
+          sessionWriter = new SessionWriter(fileName, Properties.Settings.Default.XMLVERSION);
           eventsHeader = file.ReadLine().Replace(" ", "").Substring(remove, 8);
           string eventsContent = string.Empty;
           // Reading stops at the first empty line as well as at the end of the file.
@@ -210,8 +210,8 @@ namespace SW_Tool {
               eventsContent += line.Replace(" ", "") + Environment.NewLine;
             }
           }
-          wallet.WriteEntry(Session.ELEMENT_IDX.EVENTS, eventsHeader + Environment.NewLine + eventsContent);
-          wallet.Close();
+          sessionWriter.WriteEntry(Session.ELEMENT_IDX.EVENTS, eventsHeader + Environment.NewLine + eventsContent);
+          sessionWriter.Close();
           file.Close();
         }
         XmlDocument savedEvents = new XmlDocument();
@@ -248,8 +248,8 @@ namespace SW_Tool {
       if (file != null) {
         file.Close();
       }
-      if (wallet != null && WriteState.Closed != wallet.WriteState) {
-        wallet.BaseStream.Close();
+      if (sessionWriter != null && WriteState.Closed != sessionWriter.WriteState) {
+        sessionWriter.BaseStream.Close();
       }
     }
   }

@@ -972,8 +972,8 @@ namespace SW_Tool
         {
             StreamReader sr = null;
             int offset;
-            int repeatTimes;
-            string allLines, upper, lower, line;
+            int length;
+            string header, upper, lower, line;
             string eventLines;
             Welnodex.SessionWriter sessionWriter = null;
             string[] priority;
@@ -986,8 +986,8 @@ namespace SW_Tool
                     // Taxxi lines carry an 8-character prefix that is skipped. 23 characters hold
                     // eight two-digit fields with their seven commas (8*2 + 7 = 23).
                     offset = taxxiFile ? 8 : 0;
-                    repeatTimes = 23;
-                    allLines = string.Empty;
+                    length = 23;
+                    header = string.Empty;
                     upper = string.Empty;
                     lower = string.Empty;
                     line = string.Empty;
@@ -998,12 +998,12 @@ namespace SW_Tool
                     sessionWriter = new Welnodex.SessionWriter(fileName, Properties.Settings.Default.XMLVERSION);
                     // The first line keeps 8 characters after the spaces and prefix are removed;
                     // it is written back as the header line.
-                    allLines = sr.ReadLine().Replace(" ", "").Substring(offset, 8);
+                    header = sr.ReadLine().Replace(" ", "").Substring(offset, 8);
 
                     if (taxxiFile)
                     {
-                        upper = sr.ReadLine().Replace(" ", "").Substring(offset, repeatTimes);
-                        lower = sr.ReadLine().Replace(" ", "").Substring(offset, repeatTimes);
+                        upper = sr.ReadLine().Replace(" ", "").Substring(offset, length);
+                        lower = sr.ReadLine().Replace(" ", "").Substring(offset, length);
                     }
                     else
                     {
@@ -1050,11 +1050,11 @@ namespace SW_Tool
                         {
                             // A taxxi event spans three lines of eight fields each, joined into
                             // one 24-field line.
-                            eventLines = eventLines + line.Replace(" ", "").Substring(offset, repeatTimes);
+                            eventLines = eventLines + line.Replace(" ", "").Substring(offset, length);
                             line = sr.ReadLine().Replace(" ", "");
-                            eventLines = eventLines + "," + line.Substring(offset, repeatTimes);
+                            eventLines = eventLines + "," + line.Substring(offset, length);
                             line = sr.ReadLine().Replace(" ", "");
-                            eventLines = eventLines + "," + line.Substring(offset, repeatTimes) + Environment.NewLine;
+                            eventLines = eventLines + "," + line.Substring(offset, length) + Environment.NewLine;
                         }
                         else
                         {
@@ -1065,7 +1065,7 @@ namespace SW_Tool
                     }                    
 
                     // Session layout: header, two priority lines, then one event per line.
-                    sessionWriter.WriteEntry(Welnodex.Session.ELEMENT_IDX.EVENTS, allLines + Environment.NewLine + upper + Environment.NewLine + lower + Environment.NewLine + eventLines);
+                    sessionWriter.WriteEntry(Welnodex.Session.ELEMENT_IDX.EVENTS, header + Environment.NewLine + upper + Environment.NewLine + lower + Environment.NewLine + eventLines);
                     sessionWriter.Close();
                     sr.Close();
                 }                
@@ -1136,10 +1136,10 @@ namespace SW_Tool
                         {
                             // Channel bytes were saved highest first, so channel 1 reads bits[3]
                             // and channel 17 reads bits[1].
-                            int bitOffset = (2 - (channelNumber - 1) / 8);
+                            int byteOffset = (2 - (channelNumber - 1) / 8);
                             int bitMask = 0x01 << ((channelNumber - 1) % 8);
 
-                            if (bitMask == (bits[1 + bitOffset] & bitMask))
+                            if (bitMask == (bits[1 + byteOffset] & bitMask))
                             {
                                 channel.Add(channelNumber);
                                 channels = channelNumber > channels ? channelNumber : channels;
@@ -1151,7 +1151,7 @@ namespace SW_Tool
                         channels = (channels % 2 == 0) ? channels : channels + 1;
                         Program.usedTimer.extentions = (channels - Program.usedTimer.channels) / 2;
 
-                        int effectors = 0;
+                        int daysSet = 0;
                         int[] sWeek = new int[8];
                         for (int i = 0; i < sWeek.Length; i++)
                         {
@@ -1160,27 +1160,27 @@ namespace SW_Tool
                             sWeek[i] = (0 < (bits[7] & (0x01 << i + 1))) ? 1 : 0;
                             if (1 == sWeek[i])
                             {
-                                effectors++;
+                                daysSet++;
                             }
                         }
                         // When exactly seven of the eight flags are set, the eighth is set too, so
                         // an all-week pattern also marks the extra slot.
-                        if (effectors == sWeek.Length - 1)
+                        if (daysSet == sWeek.Length - 1)
                         {
                             sWeek[sWeek.Length - 1] = 1;
                         }
 
-                        effectors = 0;
+                        daysSet = 0;
                         int[] eWeek = new int[8];
                         for (int i = 0; i < eWeek.Length; i++)
                         {
                             eWeek[i] = (0 < (bits[4] & (0x01 << i + 1))) ? 1 : 0;
                             if (1 == eWeek[i])
                             {
-                                effectors++;
+                                daysSet++;
                             }
                         }
-                        if (effectors == eWeek.Length - 1)
+                        if (daysSet == eWeek.Length - 1)
                         {
                             eWeek[eWeek.Length - 1] = 1;
                         }

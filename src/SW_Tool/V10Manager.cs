@@ -704,14 +704,14 @@ namespace SW_Tool
                         switch (type)
                         {
                             case PROGRAM_TYPE.WEEKLY:
-                                new_ev = (V10Event)AddeventToList(events_arr, id, type, channelList, new_ev);
+                                new_ev = (V10Event)EventFromRecord(events_arr, id, type, channelList, new_ev);
                                 new_ev.holiday = holiday;
                                 new_ev.startingWeekday = startingWeekday;
                                 new_ev.endingWeekday = endingWeekday;
                                 break;
                             case PROGRAM_TYPE.SINGLEDAY_ANNUAL:
                             case PROGRAM_TYPE.ANNUALLY:
-                                new_ev = (V10Event)AddeventToList(events_arr, id, type, channelList, new_ev);
+                                new_ev = (V10Event)EventFromRecord(events_arr, id, type, channelList, new_ev);
                                 new_ev.startingWeekday = startingWeekday;
                                 new_ev.endingWeekday = endingWeekday;
                                 // Annual records with the same timing, weekdays and channels are
@@ -816,13 +816,13 @@ namespace SW_Tool
                                         // index, and the current year is used.
                                         if (64 == (events_arr[0] & 0x40) || events_arr[22] == 254)
                                         {
-                                            string holydayName = Program.mainDialog.holidayMng[events_arr[1]].countryName;
+                                            string countryName = Program.mainDialog.holidayMng[events_arr[1]].countryName;
                                             DateTime day = new DateTime(DateTime.Now.Year, events_arr[21] & 0xf, events_arr[19]);
                                             foreach (HolidayCalculation hc in Program.mainDialog.holidayMng[events_arr[1]].holydays)
                                             {
                                                 if (hc.Month == day.Month && hc.Day == day.Day)
                                                 {
-                                                    DateRange dr = new DateRange(day, day, true, holydayName, hc.Name, true);
+                                                    DateRange dr = new DateRange(day, day, true, countryName, hc.Name, true);
                                                     if (!ContainsDateRange(dr, new_ev.dateRange))
                                                     {
                                                         new_ev.dateRange.Add(dr);
@@ -920,7 +920,7 @@ namespace SW_Tool
                                     ct_dr, ct_dr2, 0, nredOff, nredOn, c_s, c_so);
                                 break;
                             case PROGRAM_TYPE.HOLIDAY:
-                                new_ev = (V10Event)AddeventToList(events_arr, id, type, channelList, new_ev);
+                                new_ev = (V10Event)EventFromRecord(events_arr, id, type, channelList, new_ev);
                                 new_ev.holiday = holiday;
                                 new_ev.startingWeekday = startingWeekday;
                                 new_ev.endingWeekday = endingWeekday;
@@ -973,7 +973,7 @@ namespace SW_Tool
         /// and the pulse and cycle durations run from second up to day at 10-13 and 14-17. Any
         /// other id returns e unchanged.
         /// </summary>
-        private static V10Event AddeventToList(int[] intBytes, PROGRAM_ID id, PROGRAM_TYPE type, List<int> channelList, V10Event e)
+        private static V10Event EventFromRecord(int[] intBytes, PROGRAM_ID id, PROGRAM_TYPE type, List<int> channelList, V10Event e)
         {
             switch (id)
             {

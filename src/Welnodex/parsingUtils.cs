@@ -75,8 +75,8 @@ namespace Welnodex
         public static Boolean IsDecNumber(String inputData)
         {
             // An empty string fails because the pattern needs at least one digit.
-            Regex hexRegexSingle = new Regex(@"^\d+$");
-            Match m1 = hexRegexSingle.Match(inputData);
+            Regex decRegexSingle = new Regex(@"^\d+$");
+            Match m1 = decRegexSingle.Match(inputData);
             return m1.Success;
         }
         #endregion
@@ -158,12 +158,12 @@ namespace Welnodex
         {
             // The input must have an even length. With an odd length, the last Substring(pos, 2)
             // throws.
-            byte[] two = new byte[data.Length / 2];
+            byte[] bytes = new byte[data.Length / 2];
             for (int pos = 0; pos < data.Length; pos += 2)
             {
-                two[pos / 2] = Convert.ToByte(data.Substring(pos, 2), 16);
+                bytes[pos / 2] = Convert.ToByte(data.Substring(pos, 2), 16);
             }
-            return two;
+            return bytes;
         }
         public static string ChangeEndianness(string input)
         {
