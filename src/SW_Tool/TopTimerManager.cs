@@ -1100,16 +1100,16 @@ namespace SW_Tool
                         // program kind.
                         switch (bits[0] & 0x03)
                         {
-                            case (byte)0x00:
+                            case 0x00:
                                 id = PROGRAM_ID.ON_OFF;
                                 break;
-                            case (byte)0x01:
+                            case 0x01:
                                 id = PROGRAM_ID.CYCLE;
                                 break;
-                            case (byte)0x02:
+                            case 0x02:
                                 id = PROGRAM_ID.PULSE;
                                 break;
-                            case (byte)0x03:
+                            case 0x03:
                                 id = PROGRAM_ID.OFF;
                                 break;
                         }
@@ -1118,13 +1118,13 @@ namespace SW_Tool
                         // date handling below.
                         switch ((bits[0] >> 2) & 0x03)
                         {
-                            case (byte)0x00:
+                            case 0x00:
                                 type = PROGRAM_TYPE.WEEKLY;
                                 break;
-                            case (byte)0x01:
+                            case 0x01:
                                 type = PROGRAM_TYPE.SINGLEDAY_ANNUAL;
                                 break;
-                            case (byte)0x02:
+                            case 0x02:
                                 type = PROGRAM_TYPE.ANNUALLY;
                                 break;
                         }

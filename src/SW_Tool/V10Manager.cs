@@ -218,13 +218,13 @@ namespace SW_Tool
                         case PROGRAM_TYPE.SINGLEDAY_ANNUAL:
                             // These values equal (type - 1) << 2 for SINGLEDAY_ANNUAL (2) and
                             // ANNUALLY (3), the same header layout used for weekly records.
-                            typePIN7654 = (byte)(4);
+                            typePIN7654 = 4;
                             break;
                         case PROGRAM_TYPE.ANNUALLY:
-                            typePIN7654 = (byte)(8);
+                            typePIN7654 = 8;
                             break;
                         default:
-                            typePIN7654 = (byte)(4);
+                            typePIN7654 = 4;
                             break;
                     }
 
@@ -401,15 +401,15 @@ namespace SW_Tool
                 byte offS_min = 0x00, offS_sig = 0x00, offE_min = 0x00, offE_sig = 0x00; string nconfON = "00", dconfON = "00", hconfON = "00", nconfOFF = "00", dconfOFF = "00", hconfOFF = "00";
                 // The offset is a signed number of minutes, built by prefixing the sign text to
                 // the value. For example, sign "-" with 1:30 gives -90.
-                Int16 sunOffset = Convert.ToInt16(aEvent.sunriseSign + ((Int16)(aEvent.sunriseOffset.Hours * 60 + aEvent.sunriseOffset.Minutes)));
-                Int16 sunOffset2 = Convert.ToInt16(aEvent.sunsetSign + ((Int16)(aEvent.sunsetOffset.Hours * 60 + aEvent.sunsetOffset.Minutes)));
+                Int16 sunOffset = Convert.ToInt16(aEvent.sunriseSign + (aEvent.sunriseOffset.Hours * 60 + aEvent.sunriseOffset.Minutes));
+                Int16 sunOffset2 = Convert.ToInt16(aEvent.sunsetSign + (aEvent.sunsetOffset.Hours * 60 + aEvent.sunsetOffset.Minutes));
 
                 // For a sunrise type of ON, the two offsets swap, so the first pair of bytes
                 // always carries the offset of the switching-on event.
                 if (aEvent.sunriseType == PAINT_ID.ON)
                 {
-                    sunOffset = Convert.ToInt16(aEvent.sunsetSign + ((Int16)(aEvent.sunsetOffset.Hours * 60 + aEvent.sunsetOffset.Minutes)));
-                    sunOffset2 = Convert.ToInt16(aEvent.sunriseSign + ((Int16)(aEvent.sunriseOffset.Hours * 60 + aEvent.sunriseOffset.Minutes)));
+                    sunOffset = Convert.ToInt16(aEvent.sunsetSign + (aEvent.sunsetOffset.Hours * 60 + aEvent.sunsetOffset.Minutes));
+                    sunOffset2 = Convert.ToInt16(aEvent.sunriseSign + (aEvent.sunriseOffset.Hours * 60 + aEvent.sunriseOffset.Minutes));
                 }
                 // Each offset is written as a 16-bit two's complement value, low byte first. For
                 // example, -90 becomes 0xA6, 0xFF.
@@ -559,7 +559,7 @@ namespace SW_Tool
                     nfi.NumberGroupSeparator = ".";
                     // The byte is read as signed, so values of 0x80 and above give negative
                     // quarter hours. For example, 0xEC gives -20, which is -5.0 hours.
-                    double gmt = (double)(Convert.ToSByte(settings[0], 16)) / 4.0d;
+                    double gmt = Convert.ToSByte(settings[0], 16) / 4.0d;
                     wr.WriteEntry(Welnodex.Session.ELEMENT_IDX.TZ, "GMT" + (gmt.ToString().Contains("-") ? "" : "+") + gmt.ToString(new CultureInfo("es-ES")));
                     //Daylight saving time
                     String dlhTmInit = (((Convert.ToInt32(settings[4], 16) & 7) != 0) ? (((Convert.ToInt32(settings[4], 16) & 7) - 4)).ToString("X2") : ((4).ToString("X2")));
@@ -704,14 +704,14 @@ namespace SW_Tool
                         switch (type)
                         {
                             case PROGRAM_TYPE.WEEKLY:
-                                new_ev = (V10Event)EventFromRecord(events_arr, id, type, channelList, new_ev);
+                                new_ev = EventFromRecord(events_arr, id, type, channelList, new_ev);
                                 new_ev.holiday = holiday;
                                 new_ev.startingWeekday = startingWeekday;
                                 new_ev.endingWeekday = endingWeekday;
                                 break;
                             case PROGRAM_TYPE.SINGLEDAY_ANNUAL:
                             case PROGRAM_TYPE.ANNUALLY:
-                                new_ev = (V10Event)EventFromRecord(events_arr, id, type, channelList, new_ev);
+                                new_ev = EventFromRecord(events_arr, id, type, channelList, new_ev);
                                 new_ev.startingWeekday = startingWeekday;
                                 new_ev.endingWeekday = endingWeekday;
                                 // Annual records with the same timing, weekdays and channels are
@@ -920,7 +920,7 @@ namespace SW_Tool
                                     ct_dr, ct_dr2, 0, nredOff, nredOn, c_s, c_so);
                                 break;
                             case PROGRAM_TYPE.HOLIDAY:
-                                new_ev = (V10Event)EventFromRecord(events_arr, id, type, channelList, new_ev);
+                                new_ev = EventFromRecord(events_arr, id, type, channelList, new_ev);
                                 new_ev.holiday = holiday;
                                 new_ev.startingWeekday = startingWeekday;
                                 new_ev.endingWeekday = endingWeekday;
