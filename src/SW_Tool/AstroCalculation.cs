@@ -53,8 +53,7 @@ namespace SW_Tool
         public double GetDeclination(DateTime Day)
         {
             // The result is in radians, within ±0.4095, and is zero when DayOfYear is about 80.
-            double d = 0.4095 * Math.Sin(0.016906 * (Day.DayOfYear - 80.086));
-            return d;
+            return 0.4095 * Math.Sin(0.016906 * (Day.DayOfYear - 80.086));
         }
 
         public double GetTimeDifference(double latitude, double altitude, double declination)

@@ -198,8 +198,7 @@ namespace SW_Tool {
       default:
         string text = string.Empty;
         foreach (int i in bytes) {
-          byte b = (byte)i;
-          text += b.ToString("X2");
+          text += ((byte)i).ToString("X2");
         }
         // This logs the PROGRAM_ID, which is still unset here, rather than the raw header byte.
         Program.errorMng.WriteLog("DigiTimerEvent: unknown event " + ((byte)this.id).ToString("X2") + "(" + text + ")");

@@ -1426,24 +1426,16 @@ namespace SW_Tool
 
         AstronomicalTime GetSunrise(DateTime currentDate, Location loc)
         {
-            AstronomicalTime sunrise;
-
             // A new calculator is created for each call; sunrise and sunset are computed
             // separately for every day step.
             TimesCalculationInternal tci = new TimesCalculationInternal();
-            sunrise = tci.GetSunsetOrSunrise(currentDate, Occurrence.Sunrise, loc);
-
-            return sunrise;
+            return tci.GetSunsetOrSunrise(currentDate, Occurrence.Sunrise, loc);
         }
 
         AstronomicalTime GetSunset(DateTime currentDate, Location loc)
         {
-            AstronomicalTime sunset;
-
             TimesCalculationInternal tci = new TimesCalculationInternal();
-            sunset = tci.GetSunsetOrSunrise(currentDate, Occurrence.Sunset, loc);
-
-            return sunset;
+            return tci.GetSunsetOrSunrise(currentDate, Occurrence.Sunset, loc);
         }
         #endregion METHODS
         #endregion GENERAL METHODS

@@ -937,7 +937,7 @@ namespace SW_Tool
                     }
                 }
             }
-            catch (OutOfMemoryException nomemoryex)
+            catch (OutOfMemoryException)
             {
                 MessageBox.Show(Program.languageMng.messages_noMemoryAvailable.Split(',')[0] + " " + Program.usedTimer.name + ": " + Program.languageMng.messages_noMemoryAvailable.Split(',')[1] + " " + Program.usedTimer.maxPrograms, Program.languageMng.messages_memoryFull, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

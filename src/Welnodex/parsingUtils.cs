@@ -123,8 +123,7 @@ namespace Welnodex
             foreach (Int32 i in data)
             {
                 // Only the low byte of each value is kept. For example, 0x1FF is written as "FF".
-                Byte two = (byte)i;
-                string tmp = Convert.ToString(two, 16).PadLeft(2, '0');
+                string tmp = Convert.ToString((byte)i, 16).PadLeft(2, '0');
                 if (!string.IsNullOrEmpty(separator))
                 {
                     tmp += separator;
