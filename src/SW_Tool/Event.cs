@@ -313,17 +313,10 @@ namespace SW_Tool
             this.endingHour = endingHour;
             // Exactly one date range is stored, built from the from/to pair.
             this.dateRange.Add(new DateRange(dateRangeFrom, dateRangeTo));
-            this.dst = this.dst;
             this.applyNightRedutionOn = applyNightRedutionOn;
             this.nightRedutionOn = nightRedutionOn;
             this.nightRedutionOff = nightRedutionOff;
             this.applyNightRedutionOff = applyNightRedutionOff;
-            this.longitudeDegrees = this.longitudeDegrees;
-            this.longitudeMinute = this.longitudeMinute;
-            this.latitudeDegrees = this.latitudeDegrees;
-            this.latitudeMinute = this.latitudeMinute;
-            this.timeZoneSign = this.timeZoneSign;
-            this.timeZone = this.timeZone;
             this.daysInterval = daysInterval;
             this.sunriseType = sunriseType;
             this.sunriseOffset = sunriseOffset;
@@ -337,9 +330,6 @@ namespace SW_Tool
             this.pulseHour2 = pulseHour2;
             this.pulseMinute2 = pulseMinute2;
             this.pulseSecond2 = pulseSecond2;
-            this.dstConf = this.dstConf;
-            this.country = country;
-            this.city = city;
         }
         #endregion
     }

@@ -364,7 +364,6 @@ namespace SW_Tool
                 switch (aevent.id)
                 {
                     case PROGRAM_ID.ON_OFF:
-                        action = action;
                         break;
                     case PROGRAM_ID.CYCLE:
                         action += 1;
@@ -439,7 +438,6 @@ namespace SW_Tool
                     switch (aevent.id)
                     {
                         case PROGRAM_ID.ON_OFF:
-                            action = action;
                             break;
                         case PROGRAM_ID.CYCLE:
                             action += 1;
@@ -551,7 +549,6 @@ namespace SW_Tool
                         switch (aevent.id)
                         {
                             case PROGRAM_ID.ON_OFF:
-                                action = action;
                                 break;
                             case PROGRAM_ID.CYCLE:
                                 action += 0x01;
@@ -920,7 +917,6 @@ namespace SW_Tool
                     switch (trickEvent.id)
                     {
                         case PROGRAM_ID.ON_OFF:
-                            action = action;
                             break;
                         case PROGRAM_ID.CYCLE:
                             action += 0x01;

@@ -415,7 +415,7 @@ namespace SW_Tool
                 // example, -90 becomes 0xA6, 0xFF.
                 offS_min = (byte)(((UInt16)(sunOffset) & 0x00ff) >> 0);
                 offS_sig = (byte)(((UInt16)(sunOffset) & 0xff00) >> 8);
-                offE_min = (byte)(((UInt16)(sunOffset2) & 0x00ff) >> 0); ;
+                offE_min = (byte)(((UInt16)(sunOffset2) & 0x00ff) >> 0);
                 offE_sig = (byte)(((UInt16)(sunOffset2) & 0xff00) >> 8);
 
                 byte typePIN7654 = (byte)(((byte)aEvent.type - 1) << 2);
