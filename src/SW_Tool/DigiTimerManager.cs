@@ -222,7 +222,7 @@ namespace SW_Tool {
           string[] fields = line.Split(',');
           // Lines with exactly three fields are skipped, which covers the timer id header line;
           // every other line is parsed as one program record.
-          if (3 != fields.Length) {
+          if (LENGTH_ID != fields.Length) {
             int[] bytes = new int[fields.Length];
             for (int i = 0; i < fields.Length; i++) {
               bytes[i] = Convert.ToInt32(fields[i].Replace(" ", ""), 16);
