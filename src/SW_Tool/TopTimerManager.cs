@@ -1004,7 +1004,7 @@ namespace SW_Tool
                     else
                     {
                         // Migration files carry no priority lines, so the configured defaults
-                        // stand in for them and lower stays empty.
+                        // are used for them and lower stays empty.
                         upper = Program.configMng.priorityDefault[0].ToString("X2") + "," +
                                 Program.configMng.priorityDefault[1].ToString("X2") + "," +
                                 Program.configMng.priorityDefault[1].ToString("X2") + "," +
@@ -1248,7 +1248,7 @@ namespace SW_Tool
                                         // such as 31 in a 30-day month, still throw.
                                         if (((bits[21] & 0x0F) <= 12) && (((bits[21] >> 4) & 0x0F) <= 12) && bits[19] < 32 && bits[20] < 32)
                                         {
-                                            // WORKAROUND NEED THE YEAR FROM EVERY EVENT (TAXXI DIFFERENT THAN MY_REMOTE)
+                                            // Each record carries its own years, as offsets from 2000 in fields 22 and 23.
                                             DateTime from = new DateTime(2000 + bits[22], bits[21] & 0x0F, bits[19]);
 
                                             if (existingEvent != null)

@@ -216,8 +216,8 @@ namespace SW_Tool
                     switch (aEvent.type)
                     {
                         case PROGRAM_TYPE.SINGLEDAY_ANNUAL:
-                            // These values equal (type - 1) << 2 for SINGLEDAY_ANNUAL (2) and
-                            // ANNUALLY (3), the same header layout used for weekly records.
+                            // Type code 1 (0x04) marks a single-day annual record and code 2
+                            // (0x08) an annual one, the codes LoadFromFile maps back.
                             typePIN7654 = 4;
                             break;
                         case PROGRAM_TYPE.ANNUALLY:
