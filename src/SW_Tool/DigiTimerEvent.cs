@@ -198,8 +198,7 @@ namespace SW_Tool {
       default:
         string text = string.Empty;
         foreach (int i in bytes) {
-          byte b = (byte)i;
-          text += b.ToString("X2");
+          text += ((byte)i).ToString("X2");
         }
         // This logs the PROGRAM_ID, which is still unset here, rather than the raw header byte.
         Program.errorMng.WriteLog("DigiTimerEvent: unknown event " + ((byte)this.id).ToString("X2") + "(" + text + ")");
@@ -260,9 +259,9 @@ namespace SW_Tool {
     /// Stores a decimal value with its nibbles swapped: 45 becomes 0x54. Values of 100 or more
     /// overflow the tens nibble.
     /// </summary>
-    internal int Integer2SwappedBCD(int tci) {
-      byte e = (byte)(tci / 10);
-      byte s = (byte)(tci % 10);
+    internal int Integer2SwappedBCD(int value) {
+      byte e = (byte)(value / 10);
+      byte s = (byte)(value % 10);
       return (s << 4) + e;
     }
 

@@ -322,7 +322,7 @@ namespace SW_Tool
         internal override string SaveToFile()
         {
             // The header line is the timer ID with a space added after each comma.
-            string result = Program.usedTimer.timerID2.Replace(",", ", ") + Environment.NewLine;
+            string result = Program.usedTimer.modelId.Replace(",", ", ") + Environment.NewLine;
             int[] priority = Program.configMng.priorityValues;
             string def = Properties.Settings.Default.PRIORITY_DEFAULT.ToString("X2");
 
@@ -364,7 +364,6 @@ namespace SW_Tool
                 switch (aevent.id)
                 {
                     case PROGRAM_ID.ON_OFF:
-                        action = action;
                         break;
                     case PROGRAM_ID.CYCLE:
                         action += 1;
@@ -439,7 +438,6 @@ namespace SW_Tool
                     switch (aevent.id)
                     {
                         case PROGRAM_ID.ON_OFF:
-                            action = action;
                             break;
                         case PROGRAM_ID.CYCLE:
                             action += 1;
@@ -551,7 +549,6 @@ namespace SW_Tool
                         switch (aevent.id)
                         {
                             case PROGRAM_ID.ON_OFF:
-                                action = action;
                                 break;
                             case PROGRAM_ID.CYCLE:
                                 action += 0x01;
@@ -863,7 +860,7 @@ namespace SW_Tool
 
                     // For the trick unit, maxTime keeps the latest off time across all day steps.
                     // The trick event adjustment below uses it.
-                    if (Properties.Settings.Default.TRICKUNIT == Program.usedTimer.timerID2)
+                    if (Properties.Settings.Default.TRICKUNIT == Program.usedTimer.modelId)
                     {
                         maxTime = maxTime > actTime ? maxTime : actTime;
                     }
@@ -871,7 +868,7 @@ namespace SW_Tool
                 // For the trick unit, ON_OFF events of the OFF sun type stretch matching
                 // zero-length trick events to end at the latest astro off time. A match needs the
                 // same day and month for both range ends and a trick start equal to its end.
-                if (Properties.Settings.Default.TRICKUNIT == Program.usedTimer.timerID2 && PROGRAM_ID.ON_OFF == aevent.id && aevent.sunriseType == PAINT_ID.OFF)
+                if (Properties.Settings.Default.TRICKUNIT == Program.usedTimer.modelId && PROGRAM_ID.ON_OFF == aevent.id && aevent.sunriseType == PAINT_ID.OFF)
                 {
                     foreach (Event trickEvent in trickEvents)
                     {
@@ -909,7 +906,7 @@ namespace SW_Tool
 
             # region TRICKTIMER
             //Add events for trick timer
-            if (Properties.Settings.Default.TRICKUNIT == Program.usedTimer.timerID2)
+            if (Properties.Settings.Default.TRICKUNIT == Program.usedTimer.modelId)
             {
                 action = 0;
                 foreach (Event trickEvent in trickEvents)
@@ -920,7 +917,6 @@ namespace SW_Tool
                     switch (trickEvent.id)
                     {
                         case PROGRAM_ID.ON_OFF:
-                            action = action;
                             break;
                         case PROGRAM_ID.CYCLE:
                             action += 0x01;
@@ -972,8 +968,8 @@ namespace SW_Tool
         {
             StreamReader sr = null;
             int offset;
-            int repeatTimes;
-            string allLines, upper, lower, line;
+            int length;
+            string header, upper, lower, line;
             string eventLines;
             Welnodex.SessionWriter sessionWriter = null;
             string[] priority;
@@ -986,8 +982,8 @@ namespace SW_Tool
                     // Taxxi lines carry an 8-character prefix that is skipped. 23 characters hold
                     // eight two-digit fields with their seven commas (8*2 + 7 = 23).
                     offset = taxxiFile ? 8 : 0;
-                    repeatTimes = 23;
-                    allLines = string.Empty;
+                    length = 23;
+                    header = string.Empty;
                     upper = string.Empty;
                     lower = string.Empty;
                     line = string.Empty;
@@ -998,17 +994,17 @@ namespace SW_Tool
                     sessionWriter = new Welnodex.SessionWriter(fileName, Properties.Settings.Default.XMLVERSION);
                     // The first line keeps 8 characters after the spaces and prefix are removed;
                     // it is written back as the header line.
-                    allLines = sr.ReadLine().Replace(" ", "").Substring(offset, 8);
+                    header = sr.ReadLine().Replace(" ", "").Substring(offset, 8);
 
                     if (taxxiFile)
                     {
-                        upper = sr.ReadLine().Replace(" ", "").Substring(offset, repeatTimes);
-                        lower = sr.ReadLine().Replace(" ", "").Substring(offset, repeatTimes);
+                        upper = sr.ReadLine().Replace(" ", "").Substring(offset, length);
+                        lower = sr.ReadLine().Replace(" ", "").Substring(offset, length);
                     }
                     else
                     {
                         // Migration files carry no priority lines, so the configured defaults
-                        // stand in for them and lower stays empty.
+                        // are used for them and lower stays empty.
                         upper = Program.configMng.priorityDefault[0].ToString("X2") + "," +
                                 Program.configMng.priorityDefault[1].ToString("X2") + "," +
                                 Program.configMng.priorityDefault[1].ToString("X2") + "," +
@@ -1050,11 +1046,11 @@ namespace SW_Tool
                         {
                             // A taxxi event spans three lines of eight fields each, joined into
                             // one 24-field line.
-                            eventLines = eventLines + line.Replace(" ", "").Substring(offset, repeatTimes);
+                            eventLines = eventLines + line.Replace(" ", "").Substring(offset, length);
                             line = sr.ReadLine().Replace(" ", "");
-                            eventLines = eventLines + "," + line.Substring(offset, repeatTimes);
+                            eventLines = eventLines + "," + line.Substring(offset, length);
                             line = sr.ReadLine().Replace(" ", "");
-                            eventLines = eventLines + "," + line.Substring(offset, repeatTimes) + Environment.NewLine;
+                            eventLines = eventLines + "," + line.Substring(offset, length) + Environment.NewLine;
                         }
                         else
                         {
@@ -1065,7 +1061,7 @@ namespace SW_Tool
                     }                    
 
                     // Session layout: header, two priority lines, then one event per line.
-                    sessionWriter.WriteEntry(Welnodex.Session.ELEMENT_IDX.EVENTS, allLines + Environment.NewLine + upper + Environment.NewLine + lower + Environment.NewLine + eventLines);
+                    sessionWriter.WriteEntry(Welnodex.Session.ELEMENT_IDX.EVENTS, header + Environment.NewLine + upper + Environment.NewLine + lower + Environment.NewLine + eventLines);
                     sessionWriter.Close();
                     sr.Close();
                 }                
@@ -1100,16 +1096,16 @@ namespace SW_Tool
                         // program kind.
                         switch (bits[0] & 0x03)
                         {
-                            case (byte)0x00:
+                            case 0x00:
                                 id = PROGRAM_ID.ON_OFF;
                                 break;
-                            case (byte)0x01:
+                            case 0x01:
                                 id = PROGRAM_ID.CYCLE;
                                 break;
-                            case (byte)0x02:
+                            case 0x02:
                                 id = PROGRAM_ID.PULSE;
                                 break;
-                            case (byte)0x03:
+                            case 0x03:
                                 id = PROGRAM_ID.OFF;
                                 break;
                         }
@@ -1118,13 +1114,13 @@ namespace SW_Tool
                         // date handling below.
                         switch ((bits[0] >> 2) & 0x03)
                         {
-                            case (byte)0x00:
+                            case 0x00:
                                 type = PROGRAM_TYPE.WEEKLY;
                                 break;
-                            case (byte)0x01:
+                            case 0x01:
                                 type = PROGRAM_TYPE.SINGLEDAY_ANNUAL;
                                 break;
-                            case (byte)0x02:
+                            case 0x02:
                                 type = PROGRAM_TYPE.ANNUALLY;
                                 break;
                         }
@@ -1136,10 +1132,10 @@ namespace SW_Tool
                         {
                             // Channel bytes were saved highest first, so channel 1 reads bits[3]
                             // and channel 17 reads bits[1].
-                            int bitOffset = (2 - (channelNumber - 1) / 8);
+                            int byteOffset = (2 - (channelNumber - 1) / 8);
                             int bitMask = 0x01 << ((channelNumber - 1) % 8);
 
-                            if (bitMask == (bits[1 + bitOffset] & bitMask))
+                            if (bitMask == (bits[1 + byteOffset] & bitMask))
                             {
                                 channel.Add(channelNumber);
                                 channels = channelNumber > channels ? channelNumber : channels;
@@ -1151,7 +1147,7 @@ namespace SW_Tool
                         channels = (channels % 2 == 0) ? channels : channels + 1;
                         Program.usedTimer.extentions = (channels - Program.usedTimer.channels) / 2;
 
-                        int effectors = 0;
+                        int daysSet = 0;
                         int[] sWeek = new int[8];
                         for (int i = 0; i < sWeek.Length; i++)
                         {
@@ -1160,27 +1156,27 @@ namespace SW_Tool
                             sWeek[i] = (0 < (bits[7] & (0x01 << i + 1))) ? 1 : 0;
                             if (1 == sWeek[i])
                             {
-                                effectors++;
+                                daysSet++;
                             }
                         }
                         // When exactly seven of the eight flags are set, the eighth is set too, so
                         // an all-week pattern also marks the extra slot.
-                        if (effectors == sWeek.Length - 1)
+                        if (daysSet == sWeek.Length - 1)
                         {
                             sWeek[sWeek.Length - 1] = 1;
                         }
 
-                        effectors = 0;
+                        daysSet = 0;
                         int[] eWeek = new int[8];
                         for (int i = 0; i < eWeek.Length; i++)
                         {
                             eWeek[i] = (0 < (bits[4] & (0x01 << i + 1))) ? 1 : 0;
                             if (1 == eWeek[i])
                             {
-                                effectors++;
+                                daysSet++;
                             }
                         }
-                        if (effectors == eWeek.Length - 1)
+                        if (daysSet == eWeek.Length - 1)
                         {
                             eWeek[eWeek.Length - 1] = 1;
                         }
@@ -1225,7 +1221,7 @@ namespace SW_Tool
                                 case PROGRAM_TYPE.SINGLEDAY_ANNUAL:
                                     // An FF year pair marks a trick record. It is counted directly
                                     // in memorySize and not run through CheckMemory.
-                                    if (Properties.Settings.Default.TRICKUNIT == Program.usedTimer.timerID2 && 0xFF == bits[22] && 0xFF == bits[23])
+                                    if (Properties.Settings.Default.TRICKUNIT == Program.usedTimer.modelId && 0xFF == bits[22] && 0xFF == bits[23])
                                     {
                                         memorySize++;
                                         // 2012 is a leap year, so a 29 February trick date can
@@ -1252,7 +1248,7 @@ namespace SW_Tool
                                         // such as 31 in a 30-day month, still throw.
                                         if (((bits[21] & 0x0F) <= 12) && (((bits[21] >> 4) & 0x0F) <= 12) && bits[19] < 32 && bits[20] < 32)
                                         {
-                                            // WORKAROUND NEED THE YEAR FROM EVERY EVENT (TAXXI DIFFERENT THAN MY_REMOTE)
+                                            // Each record carries its own years, as offsets from 2000 in fields 22 and 23.
                                             DateTime from = new DateTime(2000 + bits[22], bits[21] & 0x0F, bits[19]);
 
                                             if (existingEvent != null)
@@ -1426,24 +1422,16 @@ namespace SW_Tool
 
         AstronomicalTime GetSunrise(DateTime currentDate, Location loc)
         {
-            AstronomicalTime sunrise;
-
             // A new calculator is created for each call; sunrise and sunset are computed
             // separately for every day step.
             TimesCalculationInternal tci = new TimesCalculationInternal();
-            sunrise = tci.GetSunsetOrSunrise(currentDate, Occurrence.Sunrise, loc);
-
-            return sunrise;
+            return tci.GetSunsetOrSunrise(currentDate, Occurrence.Sunrise, loc);
         }
 
         AstronomicalTime GetSunset(DateTime currentDate, Location loc)
         {
-            AstronomicalTime sunset;
-
             TimesCalculationInternal tci = new TimesCalculationInternal();
-            sunset = tci.GetSunsetOrSunrise(currentDate, Occurrence.Sunset, loc);
-
-            return sunset;
+            return tci.GetSunsetOrSunrise(currentDate, Occurrence.Sunset, loc);
         }
         #endregion METHODS
         #endregion GENERAL METHODS

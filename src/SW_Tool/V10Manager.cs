@@ -73,7 +73,7 @@ namespace SW_Tool
         //==========================================================================================
         internal override string SaveToFile()
         {
-            string strToFile = (Program.usedTimer.timerID2).Replace(",", ", ") + Environment.NewLine;
+            string strToFile = (Program.usedTimer.modelId).Replace(",", ", ") + Environment.NewLine;
             int[] priorityPINs = Program.configMng.priorityValues;
             string priority2DigitsHex = Properties.Settings.Default.PRIORITY_DEFAULT.ToString("X2");
             // Device priorities are stored as 16 minus the configured value. Slots 1 and 2 are
@@ -216,15 +216,15 @@ namespace SW_Tool
                     switch (aEvent.type)
                     {
                         case PROGRAM_TYPE.SINGLEDAY_ANNUAL:
-                            // These values equal (type - 1) << 2 for SINGLEDAY_ANNUAL (2) and
-                            // ANNUALLY (3), the same header layout used for weekly records.
-                            typePIN7654 = (byte)(4);
+                            // Type code 1 (0x04) marks a single-day annual record and code 2
+                            // (0x08) an annual one, the codes LoadFromFile maps back.
+                            typePIN7654 = 4;
                             break;
                         case PROGRAM_TYPE.ANNUALLY:
-                            typePIN7654 = (byte)(8);
+                            typePIN7654 = 8;
                             break;
                         default:
-                            typePIN7654 = (byte)(4);
+                            typePIN7654 = 4;
                             break;
                     }
 
@@ -401,21 +401,21 @@ namespace SW_Tool
                 byte offS_min = 0x00, offS_sig = 0x00, offE_min = 0x00, offE_sig = 0x00; string nconfON = "00", dconfON = "00", hconfON = "00", nconfOFF = "00", dconfOFF = "00", hconfOFF = "00";
                 // The offset is a signed number of minutes, built by prefixing the sign text to
                 // the value. For example, sign "-" with 1:30 gives -90.
-                Int16 sunOffset = Convert.ToInt16(aEvent.sunriseSign + ((Int16)(aEvent.sunriseOffset.Hours * 60 + aEvent.sunriseOffset.Minutes)));
-                Int16 sunOffset2 = Convert.ToInt16(aEvent.sunsetSign + ((Int16)(aEvent.sunsetOffset.Hours * 60 + aEvent.sunsetOffset.Minutes)));
+                Int16 sunOffset = Convert.ToInt16(aEvent.sunriseSign + (aEvent.sunriseOffset.Hours * 60 + aEvent.sunriseOffset.Minutes));
+                Int16 sunOffset2 = Convert.ToInt16(aEvent.sunsetSign + (aEvent.sunsetOffset.Hours * 60 + aEvent.sunsetOffset.Minutes));
 
                 // For a sunrise type of ON, the two offsets swap, so the first pair of bytes
                 // always carries the offset of the switching-on event.
                 if (aEvent.sunriseType == PAINT_ID.ON)
                 {
-                    sunOffset = Convert.ToInt16(aEvent.sunsetSign + ((Int16)(aEvent.sunsetOffset.Hours * 60 + aEvent.sunsetOffset.Minutes)));
-                    sunOffset2 = Convert.ToInt16(aEvent.sunriseSign + ((Int16)(aEvent.sunriseOffset.Hours * 60 + aEvent.sunriseOffset.Minutes)));
+                    sunOffset = Convert.ToInt16(aEvent.sunsetSign + (aEvent.sunsetOffset.Hours * 60 + aEvent.sunsetOffset.Minutes));
+                    sunOffset2 = Convert.ToInt16(aEvent.sunriseSign + (aEvent.sunriseOffset.Hours * 60 + aEvent.sunriseOffset.Minutes));
                 }
                 // Each offset is written as a 16-bit two's complement value, low byte first. For
                 // example, -90 becomes 0xA6, 0xFF.
                 offS_min = (byte)(((UInt16)(sunOffset) & 0x00ff) >> 0);
                 offS_sig = (byte)(((UInt16)(sunOffset) & 0xff00) >> 8);
-                offE_min = (byte)(((UInt16)(sunOffset2) & 0x00ff) >> 0); ;
+                offE_min = (byte)(((UInt16)(sunOffset2) & 0x00ff) >> 0);
                 offE_sig = (byte)(((UInt16)(sunOffset2) & 0xff00) >> 8);
 
                 byte typePIN7654 = (byte)(((byte)aEvent.type - 1) << 2);
@@ -559,7 +559,7 @@ namespace SW_Tool
                     nfi.NumberGroupSeparator = ".";
                     // The byte is read as signed, so values of 0x80 and above give negative
                     // quarter hours. For example, 0xEC gives -20, which is -5.0 hours.
-                    double gmt = (double)(Convert.ToSByte(settings[0], 16)) / 4.0d;
+                    double gmt = Convert.ToSByte(settings[0], 16) / 4.0d;
                     wr.WriteEntry(Welnodex.Session.ELEMENT_IDX.TZ, "GMT" + (gmt.ToString().Contains("-") ? "" : "+") + gmt.ToString(new CultureInfo("es-ES")));
                     //Daylight saving time
                     String dlhTmInit = (((Convert.ToInt32(settings[4], 16) & 7) != 0) ? (((Convert.ToInt32(settings[4], 16) & 7) - 4)).ToString("X2") : ((4).ToString("X2")));
@@ -704,14 +704,14 @@ namespace SW_Tool
                         switch (type)
                         {
                             case PROGRAM_TYPE.WEEKLY:
-                                new_ev = (V10Event)AddeventToList(events_arr, id, type, channelList, new_ev);
+                                new_ev = EventFromRecord(events_arr, id, type, channelList, new_ev);
                                 new_ev.holiday = holiday;
                                 new_ev.startingWeekday = startingWeekday;
                                 new_ev.endingWeekday = endingWeekday;
                                 break;
                             case PROGRAM_TYPE.SINGLEDAY_ANNUAL:
                             case PROGRAM_TYPE.ANNUALLY:
-                                new_ev = (V10Event)AddeventToList(events_arr, id, type, channelList, new_ev);
+                                new_ev = EventFromRecord(events_arr, id, type, channelList, new_ev);
                                 new_ev.startingWeekday = startingWeekday;
                                 new_ev.endingWeekday = endingWeekday;
                                 // Annual records with the same timing, weekdays and channels are
@@ -816,13 +816,13 @@ namespace SW_Tool
                                         // index, and the current year is used.
                                         if (64 == (events_arr[0] & 0x40) || events_arr[22] == 254)
                                         {
-                                            string holydayName = Program.mainDialog.holidayMng[events_arr[1]].countryName;
+                                            string countryName = Program.mainDialog.holidayMng[events_arr[1]].countryName;
                                             DateTime day = new DateTime(DateTime.Now.Year, events_arr[21] & 0xf, events_arr[19]);
                                             foreach (HolidayCalculation hc in Program.mainDialog.holidayMng[events_arr[1]].holydays)
                                             {
                                                 if (hc.Month == day.Month && hc.Day == day.Day)
                                                 {
-                                                    DateRange dr = new DateRange(day, day, true, holydayName, hc.Name, true);
+                                                    DateRange dr = new DateRange(day, day, true, countryName, hc.Name, true);
                                                     if (!ContainsDateRange(dr, new_ev.dateRange))
                                                     {
                                                         new_ev.dateRange.Add(dr);
@@ -920,7 +920,7 @@ namespace SW_Tool
                                     ct_dr, ct_dr2, 0, nredOff, nredOn, c_s, c_so);
                                 break;
                             case PROGRAM_TYPE.HOLIDAY:
-                                new_ev = (V10Event)AddeventToList(events_arr, id, type, channelList, new_ev);
+                                new_ev = EventFromRecord(events_arr, id, type, channelList, new_ev);
                                 new_ev.holiday = holiday;
                                 new_ev.startingWeekday = startingWeekday;
                                 new_ev.endingWeekday = endingWeekday;
@@ -937,7 +937,7 @@ namespace SW_Tool
                     }
                 }
             }
-            catch (OutOfMemoryException nomemoryex)
+            catch (OutOfMemoryException)
             {
                 MessageBox.Show(Program.languageMng.messages_noMemoryAvailable.Split(',')[0] + " " + Program.usedTimer.name + ": " + Program.languageMng.messages_noMemoryAvailable.Split(',')[1] + " " + Program.usedTimer.maxPrograms, Program.languageMng.messages_memoryFull, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -973,7 +973,7 @@ namespace SW_Tool
         /// and the pulse and cycle durations run from second up to day at 10-13 and 14-17. Any
         /// other id returns e unchanged.
         /// </summary>
-        private static V10Event AddeventToList(int[] intBytes, PROGRAM_ID id, PROGRAM_TYPE type, List<int> channelList, V10Event e)
+        private static V10Event EventFromRecord(int[] intBytes, PROGRAM_ID id, PROGRAM_TYPE type, List<int> channelList, V10Event e)
         {
             switch (id)
             {

@@ -75,8 +75,8 @@ namespace Welnodex
         public static Boolean IsDecNumber(String inputData)
         {
             // An empty string fails because the pattern needs at least one digit.
-            Regex hexRegexSingle = new Regex(@"^\d+$");
-            Match m1 = hexRegexSingle.Match(inputData);
+            Regex decRegexSingle = new Regex(@"^\d+$");
+            Match m1 = decRegexSingle.Match(inputData);
             return m1.Success;
         }
         #endregion
@@ -123,8 +123,7 @@ namespace Welnodex
             foreach (Int32 i in data)
             {
                 // Only the low byte of each value is kept. For example, 0x1FF is written as "FF".
-                Byte two = (byte)i;
-                string tmp = Convert.ToString(two, 16).PadLeft(2, '0');
+                string tmp = Convert.ToString((byte)i, 16).PadLeft(2, '0');
                 if (!string.IsNullOrEmpty(separator))
                 {
                     tmp += separator;
@@ -158,12 +157,12 @@ namespace Welnodex
         {
             // The input must have an even length. With an odd length, the last Substring(pos, 2)
             // throws.
-            byte[] two = new byte[data.Length / 2];
+            byte[] bytes = new byte[data.Length / 2];
             for (int pos = 0; pos < data.Length; pos += 2)
             {
-                two[pos / 2] = Convert.ToByte(data.Substring(pos, 2), 16);
+                bytes[pos / 2] = Convert.ToByte(data.Substring(pos, 2), 16);
             }
-            return two;
+            return bytes;
         }
         public static string ChangeEndianness(string input)
         {
