@@ -435,7 +435,7 @@ namespace SW_Tool
                                 // percentage. For example, currentLine 16 of 32 gives "...->50%".
                                 UpdateProgessBarAndRichTextBox(currentLine, progressbarBytes[0] + ">" + (currentLine * 100 / numOfLines) + "%", true);
 
-                        	byte StartBytes = 0x78;
+                        	byte StartBytes = (byte)LanComm.LANCOMMAND.WRITE_REQUEST;
                             
                                 // A frame is "78", then the address as 4 hex digits, then 8 bytes
                                 // as 16 hex digits, then a newline. For example, address 0x0010
@@ -539,7 +539,7 @@ namespace SW_Tool
                 // Only the control byte "87" decides whether WritePrograms advances. The address
                 // echo and the error byte "00" only decide whether retry resets to 0. Replies
                 // shorter than eight characters make Substring throw.
-                control_byte_is_ack = (((byte)0x87).ToString("X2") == RetAux);
+                control_byte_is_ack = (((byte)LanComm.LANCOMMAND.WRITE_CONFIRM).ToString("X2") == RetAux);
                 {
                     retry = control_byte_is_ack && (address.ToString("X4") == Add) && (ErroByte.Equals("00")) ? 0 : (retry + 1);
                     // responseTimer is null between devices and after closing, so late replies are
