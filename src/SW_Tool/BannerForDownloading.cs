@@ -67,14 +67,14 @@ namespace SW_Tool
 		void Client_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
 		{
 			double receive, total;
-			receive = double.Parse(e.BytesReceived.ToString());
-			total = double.Parse(e.TotalBytesToReceive.ToString());
+			receive = e.BytesReceived;
+			total = e.TotalBytesToReceive;
 			if (total <= 0)
 			{
 				return;
 			}
 			double percentage = Math.Min(receive / total * 100, 100);
-			progressBar1.Value = int.Parse(Math.Truncate(percentage).ToString());
+			progressBar1.Value = (int)percentage;
 		}
         /// <summary>
         /// Loads the dialog and starts the download asynchronously
