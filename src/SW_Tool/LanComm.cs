@@ -123,8 +123,6 @@ namespace SW_Tool
         /// </returns>
         internal bool Open(int retries)
         { 
-            string response = string.Empty;
-
             int tries = 0;
             this.isconnected = false;
 
@@ -281,7 +279,7 @@ namespace SW_Tool
                     // event with that line alone; bytes of a line not yet ended stay buffered for
                     // the next receive. ASCII is one byte per character, so the string index equals
                     // the byte index RemoveRange needs.
-                    while ((length = this.lanInputBuffer.ToArray().Length) >= 2 && (getres = Encoding.ASCII.GetString(this.lanInputBuffer.ToArray(), 0, length)).Contains(Environment.NewLine))
+                    while ((length = this.lanInputBuffer.Count) >= 2 && (getres = Encoding.ASCII.GetString(this.lanInputBuffer.ToArray(), 0, length)).Contains(Environment.NewLine))
                     {
                         int index = getres.IndexOf(Environment.NewLine);
 
