@@ -37,7 +37,7 @@ namespace SW_Tool
         public delegate void delegateRead(string array);
         public event delegateRead onDataReceived;
 
-        const string pullSizeFile = "PoolSize.txt";
+        const string poolSizeFile = "PoolSize.txt";
 
         // dimensions of the pools (in bytes)
         public static int[] sizes = LoadPoolSizes();
@@ -117,7 +117,7 @@ namespace SW_Tool
 
         private static int[] LoadPoolSizes()
         {
-            StreamReader sr = new StreamReader(Program.applicationPath + pullSizeFile, Encoding.Default);
+            StreamReader sr = new StreamReader(Program.applicationPath + poolSizeFile, Encoding.Default);
             String[] buffer = sr.ReadLine().Split('=');
             sr.Close();
 
