@@ -16,7 +16,7 @@ namespace SW_Tool
         private void InitializeComponent()
         {
             this.buttonCancel = new System.Windows.Forms.Button();
-            this.richTextBoxDownloadLog = new System.Windows.Forms.RichTextBox();
+            this.richTextBoxUploadLog = new System.Windows.Forms.RichTextBox();
             this.progressBarUpload = new System.Windows.Forms.ProgressBar();
             this.labelWorkGroupName = new System.Windows.Forms.Label();
             this.labelUpload = new System.Windows.Forms.Label();
@@ -34,13 +34,13 @@ namespace SW_Tool
             this.buttonCancel.UseVisualStyleBackColor = false;
             this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
             // 
-            // richTextBoxDownloadLog
+            // richTextBoxUploadLog
             // 
-            this.richTextBoxDownloadLog.Location = new System.Drawing.Point(62, 302);
-            this.richTextBoxDownloadLog.Name = "richTextBoxDownloadLog";
-            this.richTextBoxDownloadLog.Size = new System.Drawing.Size(474, 148);
-            this.richTextBoxDownloadLog.TabIndex = 0;
-            this.richTextBoxDownloadLog.Text = "";
+            this.richTextBoxUploadLog.Location = new System.Drawing.Point(62, 302);
+            this.richTextBoxUploadLog.Name = "richTextBoxUploadLog";
+            this.richTextBoxUploadLog.Size = new System.Drawing.Size(474, 148);
+            this.richTextBoxUploadLog.TabIndex = 0;
+            this.richTextBoxUploadLog.Text = "";
             // 
             // progressBarUpload
             // 
@@ -83,7 +83,7 @@ namespace SW_Tool
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(951, 585);
             this.Controls.Add(this.labelUpload);
-            this.Controls.Add(this.richTextBoxDownloadLog);
+            this.Controls.Add(this.richTextBoxUploadLog);
             this.Controls.Add(this.progressBarUpload);
             this.Controls.Add(this.labelWorkGroupName);
             this.Controls.Add(this.buttonCancel);
@@ -100,7 +100,7 @@ namespace SW_Tool
         }
 
         private System.Windows.Forms.Button buttonCancel;
-        private System.Windows.Forms.RichTextBox richTextBoxDownloadLog;
+        private System.Windows.Forms.RichTextBox richTextBoxUploadLog;
         private System.Windows.Forms.ProgressBar progressBarUpload;
         private System.Windows.Forms.Label labelWorkGroupName;
         private System.Windows.Forms.Label labelUpload;

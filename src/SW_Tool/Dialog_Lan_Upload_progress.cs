@@ -59,7 +59,7 @@ namespace SW_Tool
             this.fileName = fileName;
             this.priorities = priorities;
             labelWorkGroupName.Text = lanParams.workGroupName;
-            richTextBoxDownloadLog.Clear();
+            richTextBoxUploadLog.Clear();
             numOfLines = File.ReadAllLines(this.fileName, Encoding.Default).Length -3; //Os tres ultimos dizem respeito a log das operacoes
             // A 13-line file leaves 10 lines, giving 10 * 3 + 2 = 32 progress steps, or 33 with
             // the top timer. currentLine is capped at this value, so the bar never exceeds
@@ -288,7 +288,7 @@ namespace SW_Tool
                         MessageBoxIcon.Warning);
                     if (DialogResult.Retry == User_choice)
                     {
-                        richTextBoxDownloadLog.Update();
+                        richTextBoxUploadLog.Update();
                         if (lanComm.Open(Settings.Default.LAN_MAX_RETRY))
                         {
                             retry = 0;
@@ -414,7 +414,7 @@ namespace SW_Tool
                                 WritePrograms(true);
                                 return;
                             case STATE.FINISH:
-                                string[] progressbarBytes = richTextBoxDownloadLog.Text.Split('>');
+                                string[] progressbarBytes = richTextBoxUploadLog.Text.Split('>');
                                 UpdateProgessBarAndRichTextBox(currentLine, progressbarBytes[0] + ">" + (currentLine * 100 / numOfLines) + "%"
                                          + Environment.NewLine + Program.languageMng.messages_programsTransfered + Environment.NewLine, true);
                                 //Try to connect to the next device in the list.
@@ -430,7 +430,7 @@ namespace SW_Tool
                              // OnResponseTimeout resends the current block.
                              responseTimer.Change(RESPONSE_TIMEOUT, System.Threading.Timeout.Infinite);
                           
-                                string[] progressbarBytes = richTextBoxDownloadLog.Text.Split('>');
+                                string[] progressbarBytes = richTextBoxUploadLog.Text.Split('>');
                                 // This keeps the log text up to the first '>' and rewrites the
                                 // percentage. For example, currentLine 16 of 32 gives "...->50%".
                                 UpdateProgessBarAndRichTextBox(currentLine, progressbarBytes[0] + ">" + (currentLine * 100 / numOfLines) + "%", true);
@@ -492,16 +492,16 @@ namespace SW_Tool
                     // flag true replaces the whole log, and false appends to it.
                     if(flag == false)
                     {
-                        richTextBoxDownloadLog.Text += message;
+                        richTextBoxUploadLog.Text += message;
                     }
                     else
                     {
-                        richTextBoxDownloadLog.Text = message;
+                        richTextBoxUploadLog.Text = message;
                     }
                     
-                    richTextBoxDownloadLog.Select(richTextBoxDownloadLog.Text.Length, 0);
-                    richTextBoxDownloadLog.ScrollToCaret();
-                    richTextBoxDownloadLog.Update();
+                    richTextBoxUploadLog.Select(richTextBoxUploadLog.Text.Length, 0);
+                    richTextBoxUploadLog.ScrollToCaret();
+                    richTextBoxUploadLog.Update();
                 }
             }
         }
@@ -532,16 +532,16 @@ namespace SW_Tool
         {
             lanComm.rechargeCallback();
             bool control_byte_is_ack;
-                    string RetAux = inputData.Substring(0, 2);
-                    string Add = inputData.Substring(2, 4);
-                    string ErroByte = inputData.Substring(6, 2);
+                    string controlByte = inputData.Substring(0, 2);
+                    string addressEcho = inputData.Substring(2, 4);
+                    string errorByte = inputData.Substring(6, 2);
             
                 // Only the control byte "87" decides whether WritePrograms advances. The address
                 // echo and the error byte "00" only decide whether retry resets to 0. Replies
                 // shorter than eight characters make Substring throw.
-                control_byte_is_ack = (((byte)LanComm.LANCOMMAND.WRITE_CONFIRM).ToString("X2") == RetAux);
+                control_byte_is_ack = (((byte)LanComm.LANCOMMAND.WRITE_CONFIRM).ToString("X2") == controlByte);
                 {
-                    retry = control_byte_is_ack && (address.ToString("X4") == Add) && (ErroByte.Equals("00")) ? 0 : (retry + 1);
+                    retry = control_byte_is_ack && (address.ToString("X4") == addressEcho) && (errorByte.Equals("00")) ? 0 : (retry + 1);
                     // responseTimer is null between devices and after closing, so late replies are
                     // ignored.
                     if (responseTimer != null)
