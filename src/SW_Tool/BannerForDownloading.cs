@@ -23,9 +23,9 @@ namespace SW_Tool
 		public BannerForDownloading(string LogoName, string message)
 		{
 			InitializeComponent();
-			pictureBox1.BackgroundImage = Image.FromFile(Program.customizationPath + LogoName);
+			pictureBoxLogo.BackgroundImage = Image.FromFile(Program.customizationPath + LogoName);
 			// the logo's file and handle are released when the banner closes
-			FormClosed += (sender, e) => pictureBox1.BackgroundImage.Dispose();
+			FormClosed += (sender, e) => pictureBoxLogo.BackgroundImage.Dispose();
 			UpdateControls();
 		}
 
@@ -74,14 +74,14 @@ namespace SW_Tool
 				return;
 			}
 			double percentage = Math.Min(receive / total * 100, 100);
-			progressBar1.Value = (int)percentage;
+			progressBarDownload.Value = (int)percentage;
 		}
         /// <summary>
         /// Loads the dialog and starts the download asynchronously
         /// </summary>
         /// <param name="sender">Sender.</param>
         /// <param name="e">Parameters to change behaviour.</param>
-		private void Form1_Load(object sender, EventArgs e)
+		private void BannerForDownloading_Load(object sender, EventArgs e)
 		{
 			Client = new WebClient();
 			Client.DownloadFileCompleted += Client_DownloadFileCompleted;
@@ -94,7 +94,7 @@ namespace SW_Tool
         /// </summary>
         /// <param name="sender">Sender.</param>
         /// <param name="e">Parameters to change behaviour.</param>
-		private void button1_Click(object sender, EventArgs e)
+		private void buttonCancel_Click(object sender, EventArgs e)
 		{
 			Client.CancelAsync();
 			DialogResult = DialogResult.Cancel;
