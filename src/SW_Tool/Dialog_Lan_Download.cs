@@ -50,7 +50,7 @@ namespace SW_Tool
             // preselect first workroup if existing
             if (0 < comboBoxWorkGroup.Items.Count)
             {
-                comboBoxWorkGroup.SelectedIndex = 0; // this should invoke comboWorkGroup_onSelectedIndexChanged
+                comboBoxWorkGroup.SelectedIndex = 0; // this should invoke comboBoxWorkGroup_SelectedIndexChanged
             }
         }
 
@@ -258,7 +258,7 @@ namespace SW_Tool
             this.lanComm.rechargeCallback();
 
             string frameType = inputData.Substring(0, 2);
-            if (((byte)(CmdType.DataSet) + 0x80).ToString("X2") == frameType)  //added 0X80
+            if (((byte)(CmdType.DataSet) + 0x80).ToString("X2") == frameType)
             {
                 string addr = inputData.Substring(2, 4);
                 string frameLeng = inputData.Substring(6, 2);
