@@ -43,50 +43,50 @@ namespace SW_Tool
         private void WeeklyGraphDataGridViewFillCells(int beginRowIndex, int beginColumnIndex, int endRowIndex, int endColumnIndex, PROGRAM_ID pId, int eventNum)
         {
             DataGridView view;
-            Event event2;
+            Event currentEvent;
             if (this.programsTabControl.SelectedTab.Text == Program.languageMng.mainDialog_weeklyTabPage)
             {
                 view = this.weeklyGraphDataGridView;
-                event2 = this.eventMng.weeklyEvents[eventNum - 1];
+                currentEvent = this.eventMng.weeklyEvents[eventNum - 1];
             }
             else
             {
                 view = this.dataGridViewHolidayGraph;
-                event2 = this.eventMng.holidayEvents[eventNum - 1];
+                currentEvent = this.eventMng.holidayEvents[eventNum - 1];
             }
 
-            MyImageCell cell = (MyImageCell)view.Rows[beginRowIndex].Cells[beginColumnIndex];
-            MyImageCell cell2 = (MyImageCell)view.Rows[endRowIndex].Cells[endColumnIndex];
+            MyImageCell beginCell = (MyImageCell)view.Rows[beginRowIndex].Cells[beginColumnIndex];
+            MyImageCell endCell = (MyImageCell)view.Rows[endRowIndex].Cells[endColumnIndex];
             switch (pId)
             {
                 case PROGRAM_ID.ON_OFF:
-                    cell.ImageAdd(PAINT_ID.ON, eventNum, pId);
-                    cell2.ImageAdd(PAINT_ID.OFF, eventNum, pId);
+                    beginCell.ImageAdd(PAINT_ID.ON, eventNum, pId);
+                    endCell.ImageAdd(PAINT_ID.OFF, eventNum, pId);
                     break;
 
                 case PROGRAM_ID.PULSE:
-                    cell.ImageAdd(PAINT_ID.PULSE, eventNum, pId);
+                    beginCell.ImageAdd(PAINT_ID.PULSE, eventNum, pId);
                     // A pulse has only a start mark, so it returns before the span between two
                     // marks is filled.
                     return;
 
                 case PROGRAM_ID.CYCLE:
-                    cell.ImageAdd(PAINT_ID.CYCLE_ON, eventNum, pId);
-                    cell2.ImageAdd(PAINT_ID.CYCLE_OFF, eventNum, pId);
+                    beginCell.ImageAdd(PAINT_ID.CYCLE_ON, eventNum, pId);
+                    endCell.ImageAdd(PAINT_ID.CYCLE_OFF, eventNum, pId);
                     break;
 
                 case PROGRAM_ID.OFF:
-                    cell.ImageAdd(PAINT_ID.OFF, eventNum, pId);
-                    cell2.ImageAdd(PAINT_ID.OFF, eventNum, pId);
+                    beginCell.ImageAdd(PAINT_ID.OFF, eventNum, pId);
+                    endCell.ImageAdd(PAINT_ID.OFF, eventNum, pId);
                     break;
             }
-            TimeSpan span = new TimeSpan(event2.startingHour, event2.startingMinute, 0);
-            TimeSpan span2 = new TimeSpan(event2.endingHour, event2.endingMinute, 0);
+            TimeSpan startTime = new TimeSpan(currentEvent.startingHour, currentEvent.startingMinute, 0);
+            TimeSpan endTime = new TimeSpan(currentEvent.endingHour, currentEvent.endingMinute, 0);
             // Same start and end cell with the start time after the end time means the event wraps
             // round the whole week. The filler is told to draw the full span instead of nothing.
             // For example, on 10:00 and off 09:30 falling in one cell gives true.
-            bool flag = ((beginRowIndex == endRowIndex) && (beginColumnIndex == endColumnIndex)) && (span > span2);
-            this.FillSpaceBetweenEvent(beginRowIndex, beginColumnIndex, endRowIndex, endColumnIndex, false, view, flag);
+            bool sameCell = ((beginRowIndex == endRowIndex) && (beginColumnIndex == endColumnIndex)) && (startTime > endTime);
+            this.FillSpaceBetweenEvent(beginRowIndex, beginColumnIndex, endRowIndex, endColumnIndex, false, view, sameCell);
         }
 
         /// <summary>
@@ -95,10 +95,10 @@ namespace SW_Tool
         /// </summary>
         private string[] WeeklyGraphDataGridViewRow2Weekday(int rowIndex, ref int[] dow)
         {
-            string[] strArray = new string[8];
-            strArray[rowIndex] = this.dayLabel[rowIndex].Text;
+            string[] dayLabels = new string[8];
+            dayLabels[rowIndex] = this.dayLabel[rowIndex].Text;
             dow[rowIndex] = 1;
-            return strArray;
+            return dayLabels;
         }
 
 
@@ -116,10 +116,10 @@ namespace SW_Tool
             // is never treated as a day here.
             while (index < (dow.Length - 1))
             {
-                int num2 = (index + offset) % 7;
-                if (1 == dow[num2])
+                int day = (index + offset) % 7;
+                if (1 == dow[day])
                 {
-                    return num2;
+                    return day;
                 }
                 index++;
             }
@@ -129,13 +129,13 @@ namespace SW_Tool
         private void WeeklyGraphDataGridViewShowLoadedEvents(int channel, bool onlyUpdateGraph)
         {
             int eventIndex = 0;
-            Event event2 = null;
+            Event currentEvent = null;
             // EventGetNext returns the next index at or after eventIndex that belongs to the
             // channel, or a negative value when none is left. The increment at the bottom of the
             // loop keeps the same event from being found again.
             while (0 <= (eventIndex = this.eventMng.EventGetNext(channel, eventIndex, this.eventMng.weeklyEvents)))
             {
-                event2 = this.eventMng.weeklyEvents[eventIndex];
+                currentEvent = this.eventMng.weeklyEvents[eventIndex];
 
                 // Counts how many leading weekday flags are set without a gap. lastDay ends above
                 // 5 only if indices 0 through 6 are all 1, meaning every day of the week is
@@ -143,9 +143,9 @@ namespace SW_Tool
                 // arrays. This changes the loaded event itself, not a copy.
                 int lastDay = 0;
                 int j = 0;
-                while (j < event2.startingWeekday.Length)
+                while (j < currentEvent.startingWeekday.Length)
                 {
-                    if (1 != event2.startingWeekday[j])
+                    if (1 != currentEvent.startingWeekday[j])
                     {
                         break;
                     }
@@ -154,38 +154,38 @@ namespace SW_Tool
                 }
                 if (5 < lastDay)
                 {
-                    event2.startingWeekday[event2.startingWeekday.Length - 1] = 1;
-                    event2.endingWeekday[event2.endingWeekday.Length - 1] = 1;
+                    currentEvent.startingWeekday[currentEvent.startingWeekday.Length - 1] = 1;
+                    currentEvent.endingWeekday[currentEvent.endingWeekday.Length - 1] = 1;
                 }
 
                 int[] holidaySettings = null;
-                if (event2.holiday)
+                if (currentEvent.holiday)
                 {
                     holidaySettings = new int[4];
-                    holidaySettings[0] = event2.holidayStartingMonth;
-                    holidaySettings[1] = event2.holidayStartingDay;
-                    holidaySettings[2] = event2.holidayEndingMonth;
-                    holidaySettings[3] = event2.holidayEndingDay;
+                    holidaySettings[0] = currentEvent.holidayStartingMonth;
+                    holidaySettings[1] = currentEvent.holidayStartingDay;
+                    holidaySettings[2] = currentEvent.holidayEndingMonth;
+                    holidaySettings[3] = currentEvent.holidayEndingDay;
                 }
                 int index;
-                switch (event2.id)
+                switch (currentEvent.id)
                 {
                     case PROGRAM_ID.ON_OFF:
-                        for (index = 0; index < (event2.startingWeekday.Length - 1); index++)
+                        for (index = 0; index < (currentEvent.startingWeekday.Length - 1); index++)
                         {
-                            if (1 == event2.startingWeekday[index])
+                            if (1 == currentEvent.startingWeekday[index])
                             {
                                 // Begin and end columns do not depend on the day, so they are the
                                 // same for every row drawn. Only the start row and the matching
                                 // end row change.
-                                int beginColumnIndex = this.GraphDataGridViewTime2Column(weeklyGraphDataGridView, event2.startingHour, event2.startingMinute);
+                                int beginColumnIndex = this.GraphDataGridViewTime2Column(weeklyGraphDataGridView, currentEvent.startingHour, currentEvent.startingMinute);
                                 int beginRowIndex = index;
-                                int endColumnIndex = this.GraphDataGridViewTime2Column(weeklyGraphDataGridView, event2.endingHour, event2.endingMinute);
-                                int endRowIndex = this.WeeklyGraphDataGridViewWeekday2Row(event2.endingWeekday, index);
+                                int endColumnIndex = this.GraphDataGridViewTime2Column(weeklyGraphDataGridView, currentEvent.endingHour, currentEvent.endingMinute);
+                                int endRowIndex = this.WeeklyGraphDataGridViewWeekday2Row(currentEvent.endingWeekday, index);
                                 // Event numbers shown in the grid and table are 1-based, so the
                                 // 0-based list index is passed plus one. FillCells subtracts one
                                 // again to read the event back.
-                                this.WeeklyGraphDataGridViewFillCells(beginRowIndex, beginColumnIndex, endRowIndex, endColumnIndex, event2.id, eventIndex + 1);
+                                this.WeeklyGraphDataGridViewFillCells(beginRowIndex, beginColumnIndex, endRowIndex, endColumnIndex, currentEvent.id, eventIndex + 1);
                             }
                         }
                         if (!onlyUpdateGraph)
@@ -193,53 +193,53 @@ namespace SW_Tool
                             // Each ON_OFF or CYCLE event becomes two table rows. Only the first
                             // row carries the event number and holiday range; the second row has a
                             // null number and marks the switch-off time.
-                            this.WeeklyTableDataGridViewRowAdd(event2.id, eventIndex + 1, Program.languageMng.g11n_On, event2.startingHour, event2.startingMinute, null, null, null, null, null, null, null, null, event2.startingWeekday, holidaySettings);
-                            this.WeeklyTableDataGridViewRowAdd(event2.id, null, Program.languageMng.g11n_Off, event2.endingHour, event2.endingMinute, null, null, null, null, null, null, null, null, event2.endingWeekday, null);
+                            this.WeeklyTableDataGridViewRowAdd(currentEvent.id, eventIndex + 1, Program.languageMng.g11n_On, currentEvent.startingHour, currentEvent.startingMinute, null, null, null, null, null, null, null, null, currentEvent.startingWeekday, holidaySettings);
+                            this.WeeklyTableDataGridViewRowAdd(currentEvent.id, null, Program.languageMng.g11n_Off, currentEvent.endingHour, currentEvent.endingMinute, null, null, null, null, null, null, null, null, currentEvent.endingWeekday, null);
                         }
                         break;
 
                     case PROGRAM_ID.PULSE:
-                        for (index = 0; index < (event2.startingWeekday.Length - 1); index++)
+                        for (index = 0; index < (currentEvent.startingWeekday.Length - 1); index++)
                         {
-                            if (1 == event2.startingWeekday[index])
+                            if (1 == currentEvent.startingWeekday[index])
                             {
-                                int columnIndex = this.GraphDataGridViewTime2Column(weeklyGraphDataGridView, event2.startingHour, event2.startingMinute);
+                                int columnIndex = this.GraphDataGridViewTime2Column(weeklyGraphDataGridView, currentEvent.startingHour, currentEvent.startingMinute);
                                 int rowIndex = index;
-                                this.WeeklyGraphDataGridViewFillCells(rowIndex, columnIndex, rowIndex, columnIndex, event2.id, eventIndex + 1);
+                                this.WeeklyGraphDataGridViewFillCells(rowIndex, columnIndex, rowIndex, columnIndex, currentEvent.id, eventIndex + 1);
                             }
                         }
                         if (!onlyUpdateGraph)
                         {
-                            this.WeeklyTableDataGridViewRowAdd(event2.id, eventIndex + 1, Program.languageMng.g11n_Pulse, event2.startingHour, event2.startingMinute, event2.pulseDay, event2.pulseHour, event2.pulseMinute, event2.pulseSecond, null, null, null, null, event2.startingWeekday, holidaySettings);
+                            this.WeeklyTableDataGridViewRowAdd(currentEvent.id, eventIndex + 1, Program.languageMng.g11n_Pulse, currentEvent.startingHour, currentEvent.startingMinute, currentEvent.pulseDay, currentEvent.pulseHour, currentEvent.pulseMinute, currentEvent.pulseSecond, null, null, null, null, currentEvent.startingWeekday, holidaySettings);
                         }
                         break;
 
                     case PROGRAM_ID.CYCLE:
-                        for (index = 0; index < (event2.startingWeekday.Length - 1); index++)
+                        for (index = 0; index < (currentEvent.startingWeekday.Length - 1); index++)
                         {
-                            if (1 == event2.startingWeekday[index])
+                            if (1 == currentEvent.startingWeekday[index])
                             {
-                                int num6 = this.GraphDataGridViewTime2Column(weeklyGraphDataGridView, event2.startingHour, event2.startingMinute);
-                                int num7 = index;
-                                int num8 = this.GraphDataGridViewTime2Column(weeklyGraphDataGridView, event2.endingHour, event2.endingMinute);
-                                int num9 = this.WeeklyGraphDataGridViewWeekday2Row(event2.endingWeekday, index);
-                                this.WeeklyGraphDataGridViewFillCells(num7, num6, num9, num8, event2.id, eventIndex + 1);
+                                int beginColumnIndex = this.GraphDataGridViewTime2Column(weeklyGraphDataGridView, currentEvent.startingHour, currentEvent.startingMinute);
+                                int beginRowIndex = index;
+                                int endColumnIndex = this.GraphDataGridViewTime2Column(weeklyGraphDataGridView, currentEvent.endingHour, currentEvent.endingMinute);
+                                int endRowIndex = this.WeeklyGraphDataGridViewWeekday2Row(currentEvent.endingWeekday, index);
+                                this.WeeklyGraphDataGridViewFillCells(beginRowIndex, beginColumnIndex, endRowIndex, endColumnIndex, currentEvent.id, eventIndex + 1);
                             }
                         }
                         if (!onlyUpdateGraph)
                         {
-                            this.WeeklyTableDataGridViewRowAdd(event2.id, eventIndex + 1, Program.languageMng.g11n_Cycle + " " + Program.languageMng.g11n_On, event2.startingHour, event2.startingMinute, event2.pulseDay, event2.pulseHour, event2.pulseMinute, event2.pulseSecond, event2.cycleDay, event2.cycleHour, event2.cycleMinute, event2.cycleSecond, event2.startingWeekday, holidaySettings);
-                            this.WeeklyTableDataGridViewRowAdd(event2.id, null, Program.languageMng.g11n_Cycle + " " + Program.languageMng.g11n_Off, event2.endingHour, event2.endingMinute, null, null, null, null, null, null, null, null, event2.endingWeekday, null);
+                            this.WeeklyTableDataGridViewRowAdd(currentEvent.id, eventIndex + 1, Program.languageMng.g11n_Cycle + " " + Program.languageMng.g11n_On, currentEvent.startingHour, currentEvent.startingMinute, currentEvent.pulseDay, currentEvent.pulseHour, currentEvent.pulseMinute, currentEvent.pulseSecond, currentEvent.cycleDay, currentEvent.cycleHour, currentEvent.cycleMinute, currentEvent.cycleSecond, currentEvent.startingWeekday, holidaySettings);
+                            this.WeeklyTableDataGridViewRowAdd(currentEvent.id, null, Program.languageMng.g11n_Cycle + " " + Program.languageMng.g11n_Off, currentEvent.endingHour, currentEvent.endingMinute, null, null, null, null, null, null, null, null, currentEvent.endingWeekday, null);
                         }
                         break;
                 }
                 eventIndex++;
             }
             // Updates the channel checkboxes from the last event drawn. If the channel had no
-            // events, event2 stays null and the checkboxes are left as they are.
-            if (event2 != null)
+            // events, currentEvent stays null and the checkboxes are left as they are.
+            if (currentEvent != null)
             {
-                this.ChannelCheckBoxShow(event2.channel, this.weeklyChannelCheckBox, false);
+                this.ChannelCheckBoxShow(currentEvent.channel, this.weeklyChannelCheckBox, false);
             }
         }
 
@@ -266,7 +266,7 @@ namespace SW_Tool
                     return;
                 }
 
-                bool flag = false;
+                bool placed = false;
                 MyImageCell cell = (MyImageCell)this.weeklyGraphDataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 // Compares by reference with the resource image, so any other image object in the
                 // cell counts as used.
@@ -286,7 +286,7 @@ namespace SW_Tool
                 // Starts as OK so that, when no settings dialog is shown, the event is still
                 // created. Each dialog that is shown overwrites it, and Cancel on any of them
                 // stops creation.
-                DialogResult Cancel = DialogResult.OK;
+                DialogResult result = DialogResult.OK;
 
                 // Alle Kanäle ermitteln, die für das Event aktiv sind
                 List<int> newSelectedChannel = new List<int>();
@@ -320,7 +320,7 @@ namespace SW_Tool
                             if (this.holidayCheckBox.Checked)
                             {
                                 Dialog_HolidaySettings holidaySetup = new Dialog_HolidaySettings();
-                                Cancel = holidaySetup.ShowDialog();
+                                result = holidaySetup.ShowDialog();
                                 // The holiday range keeps only month and day from the dialog's
                                 // dates. The year is dropped.
                                 holidaySettings = new int[4];
@@ -332,7 +332,7 @@ namespace SW_Tool
                                 holidaySettings[3] = EndingDate.Day;
                             }
 
-                            if (DialogResult.OK == Cancel)
+                            if (DialogResult.OK == result)
                             {
                                 this.GraphDataGridViewColumn2Time(this.weeklyGraphDataGridView, first.ColumnIndex, ref hours, ref mins);
                                 this.GraphDataGridViewColumn2Time(this.weeklyGraphDataGridView, cell.ColumnIndex, ref end_hour, ref end_minute);
@@ -357,7 +357,7 @@ namespace SW_Tool
                                 {
                                     throw new Exception();
                                 }
-                                flag = true;
+                                placed = true;
 
                                 // Relies on the new event being appended last, so
                                 // weeklyEvents.Count is its 1-based number.
@@ -368,7 +368,7 @@ namespace SW_Tool
                                 this.WeeklyTableDataGridViewRowAdd(this.eventMng.currentProgram, null, Program.languageMng.g11n_Off, end_hour, end_minute, null, null, null, null, null, null, null, null, dowOff, null);
                             }
                             // The second argument is true when the user cancelled a dialog.
-                            this.OnOffNewProgram(true, !(DialogResult.OK == Cancel));
+                            this.OnOffNewProgram(true, !(DialogResult.OK == result));
                         }
                         break;
 
@@ -379,14 +379,14 @@ namespace SW_Tool
                         cell.Value = SW_Tool.Properties.Resources.Pulse;
                         this.first = cell;
                         Dialog_PulseCycleSettings pulseSetup = new Dialog_PulseCycleSettings(false);
-                        Cancel = pulseSetup.ShowDialog();
+                        result = pulseSetup.ShowDialog();
 
-                        if (DialogResult.OK == Cancel)
+                        if (DialogResult.OK == result)
                         {
                             if (this.holidayCheckBox.Checked)
                             {
                                 Dialog_HolidaySettings holidaySetup = new Dialog_HolidaySettings();
-                                Cancel = holidaySetup.ShowDialog();
+                                result = holidaySetup.ShowDialog();
                                 holidaySettings = new int[4];
                                 DateTime StartingDate = holidaySetup.StartingDate;
                                 DateTime EndingDate = holidaySetup.EndingDate;
@@ -397,7 +397,7 @@ namespace SW_Tool
                             }
                         }
 
-                        if (DialogResult.OK == Cancel)
+                        if (DialogResult.OK == result)
                         {
                             this.GraphDataGridViewColumn2Time(this.weeklyGraphDataGridView, first.ColumnIndex, ref hours, ref mins);
                             this.GraphDataGridViewColumn2Time(this.weeklyGraphDataGridView, cell.ColumnIndex, ref end_hour, ref end_minute); 
@@ -420,13 +420,13 @@ namespace SW_Tool
                             {
                                 throw new Exception();
                             }
-                            flag = true;
+                            placed = true;
                             this.WeeklyGraphDataGridViewFillCells(first, cell, PROGRAM_ID.PULSE, this.eventMng.weeklyEvents.Count);
 
                             // Eventliste aktuallisieren
                             this.WeeklyTableDataGridViewRowAdd(this.eventMng.currentProgram, this.eventMng.weeklyEvents.Count, Program.languageMng.g11n_Pulse, hours, mins, pulseSetup.settings[0], pulseSetup.settings[1], pulseSetup.settings[2], pulseSetup.settings[3], null, null, null, null, dow, holidaySettings);
                         }
-                        this.PulseNewProgram(true, !(DialogResult.OK == Cancel));
+                        this.PulseNewProgram(true, !(DialogResult.OK == result));
                         break;
 
                     case PROGRAM_ID.CYCLE:
@@ -441,14 +441,14 @@ namespace SW_Tool
                             // Passing true makes the dialog also ask for the cycle period. That is
                             // why eight settings are read below instead of four.
                             Dialog_PulseCycleSettings cycleSetup = new Dialog_PulseCycleSettings(true);
-                            Cancel = cycleSetup.ShowDialog();
+                            result = cycleSetup.ShowDialog();
 
-                            if (DialogResult.OK == Cancel)
+                            if (DialogResult.OK == result)
                             {
                                 if (this.holidayCheckBox.Checked)
                                 {
                                     Dialog_HolidaySettings holidaySetup = new Dialog_HolidaySettings();
-                                    Cancel = holidaySetup.ShowDialog();
+                                    result = holidaySetup.ShowDialog();
                                     holidaySettings = new int[4];
                                     DateTime StartingDate = holidaySetup.StartingDate;
                                     DateTime EndingDate = holidaySetup.EndingDate;
@@ -459,7 +459,7 @@ namespace SW_Tool
                                 }
                             }
 
-                            if (DialogResult.OK == Cancel)
+                            if (DialogResult.OK == result)
                             {
                                 this.GraphDataGridViewColumn2Time(this.weeklyGraphDataGridView, first.ColumnIndex, ref hours, ref mins);
                                 this.GraphDataGridViewColumn2Time(this.weeklyGraphDataGridView, cell.ColumnIndex, ref end_hour, ref end_minute);
@@ -491,7 +491,7 @@ namespace SW_Tool
                                 {
                                     throw new Exception();
                                 }
-                                flag = true;
+                                placed = true;
                                 this.WeeklyGraphDataGridViewFillCells(first, cell, PROGRAM_ID.CYCLE, this.eventMng.weeklyEvents.Count);
 
 
@@ -499,7 +499,7 @@ namespace SW_Tool
                                 this.WeeklyTableDataGridViewRowAdd(this.eventMng.currentProgram, this.eventMng.weeklyEvents.Count, Program.languageMng.g11n_Cycle + " " + Program.languageMng.g11n_On, hours, mins, cycleSetup.settings[0], cycleSetup.settings[1], cycleSetup.settings[2], cycleSetup.settings[3], cycleSetup.settings[4], cycleSetup.settings[5], cycleSetup.settings[6], cycleSetup.settings[7], dow, holidaySettings);
                                 this.WeeklyTableDataGridViewRowAdd(this.eventMng.currentProgram, null, Program.languageMng.g11n_Cycle + " " + Program.languageMng.g11n_Off, end_hour, end_minute, null, null, null, null, null, null, null, null, dowOff, null);
                             }
-                            this.CycleNewProgram(true, !(DialogResult.OK == Cancel));
+                            this.CycleNewProgram(true, !(DialogResult.OK == result));
                         }
                         break;
 
@@ -517,7 +517,7 @@ namespace SW_Tool
 
                 // After an event is created, the holiday option is unticked and disabled, so the
                 // next event starts without a holiday range unless it is enabled again elsewhere.
-                if (flag)
+                if (placed)
                 {
                     if (this.holidayCheckBox.Checked)
                     {
@@ -643,19 +643,19 @@ namespace SW_Tool
                     }
                     index++;
                 }
-                string[] items = new string[12];
-                int num3 = 0;
-                while (num3 < items.Length)
+                string[] months = new string[12];
+                int month = 0;
+                while (month < months.Length)
                 {
-                    items[num3] = (num3 + 1).ToString("D2");
-                    num3++;
+                    months[month] = (month + 1).ToString("D2");
+                    month++;
                 }
-                string[] strArray2 = new string[0x1f];
-                int num4 = 0;
-                while (num4 < strArray2.Length)
+                string[] days = new string[0x1f];
+                int day = 0;
+                while (day < days.Length)
                 {
-                    strArray2[num4] = (num4 + 1).ToString("D2");
-                    num4++;
+                    days[day] = (day + 1).ToString("D2");
+                    day++;
                 }
                 columnArray[0].HeaderText = Program.languageMng.mainDialog_HolidayFrom;
                 columnArray[1].HeaderText = Program.languageMng.mainDialog_HolidayTo;
@@ -684,32 +684,32 @@ namespace SW_Tool
         /// <param name="table"></param>
         private void ResizeTable(DataGridView table)
         {
-            DataGridView table1 = null;
+            DataGridView header = null;
             if (this.programsTabControl.SelectedTab.Text == Program.languageMng.mainDialog_weeklyTabPage)
-                table1 = this.dataGridViewWeeklyHeader;
+                header = this.dataGridViewWeeklyHeader;
 
             if (this.programsTabControl.SelectedTab.Text == Program.languageMng.mainDialog_annualTabPage)
-                table1 = this.dataGridViewAnnualHeader;
+                header = this.dataGridViewAnnualHeader;
 
             if (this.programsTabControl.SelectedTab.Text == Program.languageMng.mainDialog_holidayTabPage)
-                table1 = this.dataGridViewHolidayHeaderTable;
+                header = this.dataGridViewHolidayHeaderTable;
 
             // When none of the three tab pages is selected, nothing is resized.
-            if (table1 != null)
+            if (header != null)
             {
                 // Keeps the header's last column in line with the table. The aim is
                 // table.Columns[1].Width == header column 0 width - table column 0 width, and the
                 // difference is added to or taken from the header's last column. For example,
                 // header0 300, table0 100 and table1 150 make a target of 200, so the last header
                 // column grows by 50.
-                if (table.Columns[1].Width < table1.Columns[0].Width - table.Columns[0].Width)
+                if (table.Columns[1].Width < header.Columns[0].Width - table.Columns[0].Width)
                 {
-                    table1.Columns[table1.Columns.Count - 1].Width += (table1.Columns[0].Width - table.Columns[0].Width) - table.Columns[1].Width;
+                    header.Columns[header.Columns.Count - 1].Width += (header.Columns[0].Width - table.Columns[0].Width) - table.Columns[1].Width;
                     return;
                 }
-                else if (table.Columns[1].Width > table1.Columns[0].Width - table.Columns[0].Width)
+                else if (table.Columns[1].Width > header.Columns[0].Width - table.Columns[0].Width)
                 {
-                    table1.Columns[table1.Columns.Count - 1].Width -= (table.Columns[1].Width - (table1.Columns[0].Width - table.Columns[0].Width));
+                    header.Columns[header.Columns.Count - 1].Width -= (table.Columns[1].Width - (header.Columns[0].Width - table.Columns[0].Width));
                 }
             }
         }
@@ -720,11 +720,11 @@ namespace SW_Tool
         /// </summary>
         private void WeeklyTableDataGridViewRowAdd(PROGRAM_ID progId, int? eventNumber, string eventType, int startingHour, int startingMinute, int? durationDay, int? durationHour, int? durationMinute, int? durationSecond, int? periodDay, int? periodHour, int? periodMinute, int? periodSecond, int[] dayOfWeek, int[] holidayTimes)
         {
-            DateTime time = new DateTime(DateTime.Now.Year, 1, 1, startingHour, startingMinute, 0);
-            DateTime time2 = new DateTime(DateTime.Now.Year, 1, 1, 0, 0, 0);
-            DateTime time3 = new DateTime(DateTime.Now.Year, 1, 1, 0, 0, 0);
-            DateTime time4 = new DateTime(DateTime.Now.Year, 1, 1, 0, 0, 0);
-            DateTime time5 = new DateTime(DateTime.Now.Year, 1, 1, 0, 0, 0);
+            DateTime startTime = new DateTime(DateTime.Now.Year, 1, 1, startingHour, startingMinute, 0);
+            DateTime durationDayHour = new DateTime(DateTime.Now.Year, 1, 1, 0, 0, 0);
+            DateTime durationMinSec = new DateTime(DateTime.Now.Year, 1, 1, 0, 0, 0);
+            DateTime periodDayHour = new DateTime(DateTime.Now.Year, 1, 1, 0, 0, 0);
+            DateTime periodMinSec = new DateTime(DateTime.Now.Year, 1, 1, 0, 0, 0);
 
             if (durationDay.HasValue)
             {
@@ -732,22 +732,22 @@ namespace SW_Tool
                 // durationHour into the second field. For example, 2 days and 5 hours become
                 // 00:02:05. Each value must lie between 0 and 59, or the constructor throws
                 // ArgumentOutOfRangeException.
-                time2 = new DateTime(DateTime.Now.Year, 1, 1, 0, durationDay.Value, durationHour.Value, 0);
+                durationDayHour = new DateTime(DateTime.Now.Year, 1, 1, 0, durationDay.Value, durationHour.Value, 0);
             }
             // Minute and second are stored in the same way: 3 minutes and 40 seconds become
             // 00:03:40. durationSecond must have a value whenever durationMinute does.
             if (durationMinute.HasValue)
             {
-                time3 = new DateTime(DateTime.Now.Year, 1, 1, 0, durationMinute.Value, durationSecond.Value, 0);
+                durationMinSec = new DateTime(DateTime.Now.Year, 1, 1, 0, durationMinute.Value, durationSecond.Value, 0);
             }
             // The period uses two times, one for day and hour and one for minute and second. All
             // four parts must be set whenever periodDay is set.
             if (periodDay.HasValue)
             {
-                time4 = new DateTime(DateTime.Now.Year, 1, 1, 0, periodDay.Value, periodHour.Value, 0);
-                time5 = new DateTime(DateTime.Now.Year, 1, 1, 0, periodMinute.Value, periodSecond.Value, 0);
+                periodDayHour = new DateTime(DateTime.Now.Year, 1, 1, 0, periodDay.Value, periodHour.Value, 0);
+                periodMinSec = new DateTime(DateTime.Now.Year, 1, 1, 0, periodMinute.Value, periodSecond.Value, 0);
             }
-            this.AddRowInTable(progId, eventNumber, eventType, time, time2, time3, time4, time5, dayOfWeek, holidayTimes);
+            this.AddRowInTable(progId, eventNumber, eventType, startTime, durationDayHour, durationMinSec, periodDayHour, periodMinSec, dayOfWeek, holidayTimes);
         }
 
     }
