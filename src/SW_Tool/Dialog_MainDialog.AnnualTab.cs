@@ -43,13 +43,13 @@ namespace SW_Tool
                         return;
                     }
                        
-                    MyImageCell dgvb = (MyImageCell)annualGraphDataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    MyImageCell clickedCell = (MyImageCell)annualGraphDataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex];
 
                     #region check if cell is already used
 
                         // This is a reference comparison with the transparent image. Any other
                         // value counts as an already marked cell.
-                        if (dgvb.Value != Resources.transparent_cell) //look if the yet chosen Cell is already marked
+                        if (clickedCell.Value != Resources.transparent_cell) //look if the yet chosen Cell is already marked
                         {
                             cellAlreadyUsed = true;
                         }
@@ -102,9 +102,9 @@ namespace SW_Tool
                                         // click.
                                         if (first == null)                  //if it is the first time a is a cell choosen
                                         {
-                                            dgvb.Value = Resources.on_16x16;
+                                            clickedCell.Value = Resources.on_16x16;
                                             annualGraphDataGridView.Cursor = new System.Windows.Forms.Cursor(Program.imagesPath + @"off-16x16.ico");
-                                            first = dgvb;
+                                            first = clickedCell;
                                         }
                                         else                                //the second time a cell was choosen
                                         {
@@ -113,7 +113,7 @@ namespace SW_Tool
                                             // subtract 1 (eventNumber - 1) to index annualEvents.
                                             first.ImageAdd(PAINT_ID.ON, eventMng.annualEvents.Count + 1, eventMng.currentProgram);          //paint the Cell Image and save the Event ID (+1 because it starts counting at 0 and the first Event on Grid should get the ID 1
 
-                                            dgvb.ImageAdd(PAINT_ID.OFF, eventMng.annualEvents.Count + 1, eventMng.currentProgram);     //the same with the second cell
+                                            clickedCell.ImageAdd(PAINT_ID.OFF, eventMng.annualEvents.Count + 1, eventMng.currentProgram);     //the same with the second cell
 
                                             TimeSpan ts1 = new TimeSpan(eventToModify.startingHour, eventToModify.startingMinute, 0);     // look if the ending time is before the starting               
                                             TimeSpan ts2 = new TimeSpan(eventToModify.endingHour, eventToModify.endingMinute, 0);
@@ -122,14 +122,14 @@ namespace SW_Tool
                                             // cell and the start lies after the end. It is passed
                                             // to FillSpaceBetweenEvent to mark a range that wraps
                                             // past midnight.
-                                            if (((first.RowIndex == dgvb.RowIndex && first.ColumnIndex == dgvb.ColumnIndex) && ts1 > ts2))
+                                            if (((first.RowIndex == clickedCell.RowIndex && first.ColumnIndex == clickedCell.ColumnIndex) && ts1 > ts2))
                                             {
                                                 check = true;
                                             }
-                                            FillSpaceBetweenEvent(first.RowIndex, first.ColumnIndex, dgvb.RowIndex, dgvb.ColumnIndex, true, annualGraphDataGridView, check);
+                                            FillSpaceBetweenEvent(first.RowIndex, first.ColumnIndex, clickedCell.RowIndex, clickedCell.ColumnIndex, true, annualGraphDataGridView, check);
 
                                             GraphDataGridViewColumn2Time(annualGraphDataGridView, first.ColumnIndex, ref starting_hour, ref starting_minute);        //calculate the new starting and ending time and safe it
-                                            GraphDataGridViewColumn2Time(annualGraphDataGridView, dgvb.ColumnIndex, ref ending_hour, ref ending_minute);
+                                            GraphDataGridViewColumn2Time(annualGraphDataGridView, clickedCell.ColumnIndex, ref ending_hour, ref ending_minute);
 
                                             eventToModify.id = PROGRAM_ID.ON_OFF;
                                             eventToModify.startingHour = starting_hour;
@@ -153,9 +153,9 @@ namespace SW_Tool
                                         // A pulse needs only one click, so the cell is painted
                                         // right away and the length comes from the settings
                                         // dialog.
-                                        dgvb.ImageAdd(PAINT_ID.PULSE, eventMng.annualEvents.Count + 1, eventMng.currentProgram);
+                                        clickedCell.ImageAdd(PAINT_ID.PULSE, eventMng.annualEvents.Count + 1, eventMng.currentProgram);
 
-                                        first = dgvb;
+                                        first = clickedCell;
 
                                         Dialog_PulseCycleSettings dlg = new Dialog_PulseCycleSettings(false);
 
@@ -213,8 +213,8 @@ namespace SW_Tool
                                         // only after the second click.
                                         if (first == null)                                          //if it is the first time a is a cell choosen
                                         {
-                                            dgvb.Value = Resources.Cycle;
-                                            first = dgvb;
+                                            clickedCell.Value = Resources.Cycle;
+                                            first = clickedCell;
                                         }
 
                                         else                                                                                                                                           //second time a cell was choosen
@@ -225,18 +225,18 @@ namespace SW_Tool
                                             if (result == DialogResult.OK)
                                             { 
                                                 first.ImageAdd(PAINT_ID.CYCLE_ON, eventMng.annualEvents.Count + 1, eventMng.currentProgram);
-                                                dgvb.ImageAdd(PAINT_ID.CYCLE_OFF, eventMng.annualEvents.Count + 1, eventMng.currentProgram);
+                                                clickedCell.ImageAdd(PAINT_ID.CYCLE_OFF, eventMng.annualEvents.Count + 1, eventMng.currentProgram);
                                                 TimeSpan ts1 = new TimeSpan(eventToModify.startingHour, eventToModify.startingMinute, 0);     // look if the ending time is before the starting               
                                                 TimeSpan ts2 = new TimeSpan(eventToModify.endingHour, eventToModify.endingMinute, 0);
                                                 bool check = false;
-                                                if (((first.RowIndex == dgvb.RowIndex && first.ColumnIndex == dgvb.ColumnIndex) && ts1 > ts2))
+                                                if (((first.RowIndex == clickedCell.RowIndex && first.ColumnIndex == clickedCell.ColumnIndex) && ts1 > ts2))
                                                 {
                                                     check = true;
                                                 }
-                                                FillSpaceBetweenEvent(first.RowIndex, first.ColumnIndex, dgvb.RowIndex, dgvb.ColumnIndex, true, annualGraphDataGridView, check);
+                                                FillSpaceBetweenEvent(first.RowIndex, first.ColumnIndex, clickedCell.RowIndex, clickedCell.ColumnIndex, true, annualGraphDataGridView, check);
 
                                                 GraphDataGridViewColumn2Time(annualGraphDataGridView, first.ColumnIndex, ref starting_hour, ref starting_minute);        //calculate the new starting and ending time and safe it
-                                                GraphDataGridViewColumn2Time(annualGraphDataGridView, dgvb.ColumnIndex, ref ending_hour, ref ending_minute);
+                                                GraphDataGridViewColumn2Time(annualGraphDataGridView, clickedCell.ColumnIndex, ref ending_hour, ref ending_minute);
 
                                                 eventToModify.pulseDay = dlg.settings[0];
                                                 eventToModify.pulseHour = dlg.settings[1];
@@ -277,26 +277,26 @@ namespace SW_Tool
                                         // cell.
                                         if (first == null)                  //if it is the first time a is a cell choosen
                                         {
-                                            dgvb.Value = Resources.off_16x16;
+                                            clickedCell.Value = Resources.off_16x16;
                                             annualGraphDataGridView.Cursor = new System.Windows.Forms.Cursor(Program.imagesPath + @"off-16x16.ico");
-                                            first = dgvb;
+                                            first = clickedCell;
                                         }
                                         else                                //the second time a cell was choosen
                                         {
                                             first.ImageAdd(PAINT_ID.OFF, eventMng.annualEvents.Count + 1, eventMng.currentProgram); //paint the Cell Image and save the Event ID (+1 because it starts counting at 0 and the first Event on Grid should get the ID 1
-                                            dgvb.ImageAdd(PAINT_ID.OFF, eventMng.annualEvents.Count + 1, eventMng.currentProgram);          //the same with the second cell
+                                            clickedCell.ImageAdd(PAINT_ID.OFF, eventMng.annualEvents.Count + 1, eventMng.currentProgram);          //the same with the second cell
                                             
                                             TimeSpan ts1 = new TimeSpan(eventToModify.startingHour, eventToModify.startingMinute, 0);     // look if the ending time is before the starting               
                                             TimeSpan ts2 = new TimeSpan(eventToModify.endingHour, eventToModify.endingMinute, 0);
                                             bool check = false;
-                                            if (((first.RowIndex == dgvb.RowIndex && first.ColumnIndex == dgvb.ColumnIndex) && ts1 > ts2))
+                                            if (((first.RowIndex == clickedCell.RowIndex && first.ColumnIndex == clickedCell.ColumnIndex) && ts1 > ts2))
                                             {
                                                 check = true;
                                             }
-                                            FillSpaceBetweenEvent(first.RowIndex, first.ColumnIndex, dgvb.RowIndex, dgvb.ColumnIndex, true, annualGraphDataGridView, check);
+                                            FillSpaceBetweenEvent(first.RowIndex, first.ColumnIndex, clickedCell.RowIndex, clickedCell.ColumnIndex, true, annualGraphDataGridView, check);
 
                                             GraphDataGridViewColumn2Time(annualGraphDataGridView, first.ColumnIndex, ref starting_hour, ref starting_minute);         //calculate the new starting and ending time and safe it
-                                            GraphDataGridViewColumn2Time(annualGraphDataGridView, dgvb.ColumnIndex, ref ending_hour, ref ending_minute);
+                                            GraphDataGridViewColumn2Time(annualGraphDataGridView, clickedCell.ColumnIndex, ref ending_hour, ref ending_minute);
 
                                             eventToModify.id = PROGRAM_ID.OFF;
                                             eventToModify.startingHour = starting_hour;
@@ -714,11 +714,11 @@ namespace SW_Tool
                                 {
                                     selectedYear = DateTime.Now.Year;
                                 }
-                                Event qaz = new Event();
-                                qaz.dateRange.AddRange(dlg.floatingHolidays);
+                                Event floatingEvent = new Event();
+                                floatingEvent.dateRange.AddRange(dlg.floatingHolidays);
                                 // Floating holidays are turned into concrete dates for the chosen
                                 // year before they are stored.
-                                floatingHolidays = calculateFloatingDates(qaz, selectedYear);
+                                floatingHolidays = calculateFloatingDates(floatingEvent, selectedYear);
                                 saveDateRange.AddRange(floatingHolidays);
                             }
                             else
@@ -842,12 +842,12 @@ namespace SW_Tool
             private void annualTableDataGridView_CurrentCellDirtyStateChanged(object sender, EventArgs e)
             {
                 // This is the index of the current cell's column within the row.
-                int uselessInt = annualTableDataGridView.CurrentRow.Cells.IndexOf(annualTableDataGridView.CurrentCell);
+                int columnIndex = annualTableDataGridView.CurrentRow.Cells.IndexOf(annualTableDataGridView.CurrentCell);
                 if (annualTableDataGridView.IsCurrentCellDirty)
                 {
                     // Edits in columns 8 to 16 are committed as soon as the cell turns dirty, not
                     // when it loses focus.
-                    if ((uselessInt >= 8 && uselessInt <= 15) || uselessInt == 16)
+                    if ((columnIndex >= 8 && columnIndex <= 15) || columnIndex == 16)
                     {
                         annualTableDataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit);
                     }

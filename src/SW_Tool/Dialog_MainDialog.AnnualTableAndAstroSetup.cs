@@ -24,16 +24,16 @@ namespace SW_Tool {
                 DataGridViewRow row = annualTableDataGridView.Rows[e.RowIndex];
                 // get event
                 // obs. no inserted events into annualTableDataGridView
-                int index_until_events = (int)row.Cells[0].Value;
+                int eventNumber = (int)row.Cells[0].Value;
                 // Cell 0 holds the 1-based position of the event in annualEvents.
-                eventToModify = eventMng.annualEvents[index_until_events - 1];
+                eventToModify = eventMng.annualEvents[eventNumber - 1];
 
                 if (eventToModify != null) {
                     fileSaved = false;
                     // Floor for the pulse: zero for a pulse program, one second otherwise. The
                     // cycle floor below is two seconds.
-                    TimeSpan pad2s = (PROGRAM_ID.PULSE == eventToModify.id) ? new TimeSpan(0, 0, 0, 0) : new TimeSpan(0, 0, 0, 1);
-                    TimeSpan pad4s = new TimeSpan(0, 0, 0, 2);
+                    TimeSpan minimumPulse = (PROGRAM_ID.PULSE == eventToModify.id) ? new TimeSpan(0, 0, 0, 0) : new TimeSpan(0, 0, 0, 1);
+                    TimeSpan minimumCycle = new TimeSpan(0, 0, 0, 2);
 
                     startDate = (DateTime)row.Cells[2].Value;
                     endDate = (DateTime)row.Cells[3].Value;
@@ -46,12 +46,12 @@ namespace SW_Tool {
                     // minute 30, second 0 give 1 day 12:30:00.
                     TimeSpan pulseTimeSpan = new TimeSpan(fval.Minute, fval.Second, sval.Minute, sval.Second);
                     // only pulse/cycle
-                    pulseTimeSpan = (pulseTimeSpan < pad2s) ? pad2s : pulseTimeSpan;
+                    pulseTimeSpan = (pulseTimeSpan < minimumPulse) ? minimumPulse : pulseTimeSpan;
 
                     fval = (DateTime)row.Cells[6].Value;
                     sval = (DateTime)row.Cells[7].Value;
                     TimeSpan cycleTimeSpan = new TimeSpan(fval.Minute, fval.Second, sval.Minute, sval.Second);  // only cycle
-                    cycleTimeSpan = (cycleTimeSpan < pad4s) ? pad4s : cycleTimeSpan;
+                    cycleTimeSpan = (cycleTimeSpan < minimumCycle) ? minimumCycle : cycleTimeSpan;
 
                     // delete null pulse
                     if ((pulseTimeSpan >= cycleTimeSpan) && (row.Cells[10].Value != null)) {
@@ -149,7 +149,7 @@ namespace SW_Tool {
                             DialogResult answer = MessageBox.Show(Program.languageMng.messages_noStartinDay, Program.languageMng.g11n_EditEvent, MessageBoxButtons.YesNo);
                             if (DialogResult.Yes == answer) {
                                 // remove the whole event to since we also stored the next day of that annual day event
-                                eventMng.EventRemove(index_until_events - 1, eventMng.annualEvents, Convert.ToInt32(channelsTabControl.SelectedTab.Text.Split(null)[1]));
+                                eventMng.EventRemove(eventNumber - 1, eventMng.annualEvents, Convert.ToInt32(channelsTabControl.SelectedTab.Text.Split(null)[1]));
                                 // The grid is rebuilt and the row no longer exists, so nothing
                                 // below may run.
                                 channelsTabControl_SelectedIndexChanged(null, null);

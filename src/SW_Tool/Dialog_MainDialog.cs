@@ -539,46 +539,46 @@ namespace SW_Tool
 
         private void UpdateEventIcons(DataGridViewRow row, int startingColumn, int endingColumn, Event currentEvent, int idx)
         {
-            MyImageCell startCell;
             MyImageCell endCell;
+            MyImageCell startCell;
             System.TimeSpan startingTime = new System.TimeSpan(currentEvent.startingHour, currentEvent.startingMinute, 0);
             System.TimeSpan endingTime = new System.TimeSpan(currentEvent.endingHour, currentEvent.endingMinute, 0);
             // True when start and end fall in the same column but the start is later than the end,
             // meaning the event wraps past midnight.
             bool sameDay = startingColumn == endingColumn && startingTime > endingTime;
 
-            // endCell is the cell at the starting column and startCell is the cell at the ending
+            // startCell is the cell at the starting column and endCell is the cell at the ending
             // column. ON, PULSE and CYCLE_ON images therefore go to the start time's column.
-            endCell = (MyImageCell)row.Cells[startingColumn];
+            startCell = (MyImageCell)row.Cells[startingColumn];
             bool isDetailRow = IsRowADetailRow(row);
 
-            startCell = (MyImageCell)row.Cells[endingColumn];
+            endCell = (MyImageCell)row.Cells[endingColumn];
             switch (currentEvent.id)
             {
                 case PROGRAM_ID.ON_OFF:
-                    endCell.ImageAdd(PAINT_ID.ON, idx + 1, currentEvent.id);
-                    startCell.ImageAdd(PAINT_ID.OFF, idx + 1, currentEvent.id);
+                    startCell.ImageAdd(PAINT_ID.ON, idx + 1, currentEvent.id);
+                    endCell.ImageAdd(PAINT_ID.OFF, idx + 1, currentEvent.id);
                     break;
                 case PROGRAM_ID.PULSE:
-                    endCell.ImageAdd(PAINT_ID.PULSE, idx + 1, currentEvent.id);
+                    startCell.ImageAdd(PAINT_ID.PULSE, idx + 1, currentEvent.id);
                     break;
                 case PROGRAM_ID.CYCLE:
-                    endCell.ImageAdd(PAINT_ID.CYCLE_ON, idx + 1, currentEvent.id);
-                    startCell.ImageAdd(PAINT_ID.CYCLE_OFF, idx + 1, currentEvent.id);
+                    startCell.ImageAdd(PAINT_ID.CYCLE_ON, idx + 1, currentEvent.id);
+                    endCell.ImageAdd(PAINT_ID.CYCLE_OFF, idx + 1, currentEvent.id);
                     break;
                 case PROGRAM_ID.OFF:
-                    endCell.ImageAdd(PAINT_ID.OFF, idx + 1, currentEvent.id);
                     startCell.ImageAdd(PAINT_ID.OFF, idx + 1, currentEvent.id);
+                    endCell.ImageAdd(PAINT_ID.OFF, idx + 1, currentEvent.id);
                     break;
             }
             if (!isDetailRow)
             {
-                endCell = (MyImageCell)row.Cells[startingColumn];
+                startCell = (MyImageCell)row.Cells[startingColumn];
             }
             // A pulse only has a start marker, so no span is filled for it.
             if (PROGRAM_ID.PULSE != currentEvent.id)
             {
-                FillSpaceBetweenEvent(endCell.RowIndex, endCell.ColumnIndex, startCell.RowIndex, startCell.ColumnIndex, true, annualGraphDataGridView, sameDay);
+                FillSpaceBetweenEvent(startCell.RowIndex, startCell.ColumnIndex, endCell.RowIndex, endCell.ColumnIndex, true, annualGraphDataGridView, sameDay);
             }
         }
 
