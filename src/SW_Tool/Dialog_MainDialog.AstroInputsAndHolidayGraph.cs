@@ -258,7 +258,7 @@ namespace SW_Tool
                 DialogResult dr = DialogResult.OK;
 
                 // Channel
-                List<int> aux2 = new List<int>();
+                List<int> checkedChannels = new List<int>();
                 // Collects the channel numbers of the checked holiday channel boxes. The number is
                 // the second space-separated word of the box text, so "Channel 3" gives 3.
                 for (int i = 0; i < this.holidayChannelCheckBox.Length; i++)
@@ -268,7 +268,7 @@ namespace SW_Tool
                     if (chkBox.Checked)
                     {
                         int channel = Convert.ToInt32((chkBox).Text.Split(' ')[1]);
-                        aux2.Add(channel);
+                        checkedChannels.Add(channel);
                     }
                 }
 
@@ -319,7 +319,7 @@ namespace SW_Tool
                                     List<int> list = new List<int>();
                                     // Each event gets its own copy of the channel list so the
                                     // events do not share one list.
-                                    list.AddRange(aux2);
+                                    list.AddRange(checkedChannels);
 
                                     Event ev = new Event();
                                     ev.channel = list;
@@ -412,7 +412,7 @@ namespace SW_Tool
                                     this.WeeklyGraphDataGridViewRow2Weekday(actual.RowIndex, ref endingWeekday);
 
                                     List<int> list = new List<int>();
-                                    list.AddRange(aux2);
+                                    list.AddRange(checkedChannels);
 
                                     Event ev = new Event();
                                     ev.channel = list;
@@ -501,7 +501,7 @@ namespace SW_Tool
                                         this.WeeklyGraphDataGridViewRow2Weekday(actual.RowIndex, ref endingWeekday);
 
                                         List<int> list = new List<int>();
-                                        list.AddRange(aux2);
+                                        list.AddRange(checkedChannels);
 
                                         Event ev = new Event();
                                         ev.channel = list;
@@ -593,7 +593,7 @@ namespace SW_Tool
                                     this.WeeklyGraphDataGridViewRow2Weekday(actual.RowIndex, ref endingWeekday);
 
                                     List<int> list = new List<int>();
-                                    list.AddRange(aux2);
+                                    list.AddRange(checkedChannels);
 
                                     Event ev = new Event();
                                     ev.channel = list;

@@ -22,7 +22,7 @@ namespace SW_Tool
         /// <returns>True: the file could be opened.</returns>
         private bool LoadFromFile(string fileName, bool taxxiFile)
         {
-            bool error = true, error2 = false;
+            bool error = true, notXmlFile = false;
             String timerUsed = String.Empty;
             XmlTextReader reader = null;
 
@@ -54,13 +54,13 @@ namespace SW_Tool
             catch (Exception ex)
             {
                 Program.errorMng.WriteLog(ex.ToString());
-                error2 = true;
+                notXmlFile = true;
             }
 
             try
             {
                 #region Finding timer
-                if (!taxxiFile && !error2)
+                if (!taxxiFile && !notXmlFile)
                 {
                     XmlDocument doc = new XmlDocument();
                     doc.XmlResolver = null;
@@ -127,7 +127,7 @@ namespace SW_Tool
 
                     CreateManagerForTimer();
 
-                    eventMng.LoadFromFile(ref fileName, taxxiFile, error2);
+                    eventMng.LoadFromFile(ref fileName, taxxiFile, notXmlFile);
 
                     Program.configMng.InitializeTimerSettings();
 
@@ -231,11 +231,11 @@ namespace SW_Tool
                                             // the index throws and the load fails. Values above
                                             // PRIORITY_DEFAULT are replaced with the matching
                                             // default entry.
-                                            for (int indx4 = 0; indx4 < Program.configMng.priorityValues.Length; indx4++)
+                                            for (int priorityIndex = 0; priorityIndex < Program.configMng.priorityValues.Length; priorityIndex++)
                                             {
-                                                Program.configMng.priorityValues[indx4] = Convert.ToInt32(splittedArray[indx4], 16);
-                                                if (Properties.Settings.Default.PRIORITY_DEFAULT < Program.configMng.priorityValues[indx4])
-                                                    Program.configMng.priorityValues[indx4] = Program.configMng.priorityDefault[indx4];
+                                                Program.configMng.priorityValues[priorityIndex] = Convert.ToInt32(splittedArray[priorityIndex], 16);
+                                                if (Properties.Settings.Default.PRIORITY_DEFAULT < Program.configMng.priorityValues[priorityIndex])
+                                                    Program.configMng.priorityValues[priorityIndex] = Program.configMng.priorityDefault[priorityIndex];
                                             }
                                             break;
                                         case Welnodex.Session.ELEMENT_IDX.ICONS:

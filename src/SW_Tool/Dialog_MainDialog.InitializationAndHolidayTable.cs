@@ -59,17 +59,17 @@ namespace SW_Tool
                 this.Load -= new System.EventHandler(this.Dialog_MainDialog_Load);
                 this.createNewMenuItem = new System.Windows.Forms.ToolStripMenuItem(Program.languageMng.g11n_CreateNewProgram + "...", global::SW_Tool.Properties.Resources.add);
                 this.createNewMenuItem.Font = new Font("Arial", 10);
-                ContextMenuStrip contextMenuStrip1 = new ContextMenuStrip();
-                contextMenuStrip1.Font = new Font("Arial", 10);
+                ContextMenuStrip newModeMenu = new ContextMenuStrip();
+                newModeMenu.Font = new Font("Arial", 10);
                 ToolStripMenuItem onoffTS = null;
                 onoffTS = new ToolStripMenuItem(Program.languageMng.mainDialog_onOffToolStripMenuItem, global::SW_Tool.Properties.Resources.buttonOnoff_55x16, new EventHandler(Program.mainDialog.onOffToolStripMenuItem_Click));
                 onoffTS.ImageScaling = ToolStripItemImageScaling.None;
 
-                contextMenuStrip1.Items.Add(onoffTS);
-                contextMenuStrip1.Items.Add(Program.languageMng.mainDialog_pulseToolStripMenuItem, global::SW_Tool.Properties.Resources.Pulse, new System.EventHandler(Program.mainDialog.pulseToolStripMenuItem_Click));
-                contextMenuStrip1.Items.Add(Program.languageMng.mainDialog_cycleToolStripMenuItem, global::SW_Tool.Properties.Resources.Cycle, new System.EventHandler(Program.mainDialog.cycleToolStripMenuItem_Click));
+                newModeMenu.Items.Add(onoffTS);
+                newModeMenu.Items.Add(Program.languageMng.mainDialog_pulseToolStripMenuItem, global::SW_Tool.Properties.Resources.Pulse, new System.EventHandler(Program.mainDialog.pulseToolStripMenuItem_Click));
+                newModeMenu.Items.Add(Program.languageMng.mainDialog_cycleToolStripMenuItem, global::SW_Tool.Properties.Resources.Cycle, new System.EventHandler(Program.mainDialog.cycleToolStripMenuItem_Click));
                 this.createNewMenuItem.ImageScaling = ToolStripItemImageScaling.None;
-                this.createNewMenuItem.DropDown = contextMenuStrip1;
+                this.createNewMenuItem.DropDown = newModeMenu;
 
                 this.holidayTS = new System.Windows.Forms.ToolStripMenuItem();
                 this.holidayTS.Text = Program.languageMng.mainDialog_offToolStripMenuItem;
@@ -323,15 +323,15 @@ namespace SW_Tool
                 holiday = dataGridViewRow.Cells[(int)HolidayTableColumns.eventName].Value.ToString();
                 // A null event index marks the second (ending) row of a pair. That row belongs to
                 // the event of the row directly above it.
-                int events = dataGridViewRow.Cells[(int)HolidayTableColumns.eventIndex].Value != null ? (int)dataGridViewRow.Cells[(int)HolidayTableColumns.eventIndex].Value : (int)dataGridViewHolidayTable.Rows[row - 1].Cells[(int)HolidayTableColumns.eventIndex].Value;
-                Event holidayEvent = eventMng.holidayEvents[events - 1];
+                int eventNumber = dataGridViewRow.Cells[(int)HolidayTableColumns.eventIndex].Value != null ? (int)dataGridViewRow.Cells[(int)HolidayTableColumns.eventIndex].Value : (int)dataGridViewHolidayTable.Rows[row - 1].Cells[(int)HolidayTableColumns.eventIndex].Value;
+                Event holidayEvent = eventMng.holidayEvents[eventNumber - 1];
                 int oldStartingWeekday0 = 0;
                 int overlapDay = 0;
                 int[] checkboxStart = new int[8];
                 int[] checkboxEnd = new int[8];
                 bool recurringWeekday = false;
-                DateTime holidayEntire = new DateTime(DateTime.Now.Year, 1, 1, 0, 0, 0);
-                DateTime holidayStatDatePart = new DateTime(DateTime.Now.Year, 1, 1, 0, 0, 0);
+                DateTime startTime = new DateTime(DateTime.Now.Year, 1, 1, 0, 0, 0);
+                DateTime endTime = new DateTime(DateTime.Now.Year, 1, 1, 0, 0, 0);
                 int pulseDay = 0, pulseHour = 0, pulseMinute = 0, pulseSecond = 0, cycleDay = 0, cycleHour = 0, cycleMinute = 0, cycleSecond = 0, startingMonth = 0, startingDay = 0, endingMonth = 0, endingDay = 0;
                 bool startEndingDatesAreSet = false;
                 List<int> selectedChannels = new List<int>();
@@ -358,7 +358,7 @@ namespace SW_Tool
                             // second. A cycle needs at least 2 seconds.
                             TimeSpan minimalPulseSpan = holidayEvent.id == PROGRAM_ID.PULSE ? new TimeSpan(0, 0, 0, 0) : new TimeSpan(0, 0, 0, 1);
                             TimeSpan minimalCycleSpan = new TimeSpan(0, 0, 0, 2);
-                            holidayEntire = (DateTime)dataGridViewRow.Cells[(int)HolidayTableColumns.start].Value;
+                            startTime = (DateTime)dataGridViewRow.Cells[(int)HolidayTableColumns.start].Value;
                             DateTime pulseTemp = (DateTime)dataGridViewRow.Cells[(int)HolidayTableColumns.pulseDH].Value;
                             DateTime pulseTemp2 = (DateTime)dataGridViewRow.Cells[(int)HolidayTableColumns.pulseMS].Value;
                             // This rebuilds the span from the day/hour cell (days in the minute
@@ -486,7 +486,7 @@ namespace SW_Tool
                         }
                         else
                         {
-                            holidayStatDatePart = (DateTime)dataGridViewRow.Cells[(int)HolidayTableColumns.start].Value;
+                            endTime = (DateTime)dataGridViewRow.Cells[(int)HolidayTableColumns.start].Value;
                             // On an ending row, Monday is marked so the no-starting-day question
                             // below is not asked. Only the ending time is changed there.
                             checkboxStart[0] = 1;
@@ -508,7 +508,7 @@ namespace SW_Tool
                             if (DialogResult.Yes == questionResult)
                             {
                                 // The channel is the second word of the selected tab's text.
-                                eventMng.EventRemove(events - 1, eventMng.holidayEvents, Convert.ToInt32(channelsTabControl.SelectedTab.Text.Split()[1]));
+                                eventMng.EventRemove(eventNumber - 1, eventMng.holidayEvents, Convert.ToInt32(channelsTabControl.SelectedTab.Text.Split()[1]));
                                 holidayEvent = null;
                             }
                         }
@@ -516,13 +516,13 @@ namespace SW_Tool
                         {
                             if (dataGridViewRow.Cells[(int)HolidayTableColumns.eventIndex].Value == null) // Ending time is set in row "Ending" by default timeTheDay
                             {
-                                holidayEvent.endingHour = holidayStatDatePart.Hour;
-                                holidayEvent.endingMinute = holidayStatDatePart.Minute;
+                                holidayEvent.endingHour = endTime.Hour;
+                                holidayEvent.endingMinute = endTime.Minute;
                             }
                             else
                             {
-                                holidayEvent.startingHour = holidayEntire.Hour;
-                                holidayEvent.startingMinute = holidayEntire.Minute;
+                                holidayEvent.startingHour = startTime.Hour;
+                                holidayEvent.startingMinute = startTime.Minute;
                                 holidayEvent.pulseDay = pulseDay;
                                 holidayEvent.pulseHour = pulseHour;
                                 holidayEvent.pulseMinute = pulseMinute;
@@ -592,7 +592,7 @@ namespace SW_Tool
                 dataGridViewHolidayTable.CurrentCell = dataGridViewHolidayTable.Rows[e.RowIndex].Cells[e.ColumnIndex];
 
                 // An ending row takes its event number from the row above.
-                int events = dataGridViewRow.Cells[(int)HolidayTableColumns.eventIndex].Value == null ? (int)dataGridViewHolidayTable.Rows[e.RowIndex - 1].Cells[(int)HolidayTableColumns.eventIndex].Value : (int)dataGridViewRow.Cells[(int)HolidayTableColumns.eventIndex].Value;
+                int eventNumber = dataGridViewRow.Cells[(int)HolidayTableColumns.eventIndex].Value == null ? (int)dataGridViewHolidayTable.Rows[e.RowIndex - 1].Cells[(int)HolidayTableColumns.eventIndex].Value : (int)dataGridViewRow.Cells[(int)HolidayTableColumns.eventIndex].Value;
                 // The flag is cleared while the channel checkboxes are unchecked, and set again
                 // before the event's channel is shown.
                 flagToUpdatechannels = false;
@@ -601,7 +601,7 @@ namespace SW_Tool
                     cb.Checked = false;
                 }
                 flagToUpdatechannels = true;
-                ChannelCheckBoxShow(eventMng.holidayEvents[events - 1].channel, holidayChannelCheckBox, false);
+                ChannelCheckBoxShow(eventMng.holidayEvents[eventNumber - 1].channel, holidayChannelCheckBox, false);
                 WeeklyTabPageReset();
                 dataGridViewHolidayTable.HorizontalScrollingOffset = horizontalScrollPosition;
                 ShowContextMenuStrip(dataGridViewHolidayTable, e);

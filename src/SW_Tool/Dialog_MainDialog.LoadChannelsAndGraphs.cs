@@ -391,13 +391,13 @@ namespace SW_Tool
             channelsTabControl.TabPages.Clear();
             for (int n = 0; n < number; n++)
             {
-                string chnlArtikl = string.Format("CH {0}", n + 1);
-                string arktTst = chnlArtikl;
-                if (Program.configMng.channelNames.ContainsKey(chnlArtikl))
+                string channelKey = string.Format("CH {0}", n + 1);
+                string tabText = channelKey;
+                if (Program.configMng.channelNames.ContainsKey(channelKey))
                 {
-                    arktTst += " - " + Program.configMng.channelNames[chnlArtikl];
+                    tabText += " - " + Program.configMng.channelNames[channelKey];
                 }
-                channelsTabControl.TabPages.Add(arktTst);
+                channelsTabControl.TabPages.Add(tabText);
             }
             channelsTabControl.SelectedIndex = 0;
         }
@@ -494,41 +494,41 @@ namespace SW_Tool
             int currentRow = dataGrid.CurrentRow.Index;
             DataGridViewRow currentRowVal = dataGrid.Rows[currentRow];
             //necessary to check if the current Cell or the Cell before contains the Row Number
-            int checkForRowNumber = null == currentRowVal.Cells[0].Value ? (int)dataGrid.Rows[currentRow - 1].Cells[0].Value : (int)currentRowVal.Cells[0].Value;
+            int eventNumber = null == currentRowVal.Cells[0].Value ? (int)dataGrid.Rows[currentRow - 1].Cells[0].Value : (int)currentRowVal.Cells[0].Value;
 
             if (cb.Checked)
             {
                 // Event numbers start at 1, so the list index is the row number minus one.
-                if (eventList.Count >= checkForRowNumber)
+                if (eventList.Count >= eventNumber)
                 {
                     // The channel number is taken from the check box text "CH n". Box 0 is the
                     // designer's reference box, so its text must follow the same pattern.
-                    if (!(eventList[checkForRowNumber - 1].channel.Contains(Convert.ToInt32(cb.Text.Split(' ')[1]))))
+                    if (!(eventList[eventNumber - 1].channel.Contains(Convert.ToInt32(cb.Text.Split(' ')[1]))))
                     {
-                        eventList[checkForRowNumber - 1].channel.Add(Convert.ToInt32(cb.Text.Split(' ')[1]));
+                        eventList[eventNumber - 1].channel.Add(Convert.ToInt32(cb.Text.Split(' ')[1]));
                     }
                 }
             }
             else
             {
-                if (eventList.Count >= checkForRowNumber && eventList[checkForRowNumber - 1].channel.Contains(Convert.ToInt32(cb.Text.Split(' ')[1])))
+                if (eventList.Count >= eventNumber && eventList[eventNumber - 1].channel.Contains(Convert.ToInt32(cb.Text.Split(' ')[1])))
                 {
-                    eventList[checkForRowNumber - 1].channel.Remove(Convert.ToInt32(cb.Text.Split(' ')[1]));
+                    eventList[eventNumber - 1].channel.Remove(Convert.ToInt32(cb.Text.Split(' ')[1]));
                 }
             }
 
-            if (eventList.Count >= checkForRowNumber)
+            if (eventList.Count >= eventNumber)
             {
                 // An event with no channels left is either dropped or kept, depending on the
                 // user's answer.
-                if (1 > eventList[checkForRowNumber - 1].channel.Count)
+                if (1 > eventList[eventNumber - 1].channel.Count)
                 {
                     DialogResult res = MessageBox.Show(Program.languageMng.messages_noDaySelected, Program.languageMng.messages_InsertingEvent, MessageBoxButtons.YesNo);
                     if (DialogResult.Yes == res)
                     {
-                        if (EventBelongToAnnualList(eventList[checkForRowNumber - 1]))
+                        if (EventBelongToAnnualList(eventList[eventNumber - 1]))
                         {
-                            eventMng.annualEvents.Remove(eventList[checkForRowNumber - 1]);
+                            eventMng.annualEvents.Remove(eventList[eventNumber - 1]);
                         }
                         // The views are rebuilt through the channel tab handler so the grids
                         // reflect the removed event.
@@ -706,24 +706,24 @@ namespace SW_Tool
             endColumnIndex = sameCell ? (0 == endColumnIndex) ? endColumnIndex : endColumnIndex - 1 : endColumnIndex;
             beginColumnIndex = sameCell && (0 == endColumnIndex) ? beginColumnIndex + 1 : beginColumnIndex;
 
-            int RIdx = beginRowIndex;
-            int CIdx1 = beginColumnIndex;
+            int rowIndex = beginRowIndex;
+            int columnIndex = beginColumnIndex;
             //from year to weekly graph
             if (annualTable)
             {
                 // The annual fill stays in one row and wraps from the last column to column 0, so
                 // an event that runs past midnight fills to the end of the row and then from the
                 // start.
-                while (CIdx1 != endColumnIndex)
+                while (columnIndex != endColumnIndex)
                 {
-                    CIdx1++;
-                    if (CIdx1 >= dgv.ColumnCount)
+                    columnIndex++;
+                    if (columnIndex >= dgv.ColumnCount)
                     {
-                        CIdx1 = 0;
+                        columnIndex = 0;
                     }
-                    if (CIdx1 != endColumnIndex && typeof(MyImageCell) == dgv.Rows[RIdx].Cells[CIdx1].GetType())
+                    if (columnIndex != endColumnIndex && typeof(MyImageCell) == dgv.Rows[rowIndex].Cells[columnIndex].GetType())
                     {
-                        MyImageCell cell = (MyImageCell)(dgv.Rows[RIdx].Cells[CIdx1]);
+                        MyImageCell cell = (MyImageCell)(dgv.Rows[rowIndex].Cells[columnIndex]);
                         // Only empty cells get the line image. Cells that already hold an event
                         // image are left as they are.
                         if (cell.Empty)
@@ -739,22 +739,22 @@ namespace SW_Tool
                 // The weekly fill wraps column by column into the next row and from the last day
                 // back to the first. A range that crosses the end of the week therefore still
                 // reaches its end cell.
-                while (!(RIdx == endRowIndex && CIdx1 == endColumnIndex))
+                while (!(rowIndex == endRowIndex && columnIndex == endColumnIndex))
                 {
-                    CIdx1++;
+                    columnIndex++;
 
-                    if (CIdx1 >= dgv.ColumnCount)
+                    if (columnIndex >= dgv.ColumnCount)
                     {
-                        CIdx1 = 0;
-                        RIdx++;
-                        if (RIdx >= dgv.RowCount)
+                        columnIndex = 0;
+                        rowIndex++;
+                        if (rowIndex >= dgv.RowCount)
                         {
-                            RIdx = 0;
+                            rowIndex = 0;
                         }
                     }
-                    if (RIdx != endRowIndex || CIdx1 != endColumnIndex)
+                    if (rowIndex != endRowIndex || columnIndex != endColumnIndex)
                     {
-                        MyImageCell cell = (MyImageCell)(dgv.Rows[RIdx].Cells[CIdx1]);
+                        MyImageCell cell = (MyImageCell)(dgv.Rows[rowIndex].Cells[columnIndex]);
                         if (cell.Empty)
                         {
                             cell.Value = Properties.Resources.Linie;
@@ -765,13 +765,13 @@ namespace SW_Tool
             }
             if (sameCell)//from year to weekly graph. the next cell is equal to the last
             {
-                MyImageCell cell1 = (MyImageCell)(dgv.Rows[RIdx].Cells[endColumnIndex]);
+                MyImageCell cell1 = (MyImageCell)(dgv.Rows[rowIndex].Cells[endColumnIndex]);
                 if (cell1.Empty)
                 {
                     cell1.Value = Properties.Resources.Linie;
                     cell1.paintedCell = true;
                 }
-                cell1 = (MyImageCell)(dgv.Rows[RIdx].Cells[beginColumnIndex]);
+                cell1 = (MyImageCell)(dgv.Rows[rowIndex].Cells[beginColumnIndex]);
                 if (cell1.Empty)
                 {
                     cell1.Value = Properties.Resources.Linie;

@@ -416,20 +416,20 @@ namespace SW_Tool
         public void SetNewIcon(string channel, string file)
         {
             // remove this channel in list
-            foreach (AssignedIconToChannel fORC in Program.configMng.imagesForChannelTab)
+            foreach (AssignedIconToChannel iconEntry in Program.configMng.imagesForChannelTab)
             {
                 // The channel string must have the form "CH n". The channel is first removed from
                 // every icon entry so that it ends up assigned to at most one icon.
-                fORC.ChannelRemove(Int32.Parse(channel.Split()[1]));
+                iconEntry.ChannelRemove(Int32.Parse(channel.Split()[1]));
             }
             // Add this str to image
-            foreach (AssignedIconToChannel fORC in Program.configMng.imagesForChannelTab)
+            foreach (AssignedIconToChannel iconEntry in Program.configMng.imagesForChannelTab)
             {
                 // The channel is added only to the first entry whose file name matches. A null or
                 // unknown file leaves the channel with no icon.
-                if (fORC.FileName == file)
+                if (iconEntry.FileName == file)
                 {
-                    fORC.ChannelAdd(Int32.Parse(channel.Split()[1]));
+                    iconEntry.ChannelAdd(Int32.Parse(channel.Split()[1]));
                     break;
                 }
             }
@@ -558,12 +558,12 @@ namespace SW_Tool
 
                         // icons
                         writer.WriteStartElement(Welnodex.Session.SessionIndex2Name(Welnodex.Session.ELEMENT_IDX.ICONS));
-                        foreach (AssignedIconToChannel fORC in Program.configMng.imagesForChannelTab)
+                        foreach (AssignedIconToChannel iconEntry in Program.configMng.imagesForChannelTab)
                         {
                             writer.WriteStartElement(Welnodex.Session.SessionIndex2Name(Welnodex.Session.ELEMENT_IDX.ICON));
-                            writer.WriteAttributeString(Welnodex.Session.SessionIndex2Name(Welnodex.Session.ELEMENT_IDX.CHANNEL), Welnodex.ParsingUtils.Int32ArrayToHexString(fORC.Channels, ","));
-                            writer.WriteEntry(Welnodex.Session.ELEMENT_IDX.FILENAME, fORC.FileName);
-                            writer.WriteEntry(Welnodex.Session.ELEMENT_IDX.BINARY, fORC.ImageToHexString(false));
+                            writer.WriteAttributeString(Welnodex.Session.SessionIndex2Name(Welnodex.Session.ELEMENT_IDX.CHANNEL), Welnodex.ParsingUtils.Int32ArrayToHexString(iconEntry.Channels, ","));
+                            writer.WriteEntry(Welnodex.Session.ELEMENT_IDX.FILENAME, iconEntry.FileName);
+                            writer.WriteEntry(Welnodex.Session.ELEMENT_IDX.BINARY, iconEntry.ImageToHexString(false));
                             writer.WriteEndElement();// ICON
                         }
                         writer.WriteEndElement();// ICONS

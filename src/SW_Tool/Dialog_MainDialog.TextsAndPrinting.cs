@@ -400,15 +400,15 @@ namespace SW_Tool
 
             try
             {
-                using (PrintPreviewDialogExtended j = new PrintPreviewDialogExtended())
+                using (PrintPreviewDialogExtended previewDialog = new PrintPreviewDialogExtended())
                 {
-                    j.Width = 800;
-                    j.Height = 600;
-                    j.Document = printDocumentAll;
+                    previewDialog.Width = 800;
+                    previewDialog.Height = 600;
+                    previewDialog.Document = printDocumentAll;
                     // The page count must be set before ShowDialog, because the BeginPrint handler
                     // copies _pageCount into the new PrintProgram.
                     _pageCount = GetPageCount(printDocumentAll);
-                    j.ShowDialog(this);
+                    previewDialog.ShowDialog(this);
                 }
             }
             catch (System.Exception excep)
