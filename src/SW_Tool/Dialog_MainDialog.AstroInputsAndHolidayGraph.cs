@@ -153,7 +153,7 @@ namespace SW_Tool
         /// Shared by more than one minutes box, so it works on the sender, not on a fixed field.
         /// Valid range is 0 to 59.
         /// </summary>
-        private void latitudeMinutesTextBox_Leave(object sender, EventArgs e)
+        private void minutesTextBoxes_Leave(object sender, EventArgs e)
         {
             TextBox txtBox = (TextBox)sender;    
             int value;

@@ -2358,7 +2358,7 @@ namespace SW_Tool
             this.latitudeMinutesTextBox.Size = new System.Drawing.Size(30, 20);
             this.latitudeMinutesTextBox.TabIndex = 5;
             this.latitudeMinutesTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.longitudeLatitudeTextBox_KeyPress);
-            this.latitudeMinutesTextBox.Leave += new System.EventHandler(this.latitudeMinutesTextBox_Leave);
+            this.latitudeMinutesTextBox.Leave += new System.EventHandler(this.minutesTextBoxes_Leave);
             this.latitudeMinutesTextBox.Validating += new System.ComponentModel.CancelEventHandler(this.coordinatesTextBoxes_Validating);
             // 
             // latitudeDegreesTextBox
@@ -2386,7 +2386,7 @@ namespace SW_Tool
             this.longitudeMinutesTextBox.Size = new System.Drawing.Size(30, 20);
             this.longitudeMinutesTextBox.TabIndex = 2;
             this.longitudeMinutesTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.longitudeLatitudeTextBox_KeyPress);
-            this.longitudeMinutesTextBox.Leave += new System.EventHandler(this.latitudeMinutesTextBox_Leave);
+            this.longitudeMinutesTextBox.Leave += new System.EventHandler(this.minutesTextBoxes_Leave);
             this.longitudeMinutesTextBox.Validating += new System.ComponentModel.CancelEventHandler(this.coordinatesTextBoxes_Validating);
             // 
             // longitudeDegreesTextBox

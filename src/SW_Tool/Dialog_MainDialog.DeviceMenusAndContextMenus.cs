@@ -266,8 +266,8 @@ namespace SW_Tool
 			sw.Close();
 
 			// open send dialog
-			Dialog_Lan_Upload SendToTaxxiDialog = new Dialog_Lan_Upload(Program.configMng.priorityValues, Program.configMng.lanWorkgroupArray, completeFileName);
-			SendToTaxxiDialog.ShowDialog();
+			Dialog_Lan_Upload uploadDialog = new Dialog_Lan_Upload(Program.configMng.priorityValues, Program.configMng.lanWorkgroupArray, completeFileName);
+			uploadDialog.ShowDialog();
 		}
 
 		private void talentoLANPlusToolStripMenuItem_Click(object sender, EventArgs e)

@@ -387,14 +387,14 @@ namespace SW_Tool
         /// <param name="e">Event Arguments</param>
         private void printPreviewToolStripMenuItem_Click(System.Object sender, System.EventArgs e)
         {
-            System.Windows.Forms.PrintDialog printpreview = new PrintDialog();
+            System.Windows.Forms.PrintDialog printDialog = new PrintDialog();
             printDocumentAll.DocumentName = "Programs Table";
             // The print dialog is never shown; its default PrinterSettings supply the printer and
             // page setup for the preview.
-            printDocumentAll.PrinterSettings = printpreview.PrinterSettings;
+            printDocumentAll.PrinterSettings = printDialog.PrinterSettings;
             // Landscape and margins are set after DefaultPageSettings is replaced; setting them
             // first would be lost.
-            printDocumentAll.DefaultPageSettings = printpreview.PrinterSettings.DefaultPageSettings;
+            printDocumentAll.DefaultPageSettings = printDialog.PrinterSettings.DefaultPageSettings;
             printDocumentAll.DefaultPageSettings.Landscape = true;
             printDocumentAll.DefaultPageSettings.Margins = new System.Drawing.Printing.Margins(40, 40, 40, 40);
 

@@ -742,7 +742,7 @@ namespace SW_Tool
       {
         return;
       }
-      bool isCheckBoxesEnable = false;
+      bool shortRange = false;
       TimeSpan span;
       // An end date before the start date is moved to the start date, which gives a zero span.
       if (this.toDateTimePicker.Value < this.fromDateTimePicker.Value)
@@ -751,25 +751,25 @@ namespace SW_Tool
         span = this.fromDateTimePicker.Value.Subtract(this.toDateTimePicker.Value);
         // A range shorter than 7 days checks all weekdays and disables them, because every day in
         // it must be able to run. Longer ranges leave the choice to the user.
-        isCheckBoxesEnable = (7 > span.Days) ? true : false;
+        shortRange = (7 > span.Days) ? true : false;
       }
       else 
       {
         span = this.toDateTimePicker.Value.Subtract(this.fromDateTimePicker.Value);
-        isCheckBoxesEnable = (7 > span.Days)? true : false;
+        shortRange = (7 > span.Days)? true : false;
       }
       this.labelMonday.Enabled = this.labelTuesday.Enabled = this.labelWednesday.Enabled =
         this.labelThursday.Enabled = this.labelFriday.Enabled = this.labelSaturday.Enabled =
         this.labelSunday.Enabled = this.labelDaily.Enabled
         = this.checkBoxMonday.Enabled = this.checkBoxTuesday.Enabled = this.checkBoxWednesday.Enabled =
         this.checkBoxThursday.Enabled = this.checkBoxFriday.Enabled = this.checkBoxSaturday.Enabled =
-        this.checkBoxSunday.Enabled = this.checkBoxDaily.Enabled = !isCheckBoxesEnable;
+        this.checkBoxSunday.Enabled = this.checkBoxDaily.Enabled = !shortRange;
 
-      if (isCheckBoxesEnable)
+      if (shortRange)
       {
         this.checkBoxMonday.Checked = this.checkBoxTuesday.Checked = this.checkBoxWednesday.Checked =
         this.checkBoxThursday.Checked = this.checkBoxFriday.Checked = this.checkBoxSaturday.Checked =
-        this.checkBoxSunday.Checked = this.checkBoxDaily.Checked = isCheckBoxesEnable;
+        this.checkBoxSunday.Checked = this.checkBoxDaily.Checked = shortRange;
       }
     }
   }
