@@ -519,7 +519,7 @@ namespace SW_Tool {
             }
         }
 
-        private void panel3_MouseClick(object sender, MouseEventArgs e) {
+        private void annualToolbarPanel_MouseClick(object sender, MouseEventArgs e) {
             annualTableLayoutPanel_MouseClick(null, null);
         }
 

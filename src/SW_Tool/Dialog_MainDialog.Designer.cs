@@ -81,7 +81,7 @@ namespace SW_Tool
             this.programsTabControl = new System.Windows.Forms.TabControl();
             this.weeklyTabPage = new System.Windows.Forms.TabPage();
             this.weeklyTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-            this.panel1 = new System.Windows.Forms.Panel();
+            this.weeklyToolbarPanel = new System.Windows.Forms.Panel();
             this.timerTypeLabel = new System.Windows.Forms.Label();
             this.weeklyResolutionDomainUpDown = new System.Windows.Forms.DomainUpDown();
             this.resolutionLabel = new System.Windows.Forms.Label();
@@ -121,7 +121,7 @@ namespace SW_Tool
             this.buttonAnnualOff = new System.Windows.Forms.Button();
             this.pulseButtonAnnual = new System.Windows.Forms.Button();
             this.cycleButtonAnnual = new System.Windows.Forms.Button();
-            this.panel3 = new System.Windows.Forms.Panel();
+            this.annualToolbarPanel = new System.Windows.Forms.Panel();
             this.annualTimerTypeLabel = new System.Windows.Forms.Label();
             this.annualResolutionDomainUpDown = new System.Windows.Forms.DomainUpDown();
             this.annualResolutionLabel = new System.Windows.Forms.Label();
@@ -204,14 +204,14 @@ namespace SW_Tool
             this.labelSunrise = new System.Windows.Forms.Label();
             this.saveProgramButton = new System.Windows.Forms.Button();
             this.groupBoxNigthOffperiod = new System.Windows.Forms.GroupBox();
-            this.label20 = new System.Windows.Forms.Label();
+            this.labelNightOnMinute = new System.Windows.Forms.Label();
             this.domainUpDownNightOnMinute = new System.Windows.Forms.DomainUpDown();
-            this.label18 = new System.Windows.Forms.Label();
+            this.labelNightOnHour = new System.Windows.Forms.Label();
             this.domainUpDownNightOnHour = new System.Windows.Forms.DomainUpDown();
             this.checkBoxOnNightReduction = new System.Windows.Forms.CheckBox();
-            this.label12 = new System.Windows.Forms.Label();
+            this.labelNightOffMinute = new System.Windows.Forms.Label();
             this.domainUpDownNightOffMinute = new System.Windows.Forms.DomainUpDown();
-            this.label11 = new System.Windows.Forms.Label();
+            this.labelNightOffHour = new System.Windows.Forms.Label();
             this.domainUpDownNightOffHour = new System.Windows.Forms.DomainUpDown();
             this.labelOff = new System.Windows.Forms.Label();
             this.radioButtonYesNigthOffperiod = new System.Windows.Forms.RadioButton();
@@ -233,8 +233,8 @@ namespace SW_Tool
             this.timeZoneDomainUpDown = new System.Windows.Forms.DomainUpDown();
             this.buttonTimeZone = new System.Windows.Forms.Button();
             this.textBoxTimeZone = new System.Windows.Forms.TextBox();
-            this.label9 = new System.Windows.Forms.Label();
-            this.label7 = new System.Windows.Forms.Label();
+            this.labelTimeZoneMinute = new System.Windows.Forms.Label();
+            this.labelTimeZoneHour = new System.Windows.Forms.Label();
             this.groupBoxDst = new System.Windows.Forms.GroupBox();
             this.dateTimePickerEnd = new CustomControls.DatePicker();
             this.labelEnd = new System.Windows.Forms.Label();
@@ -262,7 +262,7 @@ namespace SW_Tool
             this.ColumnSunsetType = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.holidayTabPage = new System.Windows.Forms.TabPage();
             this.tableLayoutPanelHoliday = new System.Windows.Forms.TableLayoutPanel();
-            this.panel2 = new System.Windows.Forms.Panel();
+            this.holidayToolbarPanel = new System.Windows.Forms.Panel();
             this.labelTimerTyp = new System.Windows.Forms.Label();
             this.domainUpDownTimeRes = new System.Windows.Forms.DomainUpDown();
             this.labelTimeInc = new System.Windows.Forms.Label();
@@ -310,14 +310,14 @@ namespace SW_Tool
             this.programsTabControl.SuspendLayout();
             this.weeklyTabPage.SuspendLayout();
             this.weeklyTableLayoutPanel.SuspendLayout();
-            this.panel1.SuspendLayout();
+            this.weeklyToolbarPanel.SuspendLayout();
             this.weeklyChannelGroupBox.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.weeklyGraphDataGridView)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewWeeklyHeader)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.weeklyTableDataGridView)).BeginInit();
             this.annualTabPage.SuspendLayout();
             this.annualTableLayoutPanel.SuspendLayout();
-            this.panel3.SuspendLayout();
+            this.annualToolbarPanel.SuspendLayout();
             this.annualChannelGroupBox.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.annualGraphDataGridView)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewAnnualHeader)).BeginInit();
@@ -338,7 +338,7 @@ namespace SW_Tool
             ((System.ComponentModel.ISupportInitialize)(this.astroTableDataGridView)).BeginInit();
             this.holidayTabPage.SuspendLayout();
             this.tableLayoutPanelHoliday.SuspendLayout();
-            this.panel2.SuspendLayout();
+            this.holidayToolbarPanel.SuspendLayout();
             this.groupBoxHolidayChannel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewHolidayGraph)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewHolidayHeaderTable)).BeginInit();
@@ -679,12 +679,12 @@ namespace SW_Tool
             this.weeklyTableLayoutPanel.ColumnCount = 2;
             this.weeklyTableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 40F));
             this.weeklyTableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.weeklyTableLayoutPanel.Controls.Add(this.panel1, 0, 0);
+            this.weeklyTableLayoutPanel.Controls.Add(this.weeklyToolbarPanel, 0, 0);
             this.weeklyTableLayoutPanel.Controls.Add(this.weeklyChannelGroupBox, 0, 1);
             this.weeklyTableLayoutPanel.Controls.Add(this.weeklyGraphDataGridView, 1, 2);
             this.weeklyTableLayoutPanel.Controls.Add(this.dataGridViewWeeklyHeader, 0, 11);
             this.weeklyTableLayoutPanel.Controls.Add(this.weeklyTableDataGridView, 0, 12);
-            this.weeklyTableLayoutPanel.SetColumnSpan(this.panel1, 2);
+            this.weeklyTableLayoutPanel.SetColumnSpan(this.weeklyToolbarPanel, 2);
             this.weeklyTableLayoutPanel.SetColumnSpan(this.weeklyChannelGroupBox, 2);
             this.weeklyTableLayoutPanel.SetRowSpan(this.weeklyGraphDataGridView, 9);
             this.weeklyTableLayoutPanel.SetColumnSpan(this.dataGridViewWeeklyHeader, 2);
@@ -711,22 +711,22 @@ namespace SW_Tool
             this.weeklyTableLayoutPanel.MouseClick += new System.Windows.Forms.MouseEventHandler(this.weeklyTableLayoutPanel_MouseClick);
             this.weeklyTableLayoutPanel.SizeChanged += new System.EventHandler(this.TableLayoutPanel_SizeChanged);
             // 
-            // panel1
+            // weeklyToolbarPanel
             // 
-            this.panel1.Controls.Add(this.timerTypeLabel);
-            this.panel1.Controls.Add(this.weeklyResolutionDomainUpDown);
-            this.panel1.Controls.Add(this.resolutionLabel);
-            this.panel1.Controls.Add(this.holidayCheckBox);
-            this.panel1.Controls.Add(this.cycleButton);
-            this.panel1.Controls.Add(this.pulseButton);
-            this.panel1.Controls.Add(this.onOffButton);
-            this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.panel1.Location = new System.Drawing.Point(0, 0);
-            this.panel1.Margin = new System.Windows.Forms.Padding(0);
-            this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(1166, 40);
-            this.panel1.TabIndex = 0;
-            this.panel1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.panel1_MouseClick);
+            this.weeklyToolbarPanel.Controls.Add(this.timerTypeLabel);
+            this.weeklyToolbarPanel.Controls.Add(this.weeklyResolutionDomainUpDown);
+            this.weeklyToolbarPanel.Controls.Add(this.resolutionLabel);
+            this.weeklyToolbarPanel.Controls.Add(this.holidayCheckBox);
+            this.weeklyToolbarPanel.Controls.Add(this.cycleButton);
+            this.weeklyToolbarPanel.Controls.Add(this.pulseButton);
+            this.weeklyToolbarPanel.Controls.Add(this.onOffButton);
+            this.weeklyToolbarPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.weeklyToolbarPanel.Location = new System.Drawing.Point(0, 0);
+            this.weeklyToolbarPanel.Margin = new System.Windows.Forms.Padding(0);
+            this.weeklyToolbarPanel.Name = "weeklyToolbarPanel";
+            this.weeklyToolbarPanel.Size = new System.Drawing.Size(1166, 40);
+            this.weeklyToolbarPanel.TabIndex = 0;
+            this.weeklyToolbarPanel.MouseClick += new System.Windows.Forms.MouseEventHandler(this.weeklyToolbarPanel_MouseClick);
             // 
             // timerTypeLabel
             // 
@@ -1020,7 +1020,7 @@ namespace SW_Tool
             this.annualTableLayoutPanel.Controls.Add(this.buttonAnnualOff, 2, 0);
             this.annualTableLayoutPanel.Controls.Add(this.pulseButtonAnnual, 3, 0);
             this.annualTableLayoutPanel.Controls.Add(this.cycleButtonAnnual, 4, 0);
-            this.annualTableLayoutPanel.Controls.Add(this.panel3, 5, 0);
+            this.annualTableLayoutPanel.Controls.Add(this.annualToolbarPanel, 5, 0);
             this.annualTableLayoutPanel.Controls.Add(this.annualChannelGroupBox, 0, 1);
             this.annualTableLayoutPanel.Controls.Add(this.annualGraphDataGridView, 0, 2);
             this.annualTableLayoutPanel.Controls.Add(this.dataGridViewAnnualHeader, 0, 3);
@@ -1084,18 +1084,18 @@ namespace SW_Tool
             this.cycleButtonAnnual.TabIndex = 4;
             this.cycleButtonAnnual.Click += new System.EventHandler(this.cycleButton_Click);
             // 
-            // panel3
+            // annualToolbarPanel
             // 
-            this.panel3.Controls.Add(this.annualTimerTypeLabel);
-            this.panel3.Controls.Add(this.annualResolutionDomainUpDown);
-            this.panel3.Controls.Add(this.annualResolutionLabel);
-            this.panel3.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.panel3.Location = new System.Drawing.Point(490, 0);
-            this.panel3.Margin = new System.Windows.Forms.Padding(0);
-            this.panel3.Name = "panel3";
-            this.panel3.Size = new System.Drawing.Size(676, 36);
-            this.panel3.TabIndex = 5;
-            this.panel3.MouseClick += new System.Windows.Forms.MouseEventHandler(this.panel3_MouseClick);
+            this.annualToolbarPanel.Controls.Add(this.annualTimerTypeLabel);
+            this.annualToolbarPanel.Controls.Add(this.annualResolutionDomainUpDown);
+            this.annualToolbarPanel.Controls.Add(this.annualResolutionLabel);
+            this.annualToolbarPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.annualToolbarPanel.Location = new System.Drawing.Point(490, 0);
+            this.annualToolbarPanel.Margin = new System.Windows.Forms.Padding(0);
+            this.annualToolbarPanel.Name = "annualToolbarPanel";
+            this.annualToolbarPanel.Size = new System.Drawing.Size(676, 36);
+            this.annualToolbarPanel.TabIndex = 5;
+            this.annualToolbarPanel.MouseClick += new System.Windows.Forms.MouseEventHandler(this.annualToolbarPanel_MouseClick);
             // 
             // annualTimerTypeLabel
             // 
@@ -2002,14 +2002,14 @@ namespace SW_Tool
             // 
             // groupBoxNigthOffperiod
             // 
-            this.groupBoxNigthOffperiod.Controls.Add(this.label20);
+            this.groupBoxNigthOffperiod.Controls.Add(this.labelNightOnMinute);
             this.groupBoxNigthOffperiod.Controls.Add(this.domainUpDownNightOnMinute);
-            this.groupBoxNigthOffperiod.Controls.Add(this.label18);
+            this.groupBoxNigthOffperiod.Controls.Add(this.labelNightOnHour);
             this.groupBoxNigthOffperiod.Controls.Add(this.domainUpDownNightOnHour);
             this.groupBoxNigthOffperiod.Controls.Add(this.checkBoxOnNightReduction);
-            this.groupBoxNigthOffperiod.Controls.Add(this.label12);
+            this.groupBoxNigthOffperiod.Controls.Add(this.labelNightOffMinute);
             this.groupBoxNigthOffperiod.Controls.Add(this.domainUpDownNightOffMinute);
-            this.groupBoxNigthOffperiod.Controls.Add(this.label11);
+            this.groupBoxNigthOffperiod.Controls.Add(this.labelNightOffHour);
             this.groupBoxNigthOffperiod.Controls.Add(this.domainUpDownNightOffHour);
             this.groupBoxNigthOffperiod.Controls.Add(this.labelOff);
             this.groupBoxNigthOffperiod.Controls.Add(this.radioButtonYesNigthOffperiod);
@@ -2021,12 +2021,12 @@ namespace SW_Tool
             this.groupBoxNigthOffperiod.TabIndex = 6;
             this.groupBoxNigthOffperiod.TabStop = false;
             // 
-            // label20
+            // labelNightOnMinute
             // 
-            this.label20.Location = new System.Drawing.Point(271, 100);
-            this.label20.Name = "label20";
-            this.label20.Size = new System.Drawing.Size(30, 15);
-            this.label20.TabIndex = 11;
+            this.labelNightOnMinute.Location = new System.Drawing.Point(271, 100);
+            this.labelNightOnMinute.Name = "labelNightOnMinute";
+            this.labelNightOnMinute.Size = new System.Drawing.Size(30, 15);
+            this.labelNightOnMinute.TabIndex = 11;
             // 
             // domainUpDownNightOnMinute
             // 
@@ -2097,12 +2097,12 @@ namespace SW_Tool
             this.domainUpDownNightOnMinute.TabIndex = 10;
             this.domainUpDownNightOnMinute.Enabled = false;
             // 
-            // label18
+            // labelNightOnHour
             // 
-            this.label18.Location = new System.Drawing.Point(197, 100);
-            this.label18.Name = "label18";
-            this.label18.Size = new System.Drawing.Size(25, 15);
-            this.label18.TabIndex = 9;
+            this.labelNightOnHour.Location = new System.Drawing.Point(197, 100);
+            this.labelNightOnHour.Name = "labelNightOnHour";
+            this.labelNightOnHour.Size = new System.Drawing.Size(25, 15);
+            this.labelNightOnHour.TabIndex = 9;
             // 
             // domainUpDownNightOnHour
             // 
@@ -2149,12 +2149,12 @@ namespace SW_Tool
             this.checkBoxOnNightReduction.TabIndex = 7;
             this.checkBoxOnNightReduction.CheckedChanged += new System.EventHandler(this.checkBoxOnNightReduction_CheckedChanged);
             // 
-            // label12
+            // labelNightOffMinute
             // 
-            this.label12.Location = new System.Drawing.Point(271, 72);
-            this.label12.Name = "label12";
-            this.label12.Size = new System.Drawing.Size(30, 15);
-            this.label12.TabIndex = 6;
+            this.labelNightOffMinute.Location = new System.Drawing.Point(271, 72);
+            this.labelNightOffMinute.Name = "labelNightOffMinute";
+            this.labelNightOffMinute.Size = new System.Drawing.Size(30, 15);
+            this.labelNightOffMinute.TabIndex = 6;
             // 
             // domainUpDownNightOffMinute
             // 
@@ -2225,12 +2225,12 @@ namespace SW_Tool
             this.domainUpDownNightOffMinute.TabIndex = 5;
             this.domainUpDownNightOffMinute.Enabled = false;
             // 
-            // label11
+            // labelNightOffHour
             // 
-            this.label11.Location = new System.Drawing.Point(197, 72);
-            this.label11.Name = "label11";
-            this.label11.Size = new System.Drawing.Size(25, 15);
-            this.label11.TabIndex = 4;
+            this.labelNightOffHour.Location = new System.Drawing.Point(197, 72);
+            this.labelNightOffHour.Name = "labelNightOffHour";
+            this.labelNightOffHour.Size = new System.Drawing.Size(25, 15);
+            this.labelNightOffHour.TabIndex = 4;
             // 
             // domainUpDownNightOffHour
             // 
@@ -2420,8 +2420,8 @@ namespace SW_Tool
             this.groupBoxTimeZone.Controls.Add(this.timeZoneDomainUpDown);
             this.groupBoxTimeZone.Controls.Add(this.buttonTimeZone);
             this.groupBoxTimeZone.Controls.Add(this.textBoxTimeZone);
-            this.groupBoxTimeZone.Controls.Add(this.label9);
-            this.groupBoxTimeZone.Controls.Add(this.label7);
+            this.groupBoxTimeZone.Controls.Add(this.labelTimeZoneMinute);
+            this.groupBoxTimeZone.Controls.Add(this.labelTimeZoneHour);
             this.groupBoxTimeZone.Dock = System.Windows.Forms.DockStyle.Fill;
             this.groupBoxTimeZone.Location = new System.Drawing.Point(389, 297);
             this.groupBoxTimeZone.Name = "groupBoxTimeZone";
@@ -2485,19 +2485,19 @@ namespace SW_Tool
             this.textBoxTimeZone.TabIndex = 2;
             this.textBoxTimeZone.Text = "+";
             // 
-            // label9
+            // labelTimeZoneMinute
             // 
-            this.label9.Location = new System.Drawing.Point(94, 16);
-            this.label9.Name = "label9";
-            this.label9.Size = new System.Drawing.Size(30, 15);
-            this.label9.TabIndex = 1;
+            this.labelTimeZoneMinute.Location = new System.Drawing.Point(94, 16);
+            this.labelTimeZoneMinute.Name = "labelTimeZoneMinute";
+            this.labelTimeZoneMinute.Size = new System.Drawing.Size(30, 15);
+            this.labelTimeZoneMinute.TabIndex = 1;
             // 
-            // label7
+            // labelTimeZoneHour
             // 
-            this.label7.Location = new System.Drawing.Point(64, 16);
-            this.label7.Name = "label7";
-            this.label7.Size = new System.Drawing.Size(30, 15);
-            this.label7.TabIndex = 0;
+            this.labelTimeZoneHour.Location = new System.Drawing.Point(64, 16);
+            this.labelTimeZoneHour.Name = "labelTimeZoneHour";
+            this.labelTimeZoneHour.Size = new System.Drawing.Size(30, 15);
+            this.labelTimeZoneHour.TabIndex = 0;
             // 
             // groupBoxDst
             // 
@@ -2741,12 +2741,12 @@ namespace SW_Tool
             this.tableLayoutPanelHoliday.ColumnCount = 2;
             this.tableLayoutPanelHoliday.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 40F));
             this.tableLayoutPanelHoliday.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanelHoliday.Controls.Add(this.panel2, 0, 0);
+            this.tableLayoutPanelHoliday.Controls.Add(this.holidayToolbarPanel, 0, 0);
             this.tableLayoutPanelHoliday.Controls.Add(this.groupBoxHolidayChannel, 0, 1);
             this.tableLayoutPanelHoliday.Controls.Add(this.dataGridViewHolidayGraph, 1, 2);
             this.tableLayoutPanelHoliday.Controls.Add(this.dataGridViewHolidayHeaderTable, 0, 11);
             this.tableLayoutPanelHoliday.Controls.Add(this.dataGridViewHolidayTable, 0, 12);
-            this.tableLayoutPanelHoliday.SetColumnSpan(this.panel2, 2);
+            this.tableLayoutPanelHoliday.SetColumnSpan(this.holidayToolbarPanel, 2);
             this.tableLayoutPanelHoliday.SetColumnSpan(this.groupBoxHolidayChannel, 2);
             this.tableLayoutPanelHoliday.SetRowSpan(this.dataGridViewHolidayGraph, 9);
             this.tableLayoutPanelHoliday.SetColumnSpan(this.dataGridViewHolidayHeaderTable, 2);
@@ -2773,22 +2773,22 @@ namespace SW_Tool
             this.tableLayoutPanelHoliday.MouseClick += new System.Windows.Forms.MouseEventHandler(this.tableLayoutPanelHoliday_MouseClick);
             this.tableLayoutPanelHoliday.SizeChanged += new System.EventHandler(this.TableLayoutPanel_SizeChanged);
             // 
-            // panel2
+            // holidayToolbarPanel
             // 
-            this.panel2.Controls.Add(this.labelTimerTyp);
-            this.panel2.Controls.Add(this.domainUpDownTimeRes);
-            this.panel2.Controls.Add(this.labelTimeInc);
-            this.panel2.Controls.Add(this.buttonHolidayOff);
-            this.panel2.Controls.Add(this.buttonHolidayCycle);
-            this.panel2.Controls.Add(this.buttonHolidayPulse);
-            this.panel2.Controls.Add(this.buttonHolidayOnOff);
-            this.panel2.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.panel2.Location = new System.Drawing.Point(0, 0);
-            this.panel2.Margin = new System.Windows.Forms.Padding(0);
-            this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(1166, 40);
-            this.panel2.TabIndex = 0;
-            this.panel2.MouseClick += new System.Windows.Forms.MouseEventHandler(this.panel2_MouseClick);
+            this.holidayToolbarPanel.Controls.Add(this.labelTimerTyp);
+            this.holidayToolbarPanel.Controls.Add(this.domainUpDownTimeRes);
+            this.holidayToolbarPanel.Controls.Add(this.labelTimeInc);
+            this.holidayToolbarPanel.Controls.Add(this.buttonHolidayOff);
+            this.holidayToolbarPanel.Controls.Add(this.buttonHolidayCycle);
+            this.holidayToolbarPanel.Controls.Add(this.buttonHolidayPulse);
+            this.holidayToolbarPanel.Controls.Add(this.buttonHolidayOnOff);
+            this.holidayToolbarPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.holidayToolbarPanel.Location = new System.Drawing.Point(0, 0);
+            this.holidayToolbarPanel.Margin = new System.Windows.Forms.Padding(0);
+            this.holidayToolbarPanel.Name = "holidayToolbarPanel";
+            this.holidayToolbarPanel.Size = new System.Drawing.Size(1166, 40);
+            this.holidayToolbarPanel.TabIndex = 0;
+            this.holidayToolbarPanel.MouseClick += new System.Windows.Forms.MouseEventHandler(this.holidayToolbarPanel_MouseClick);
             // 
             // labelTimerTyp
             // 
@@ -3141,8 +3141,8 @@ namespace SW_Tool
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewHolidayGraph)).EndInit();
             this.groupBoxHolidayChannel.ResumeLayout(false);
             this.groupBoxHolidayChannel.PerformLayout();
-            this.panel2.ResumeLayout(false);
-            this.panel2.PerformLayout();
+            this.holidayToolbarPanel.ResumeLayout(false);
+            this.holidayToolbarPanel.PerformLayout();
             this.tableLayoutPanelHoliday.ResumeLayout(false);
             this.tableLayoutPanelHoliday.PerformLayout();
             this.holidayTabPage.ResumeLayout(false);
@@ -3175,8 +3175,8 @@ namespace SW_Tool
             ((System.ComponentModel.ISupportInitialize)(this.annualGraphDataGridView)).EndInit();
             this.annualChannelGroupBox.ResumeLayout(false);
             this.annualChannelGroupBox.PerformLayout();
-            this.panel3.ResumeLayout(false);
-            this.panel3.PerformLayout();
+            this.annualToolbarPanel.ResumeLayout(false);
+            this.annualToolbarPanel.PerformLayout();
             this.annualTableLayoutPanel.ResumeLayout(false);
             this.annualTableLayoutPanel.PerformLayout();
             this.annualTabPage.ResumeLayout(false);
@@ -3185,8 +3185,8 @@ namespace SW_Tool
             ((System.ComponentModel.ISupportInitialize)(this.weeklyGraphDataGridView)).EndInit();
             this.weeklyChannelGroupBox.ResumeLayout(false);
             this.weeklyChannelGroupBox.PerformLayout();
-            this.panel1.ResumeLayout(false);
-            this.panel1.PerformLayout();
+            this.weeklyToolbarPanel.ResumeLayout(false);
+            this.weeklyToolbarPanel.PerformLayout();
             this.weeklyTableLayoutPanel.ResumeLayout(false);
             this.weeklyTableLayoutPanel.PerformLayout();
             this.weeklyTabPage.ResumeLayout(false);
@@ -3265,7 +3265,7 @@ namespace SW_Tool
         private System.Windows.Forms.Label resolutionLabel;
         private System.Windows.Forms.DomainUpDown weeklyResolutionDomainUpDown;
         private System.Windows.Forms.Label timerTypeLabel;
-        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Panel weeklyToolbarPanel;
         private System.Windows.Forms.CheckBox weeklyChannelCheckBox1;
         private System.Windows.Forms.GroupBox weeklyChannelGroupBox;
         private System.Windows.Forms.DataGridView weeklyGraphDataGridView;
@@ -3300,7 +3300,7 @@ namespace SW_Tool
         private System.Windows.Forms.Label annualResolutionLabel;
         private System.Windows.Forms.DomainUpDown annualResolutionDomainUpDown;
         private System.Windows.Forms.Label annualTimerTypeLabel;
-        private System.Windows.Forms.Panel panel3;
+        private System.Windows.Forms.Panel annualToolbarPanel;
         private System.Windows.Forms.CheckBox annualChannelCheckBox1;
         private System.Windows.Forms.GroupBox annualChannelGroupBox;
         private System.Windows.Forms.DataGridView annualGraphDataGridView;
@@ -3338,7 +3338,7 @@ namespace SW_Tool
         private System.Windows.Forms.Label labelTimeInc;
         private System.Windows.Forms.DomainUpDown domainUpDownTimeRes;
         private System.Windows.Forms.Label labelTimerTyp;
-        private System.Windows.Forms.Panel panel2;
+        private System.Windows.Forms.Panel holidayToolbarPanel;
         private System.Windows.Forms.CheckBox checkBoxHoliday;
         private System.Windows.Forms.GroupBox groupBoxHolidayChannel;
         private System.Windows.Forms.DataGridView dataGridViewHolidayGraph;
@@ -3418,14 +3418,14 @@ namespace SW_Tool
         private System.Windows.Forms.RadioButton radioButtonYesNigthOffperiod;
         private System.Windows.Forms.Label labelOff;
         private System.Windows.Forms.DomainUpDown domainUpDownNightOffHour;
-        private System.Windows.Forms.Label label11;
+        private System.Windows.Forms.Label labelNightOffHour;
         private System.Windows.Forms.DomainUpDown domainUpDownNightOffMinute;
-        private System.Windows.Forms.Label label12;
+        private System.Windows.Forms.Label labelNightOffMinute;
         private System.Windows.Forms.CheckBox checkBoxOnNightReduction;
         private System.Windows.Forms.DomainUpDown domainUpDownNightOnHour;
-        private System.Windows.Forms.Label label18;
+        private System.Windows.Forms.Label labelNightOnHour;
         private System.Windows.Forms.DomainUpDown domainUpDownNightOnMinute;
-        private System.Windows.Forms.Label label20;
+        private System.Windows.Forms.Label labelNightOnMinute;
         private System.Windows.Forms.GroupBox groupBoxNigthOffperiod;
         private System.Windows.Forms.Label labelCountry;
         private System.Windows.Forms.ComboBox comboBoxCountry;
@@ -3439,8 +3439,8 @@ namespace SW_Tool
         private System.Windows.Forms.TextBox latitudeDegreesTextBox;
         private System.Windows.Forms.TextBox latitudeMinutesTextBox;
         private System.Windows.Forms.GroupBox groupBoxCoordinates;
-        private System.Windows.Forms.Label label7;
-        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.Label labelTimeZoneHour;
+        private System.Windows.Forms.Label labelTimeZoneMinute;
         private System.Windows.Forms.TextBox textBoxTimeZone;
         private System.Windows.Forms.Button buttonTimeZone;
         private System.Windows.Forms.DomainUpDown timeZoneDomainUpDown;

@@ -621,7 +621,7 @@ namespace SW_Tool
             HolidayTabPageReset();
         }
 
-        private void panel2_MouseClick(object sender, MouseEventArgs e)
+        private void holidayToolbarPanel_MouseClick(object sender, MouseEventArgs e)
         {
             // A click here is handled the same as a click on the holiday layout panel.
             tableLayoutPanelHoliday_MouseClick(null, null);

@@ -274,14 +274,14 @@ namespace SW_Tool
             saveProgramButton.Text = Program.languageMng.mainDialog_saveProgramButton;
             deleteProgramButton.Text = Program.languageMng.mainDialog_deleteProgramButton;
             buttonCancel.Text = Program.languageMng.mainDialog_buttonCancel;
-            label11.Text = Program.languageMng.mainDialog_pulseHourColumn;
-            label18.Text = Program.languageMng.mainDialog_pulseHourColumn;
-            label7.Text = Program.languageMng.mainDialog_pulseHourColumn;
+            labelNightOffHour.Text = Program.languageMng.mainDialog_pulseHourColumn;
+            labelNightOnHour.Text = Program.languageMng.mainDialog_pulseHourColumn;
+            labelTimeZoneHour.Text = Program.languageMng.mainDialog_pulseHourColumn;
             labelOffsetHour.Text = Program.languageMng.mainDialog_pulseHourColumn;
-            label12.Text = Program.languageMng.mainDialog_pulseMinuteColumn;
+            labelNightOffMinute.Text = Program.languageMng.mainDialog_pulseMinuteColumn;
             labelOffsetMinute.Text = Program.languageMng.mainDialog_pulseMinuteColumn;
-            label20.Text = Program.languageMng.mainDialog_pulseMinuteColumn;
-            label9.Text = Program.languageMng.mainDialog_pulseMinuteColumn;
+            labelNightOnMinute.Text = Program.languageMng.mainDialog_pulseMinuteColumn;
+            labelTimeZoneMinute.Text = Program.languageMng.mainDialog_pulseMinuteColumn;
 
 
             // A placeholder is recognised by "--" and replaced by the translated "select" prompt.

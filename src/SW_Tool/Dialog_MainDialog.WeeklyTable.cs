@@ -604,7 +604,7 @@ namespace SW_Tool
           }
 
 
-          private void panel1_MouseClick(object sender, MouseEventArgs e)
+          private void weeklyToolbarPanel_MouseClick(object sender, MouseEventArgs e)
           {
               // Clicks on this panel behave like clicks on the weekly layout panel.
               weeklyTableLayoutPanel_MouseClick(null, null);
