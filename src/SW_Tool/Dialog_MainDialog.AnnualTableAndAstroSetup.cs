@@ -134,8 +134,8 @@ namespace SW_Tool {
                         if(e.ColumnIndex == 15){
                             DataGridViewCell endCell = row.Cells[e.ColumnIndex];
                             for(int a = 0; a < weekDaysStarting.Length; a++){
-                                weekDaysStarting[a] = Convert.ToInt32((((DataGridViewCheckBoxCell)endCell).Value));
-                                weekDaysEnding[a] = Convert.ToInt32((((DataGridViewCheckBoxCell)endCell).Value));
+                                weekDaysStarting[a] = Convert.ToInt32(endCell.Value);
+                                weekDaysEnding[a] = Convert.ToInt32(endCell.Value);
                             }
                         }
 

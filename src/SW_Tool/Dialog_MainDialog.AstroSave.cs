@@ -182,8 +182,8 @@ namespace SW_Tool
                             dstTimeZone = new TimeSpan(0, 0, 0);
 
                             //manual daylight saving time calibration
-                            dstBegin = Convert.ToDateTime(dateTimePickerStart.Value);
-                            dstEnd = Convert.ToDateTime(dateTimePickerEnd.Value);
+                            dstBegin = dateTimePickerStart.Value;
+                            dstEnd = dateTimePickerEnd.Value;
 
                             dstConf = "Calibrate";
                             dst = new DaylightTime(dstBegin, dstEnd, new TimeSpan(1, 0, 0));
@@ -324,7 +324,7 @@ namespace SW_Tool
                                 nightOff, nightOn, dst,
                                 countryName, cityName, dstConf);
                         }
-                        catch (OutOfMemoryException noMemory)
+                        catch (OutOfMemoryException)
                         {
                             // Refreshes the tab after the failed add.
                             channelsTabControl_SelectedIndexChanged(null, null);
@@ -566,7 +566,7 @@ namespace SW_Tool
                             eventMng.trickEvents.Add(newTrickEvent);
                         }
                     }
-                    catch (OutOfMemoryException noMemory)
+                    catch (OutOfMemoryException)
                     {
                         // Refreshes the table; the rejected change has touched no event.
                         channelsTabControl_SelectedIndexChanged(null, null);

@@ -28,7 +28,7 @@ namespace SW_Tool
 
             this.Refresh();
 
-            Event_Manager originalEventMng = null, removedEventsMng = null;
+            Event_Manager originalEventMng = null;
 
             if (this.eventMng != null)
             {
@@ -98,7 +98,7 @@ namespace SW_Tool
                     // skipped; the next 8 characters are compared with each timer's timerID2. A
                     // first line shorter than 8 or 16 characters throws and is handled as a failed
                     // load.
-                    tempLine = tempLine.Substring((bool)taxxiFile ? 8 : 0);
+                    tempLine = tempLine.Substring(taxxiFile ? 8 : 0);
 
                     foreach (WelnodexTimer tempTimer in Program.configMng.availableTimers)
                     {

@@ -130,7 +130,7 @@ namespace SW_Tool
             // error protection, if color is not proper defined in ini
             if (s.Length > 2)
             {
-                menuStrip1.BackColor = toolStrip1.BackColor = logoPictureBox.BackColor = Color.FromArgb((byte)Convert.ToByte(s[0]), (byte)Convert.ToByte(s[1]), (byte)Convert.ToByte(s[2]));
+                menuStrip1.BackColor = toolStrip1.BackColor = logoPictureBox.BackColor = Color.FromArgb(Convert.ToByte(s[0]), Convert.ToByte(s[1]), Convert.ToByte(s[2]));
             }
             fileSaved = false;
         }
@@ -477,10 +477,10 @@ namespace SW_Tool
                             {
                                 DataGridViewCell cell = dataGridViewRow.Cells[col];
                                 // All eight entries are set, the whole-week flag included.
-                                for (int i = 0; i < (int)checkboxStart.Length; i++)
+                                for (int i = 0; i < checkboxStart.Length; i++)
                                 {
-                                    checkboxStart[i] = Convert.ToInt32(((DataGridViewCheckBoxCell)cell).Value);
-                                    checkboxEnd[i] = Convert.ToInt32(((DataGridViewCheckBoxCell)cell).Value);
+                                    checkboxStart[i] = Convert.ToInt32(cell.Value);
+                                    checkboxEnd[i] = Convert.ToInt32(cell.Value);
                                 }
                             }
                         }

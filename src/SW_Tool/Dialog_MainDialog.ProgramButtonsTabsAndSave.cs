@@ -205,8 +205,7 @@ namespace SW_Tool
                     }
                 }
                 GraphDataGridViewCellDelete(ref first);
-                CheckBox[] checkbox = new CheckBox[Program.usedTimer.TotalChannels];
-                checkbox = holidayChannelCheckBox;
+                CheckBox[] checkbox = holidayChannelCheckBox;
                 // Remove the previous "ALL" tab channel added
                 if (channelsTabControl.TabPages[channelsTabControl.TabPages.Count - 1].ToString().Contains(Program.languageMng.g11n_AllChannels))
                 {
@@ -271,8 +270,7 @@ namespace SW_Tool
                 // word must be numeric.
                 int id = channelsTabControl.SelectedTab.Text.Equals(Program.languageMng.g11n_AllChannels) ? 0 : Convert.ToInt32(channelsTabControl.SelectedTab.Text.Split()[1]);
 
-                CheckBox[] checkbox = new CheckBox[Program.usedTimer.TotalChannels];
-                checkbox = holidayChannelCheckBox;
+                CheckBox[] checkbox = holidayChannelCheckBox;
                 flagToUpdatechannels = false;
                 newEventToolStripMenuItem.Enabled = true;
 

@@ -493,7 +493,6 @@ namespace SW_Tool
             int pageCount = 0;
 
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-            pageCount = 0;
 
             // Print the document using the custom preview controller.  
             printDocument.DefaultPageSettings.Landscape = true;

@@ -270,7 +270,7 @@ namespace SW_Tool
                 MyImageCell cell = (MyImageCell)this.weeklyGraphDataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 // Compares by reference with the resource image, so any other image object in the
                 // cell counts as used.
-                if (cell.Value != (object)SW_Tool.Properties.Resources.transparent_cell)
+                if (cell.Value != SW_Tool.Properties.Resources.transparent_cell)
                 {
                     this.cellAlreadyUsed = true;
                 }

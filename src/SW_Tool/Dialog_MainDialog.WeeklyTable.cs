@@ -438,8 +438,8 @@ namespace SW_Tool
 
                                   for (int j = 0; j < startDays.Length; j++)
                                   {
-                                      startDays[j] = Convert.ToInt32(((DataGridViewCheckBoxCell)dataGridViewCell).Value);
-                                      endDays[j] = Convert.ToInt32(((DataGridViewCheckBoxCell)dataGridViewCell).Value);
+                                      startDays[j] = Convert.ToInt32(dataGridViewCell.Value);
+                                      endDays[j] = Convert.ToInt32(dataGridViewCell.Value);
                                   }
                               }
                           }

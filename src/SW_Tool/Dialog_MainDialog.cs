@@ -207,8 +207,8 @@ namespace SW_Tool
                 ContextMenuStrip subMenu = new ContextMenuStrip();
                 subMenu.Font = new System.Drawing.Font("Arial", 10);
                 type = type + " " + eventNumber;
-                subMenu.Items.Add(Program.languageMng.g11n_Delete + " " + type, (System.Drawing.Image)SW_Tool.Properties.Resources.cancel, new EventHandler(EventRemove));
-                channel = new ToolStripMenuItem("  " + type + "...", (Image)imgIcon);
+                subMenu.Items.Add(Program.languageMng.g11n_Delete + " " + type, SW_Tool.Properties.Resources.cancel, new EventHandler(EventRemove));
+                channel = new ToolStripMenuItem("  " + type + "...", imgIcon);
                 channel.DropDown = subMenu;
                 channel.ImageScaling = ToolStripItemImageScaling.None;
                 cms.Items.Add(channel);
@@ -592,10 +592,10 @@ namespace SW_Tool
                 int? pulseDay, pulseSec , pulseMin , pulseHour , cycleSec , cycleMin , cycleHour , cycleDay;
                 if (PROGRAM_ID.PULSE == currentEvent.id)
                 {
-                    pulseDay = (int?)currentEvent.pulseDay;
-                    pulseSec = (int?)currentEvent.pulseSecond;
-                    pulseMin = (int?)currentEvent.pulseMinute;
-                    pulseHour = (int?)currentEvent.pulseHour;
+                    pulseDay = currentEvent.pulseDay;
+                    pulseSec = currentEvent.pulseSecond;
+                    pulseMin = currentEvent.pulseMinute;
+                    pulseHour = currentEvent.pulseHour;
                     // The pulse end is derived from the start plus the pulse length and written
                     // back into the stored event. For example, start 23:50 with a pulse of 0 h 20
                     // min gives minute 70 % 60 = 10 and hour (23 + 0) % 24 + 70 / 60 = 24. Line
@@ -607,15 +607,15 @@ namespace SW_Tool
                 }
                 else if (PROGRAM_ID.CYCLE == currentEvent.id)
                 {
-                    pulseDay = (int?)currentEvent.pulseDay;
-                    pulseSec = (int?)currentEvent.pulseSecond;
-                    pulseMin = (int?)currentEvent.pulseMinute;
-                    pulseHour = (int?)currentEvent.pulseHour;
+                    pulseDay = currentEvent.pulseDay;
+                    pulseSec = currentEvent.pulseSecond;
+                    pulseMin = currentEvent.pulseMinute;
+                    pulseHour = currentEvent.pulseHour;
 
-                    cycleSec = (int?)currentEvent.cycleSecond;
-                    cycleMin = (int?)currentEvent.cycleMinute;
-                    cycleHour = (int?)currentEvent.cycleHour;
-                    cycleDay = (int?)currentEvent.cycleDay;
+                    cycleSec = currentEvent.cycleSecond;
+                    cycleMin = currentEvent.cycleMinute;
+                    cycleHour = currentEvent.cycleHour;
+                    cycleDay = currentEvent.cycleDay;
                 }
                 else
                 {

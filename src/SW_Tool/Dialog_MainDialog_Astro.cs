@@ -49,7 +49,7 @@ namespace SW_Tool
       }
       // A day interval of 2 is the reset default; loading an entry overrides it only when the
       // stored interval is at least 2.
-      this.daysIntervalNumericUpDown.Value = (decimal)2;
+      this.daysIntervalNumericUpDown.Value = 2;
       programToModify = null;
       this.deleteProgramButton.Enabled = true;
     }
@@ -300,7 +300,6 @@ namespace SW_Tool
       #endregion
       //Ein-/ Ausschaltzeit
       #region Ein/Ausschaltzeit
-      textBoxOffsetSunrise.Text = programToModify.sunriseSign;
       textBoxOffsetSunrise.Text = programToModify.sunriseSign;
       itemIndex = domainUpDownSunriseHour.Items.IndexOf(programToModify.sunriseOffset.Hours.ToString("D2"));
       this.domainUpDownSunriseHour.SelectedItem = this.domainUpDownSunriseHour.Items[itemIndex];
