@@ -678,7 +678,7 @@ namespace SW_Tool
                     DialogResult res = DialogResult.Cancel;
                     // The calendar opens with the event's dates and weekdays. Its third argument
                     // is true only for yearly events.
-                    PopUpCalendar dlg = new PopUpCalendar(eventToModify.dateRange, eventToModify.startingWeekday, eventToModify.type == PROGRAM_TYPE.ANNUALLY ? true : false, false);     //PopUpCalendar dlg = one instance of the calendar
+                    PopUpCalendar dlg = new PopUpCalendar(eventToModify.dateRange, eventToModify.startingWeekday, eventToModify.type == PROGRAM_TYPE.ANNUALLY, false);     //PopUpCalendar dlg = one instance of the calendar
                     res = dlg.ShowDialog();                                                                 //let the user modify the data
 
                     if (res == DialogResult.OK)

@@ -31,12 +31,12 @@ namespace SW_Tool
                 // Under 7 whole days means a single-use range. For example, 3 to 8 gives 5 days,
                 // which disables the weekday choice, while 3 to 10 gives 7 days and keeps it
                 // enabled.
-                single = 7 > ts.Days ? true : false;      // Disables controls if dates are closer, but < 7 days.
+                single = 7 > ts.Days;      // Disables controls if dates are closer, but < 7 days.
             }
             else
             {
                 TimeSpan ts = this.toDateTimePicker.Value.Subtract(this.fromDateTimePicker.Value);
-                single = 7 > ts.Days ? true : false;
+                single = 7 > ts.Days;
             }
 
             // Labels and checkboxes for every weekday plus "daily" share one enabled state, the
@@ -97,7 +97,7 @@ namespace SW_Tool
             {
                 // '-' is let through in any position, so the Leave handlers must cope with text
                 // that does not parse.
-                e.Handled = '-' == e.KeyChar ? false : true;
+                e.Handled = '-' != e.KeyChar;
             }
         }
 

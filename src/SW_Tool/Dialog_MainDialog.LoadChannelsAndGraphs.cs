@@ -374,7 +374,7 @@ namespace SW_Tool
             }
 
             fromTalentoLANPlusToolStripMenuItem.Visible = toTalentoLANPlusToolStripMenuItem.Visible = configurationToolStripMenuItem.Visible = timer.lanMenus;
-            Boolean istt = TIMER_ID.TOP_TIMER == timer.timerID && TIMER_ID.TOP_TIMER == timer.timerID;
+            Boolean istt = TIMER_ID.TOP_TIMER == timer.timerID;
             setLocationToolStripMenuItem.Visible = istt;
             setTimerSettingsToolStripMenuItem.Visible = TIMER_ID.DIGI !=  timer.timerID && !istt;
             EnableAstroComboBoxes(TIMER_ID.TOP_TIMER == timer.timerID);
@@ -554,7 +554,7 @@ namespace SW_Tool
                 cb.Checked = (channel.Contains(i + 1));
                 // The box for the channel tab currently selected is locked, so an event can never
                 // lose the channel being viewed.
-                cb.Enabled = ((channelsTabControl.SelectedIndex == i) ? false : true);
+                cb.Enabled = channelsTabControl.SelectedIndex != i;
             }
         }
 

@@ -351,7 +351,7 @@ namespace SW_Tool
             {
                 // A column is visible only when its index is a multiple of the divider, so divider
                 // 1 shows every column and divider 12 shows one in twelve.
-                dgv.Columns[i].Visible = ((i % divider) == 0) ? true : false;
+                dgv.Columns[i].Visible = (i % divider) == 0;
             }
             Program.errorMng.WriteLog("ResolutionDomainUpDown_SelectedItemChanged: " + sender.Text);
             this.Cursor = p;

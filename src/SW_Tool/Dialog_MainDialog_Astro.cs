@@ -293,7 +293,7 @@ namespace SW_Tool
         {
           // Each weekday checkbox Tag is its index into startingWeekday, where 1 means active.
           tag = Convert.ToInt32(((CheckBox)control).Tag);
-          ((CheckBox)control).Checked = (1 == programToModify.startingWeekday[tag])?  true : false;
+          ((CheckBox)control).Checked = 1 == programToModify.startingWeekday[tag];
           control.Refresh();
         }
       }
@@ -750,12 +750,12 @@ namespace SW_Tool
         span = this.fromDateTimePicker.Value.Subtract(this.toDateTimePicker.Value);
         // A range shorter than 7 days checks all weekdays and disables them, because every day in
         // it must be able to run. Longer ranges leave the choice to the user.
-        shortRange = (7 > span.Days) ? true : false;
+        shortRange = 7 > span.Days;
       }
       else 
       {
         span = this.toDateTimePicker.Value.Subtract(this.fromDateTimePicker.Value);
-        shortRange = (7 > span.Days)? true : false;
+        shortRange = 7 > span.Days;
       }
       this.labelMonday.Enabled = this.labelTuesday.Enabled = this.labelWednesday.Enabled =
         this.labelThursday.Enabled = this.labelFriday.Enabled = this.labelSaturday.Enabled =
