@@ -847,7 +847,7 @@ namespace SW_Tool
                 {
                     // Edits in columns 8 to 16 are committed as soon as the cell turns dirty, not
                     // when it loses focus.
-                    if ((columnIndex >= 8 && columnIndex <= 15) || columnIndex == 16)
+                    if ((columnIndex >= (int)ANNUALCOLUMNS.WEEKDAYS && columnIndex <= (int)ANNUALCOLUMNS.WEEKDAYS + 7) || columnIndex == (int)ANNUALCOLUMNS.REPEAT)
                     {
                         annualTableDataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit);
                     }

@@ -35,11 +35,11 @@ namespace SW_Tool {
                     TimeSpan minimumPulse = (PROGRAM_ID.PULSE == eventToModify.id) ? new TimeSpan(0, 0, 0, 0) : new TimeSpan(0, 0, 0, 1);
                     TimeSpan minimumCycle = new TimeSpan(0, 0, 0, 2);
 
-                    startDate = (DateTime)row.Cells[2].Value;
-                    endDate = (DateTime)row.Cells[3].Value;
+                    startDate = (DateTime)row.Cells[(int)ANNUALCOLUMNS.STARTTIME].Value;
+                    endDate = (DateTime)row.Cells[(int)ANNUALCOLUMNS.ENDTIME].Value;
 
-                    DateTime fval = (DateTime)row.Cells[4].Value;
-                    DateTime sval = (DateTime)row.Cells[5].Value;
+                    DateTime fval = (DateTime)row.Cells[(int)ANNUALCOLUMNS.PULSE].Value;
+                    DateTime sval = (DateTime)row.Cells[(int)ANNUALCOLUMNS.PULSE + 1].Value;
                     // The TimeSpan arguments are days, hours, minutes, seconds, so cell 4 stores
                     // days in its minute field and hours in its second field, and cell 5 stores
                     // minutes and seconds. Example: cell 4 at minute 1, second 12 and cell 5 at
@@ -48,8 +48,8 @@ namespace SW_Tool {
                     // only pulse/cycle
                     pulseTimeSpan = (pulseTimeSpan < minimumPulse) ? minimumPulse : pulseTimeSpan;
 
-                    fval = (DateTime)row.Cells[6].Value;
-                    sval = (DateTime)row.Cells[7].Value;
+                    fval = (DateTime)row.Cells[(int)ANNUALCOLUMNS.CYCLE].Value;
+                    sval = (DateTime)row.Cells[(int)ANNUALCOLUMNS.CYCLE + 1].Value;
                     TimeSpan cycleTimeSpan = new TimeSpan(fval.Minute, fval.Second, sval.Minute, sval.Second);  // only cycle
                     cycleTimeSpan = (cycleTimeSpan < minimumCycle) ? minimumCycle : cycleTimeSpan;
 
@@ -103,7 +103,7 @@ namespace SW_Tool {
                     bool wasSingledayAnnual = false;
                     // Columns 8 to 14 are the seven weekdays and column 15 the all-days flag; they
                     // map to array indices 0 to 7.
-                    if ((e.ColumnIndex >= 8) && (e.ColumnIndex <= 15)) {
+                    if ((e.ColumnIndex >= (int)ANNUALCOLUMNS.WEEKDAYS) && (e.ColumnIndex <= (int)ANNUALCOLUMNS.WEEKDAYS + 7)) {
                         // click in weekday or end
                         DataGridViewCheckBoxCell weekDayCell = (DataGridViewCheckBoxCell)row.Cells[e.ColumnIndex];
                         
@@ -113,8 +113,8 @@ namespace SW_Tool {
                             weekDaysEnding[i] = eventToModify.endingWeekday[i];
                         }
                         
-                        weekDaysStarting[(e.ColumnIndex - 8)] = Convert.ToInt32(weekDayCell.Value);                        
-                        weekDaysEnding[(e.ColumnIndex - 8)] = Convert.ToInt32(weekDayCell.Value);
+                        weekDaysStarting[(e.ColumnIndex - (int)ANNUALCOLUMNS.WEEKDAYS)] = Convert.ToInt32(weekDayCell.Value);                        
+                        weekDaysEnding[(e.ColumnIndex - (int)ANNUALCOLUMNS.WEEKDAYS)] = Convert.ToInt32(weekDayCell.Value);
                         
                         if ((weekDaysStarting[0] == 1)
                             && (weekDaysStarting[1] == 1)
@@ -131,7 +131,7 @@ namespace SW_Tool {
 
                         // The all-days column overrides the previous step and sets all eight
                         // entries to its own value.
-                        if(e.ColumnIndex == 15){
+                        if(e.ColumnIndex == (int)ANNUALCOLUMNS.WEEKDAYS + 7){
                             DataGridViewCell endCell = row.Cells[e.ColumnIndex];
                             for(int a = 0; a < weekDaysStarting.Length; a++){
                                 weekDaysStarting[a] = Convert.ToInt32(endCell.Value);
@@ -145,7 +145,7 @@ namespace SW_Tool {
                             && (weekDaysStarting[2] == 0) && (weekDaysStarting[3] == 0)
                             && (weekDaysStarting[4] == 0) && (weekDaysStarting[5] == 0)
                             && (weekDaysStarting[6] == 0) && (weekDaysStarting[7] == 0)
-                            && (8 <= e.ColumnIndex) && (15 >= e.ColumnIndex)) {
+                            && ((int)ANNUALCOLUMNS.WEEKDAYS <= e.ColumnIndex) && ((int)ANNUALCOLUMNS.WEEKDAYS + 7 >= e.ColumnIndex)) {
                             DialogResult answer = MessageBox.Show(Program.languageMng.messages_noStartinDay, Program.languageMng.g11n_EditEvent, MessageBoxButtons.YesNo);
                             if (DialogResult.Yes == answer) {
                                 // remove the whole event to since we also stored the next day of that annual day event
@@ -165,7 +165,7 @@ namespace SW_Tool {
 
                     // Column 16 triggers the analysis, and only for the top timer; for other
                     // timers analyse stays Abort and the event is turned into a single-day type.
-                    if ((16 == e.ColumnIndex)) {
+                    if (((int)ANNUALCOLUMNS.REPEAT == e.ColumnIndex)) {
                         // check event: save in both lists
                         DialogResult analyse = DialogResult.Abort;
                         if (TIMER_ID.TOP_TIMER == Program.usedTimer.timerID) {
@@ -565,8 +565,8 @@ namespace SW_Tool {
             longitudeDegreesTextBox.Text = longitudeMinutesTextBox.Text =
                 latitudeDegreesTextBox.Text = latitudeMinutesTextBox.Text = string.Empty;
 
-            fromDateTimePicker.Value = new DateTime(2012, 1, 1);
-            toDateTimePicker.Value = new DateTime(2012, 12, 31);
+            fromDateTimePicker.Value = new DateTime(dateYear, 1, 1);
+            toDateTimePicker.Value = new DateTime(dateYear, 12, 31);
 
             errorProvider1.SetIconPadding(latitudeMinutesTextBox, 15);
 

@@ -501,8 +501,8 @@ namespace SW_Tool
                                         newTrickEvent.latitudeMinute = latitudeMinutes;
                                         newTrickEvent.timeZoneSign = timeZoneSign;
                                         newTrickEvent.timeZone = timeZone;
-                                        // 2012 is a leap year, so a range on 29 February can be built.
-                                        newTrickEvent.dateRange.Add(new DateRange(new DateTime(2012, fromDate.Month, fromDate.Day), new DateTime(2012, toDate.Month, toDate.Day)));
+                                        // dateYear is a leap year, so a range on 29 February can be built.
+                                        newTrickEvent.dateRange.Add(new DateRange(new DateTime(dateYear, fromDate.Month, fromDate.Day), new DateTime(dateYear, toDate.Month, toDate.Day)));
                                         newTrickEvent.daysInterval = daysInterval;
                                         newTrickEvent.dst = dst;
                                         newTrickEvent.pulseHour = pulseHour;
@@ -551,9 +551,9 @@ namespace SW_Tool
                         if (null != tempTrickEvent)
                         {
                             tempTrickEvent.channel = channelList;
-                            // 2012 is a leap year, so a range on 29 February can be built.
-                            tempTrickEvent.dateRange[0].from = new DateTime(2012, fromDate.Month, fromDate.Day);
-                            tempTrickEvent.dateRange[0].to = new DateTime(2012, toDate.Month, toDate.Day);
+                            // dateYear is a leap year, so a range on 29 February can be built.
+                            tempTrickEvent.dateRange[0].from = new DateTime(dateYear, fromDate.Month, fromDate.Day);
+                            tempTrickEvent.dateRange[0].to = new DateTime(dateYear, toDate.Month, toDate.Day);
                         }
                         if (removeTrickEvent)
                         {

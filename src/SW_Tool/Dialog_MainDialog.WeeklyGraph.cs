@@ -650,7 +650,7 @@ namespace SW_Tool
                     months[month] = (month + 1).ToString("D2");
                     month++;
                 }
-                string[] days = new string[0x1f];
+                string[] days = new string[31];
                 int day = 0;
                 while (day < days.Length)
                 {

@@ -211,7 +211,7 @@ namespace SW_Tool
               // CellValueChanged fires only when the cell is left.
               int column = weeklyTableDataGridView.CurrentRow.Cells.IndexOf(weeklyTableDataGridView.CurrentCell);
 
-              if (weeklyTableDataGridView.IsCurrentCellDirty && column >= 7 && column <= 14)
+              if (weeklyTableDataGridView.IsCurrentCellDirty && column >= (int)WEEKLYHOLCOLUMNS.WEEKDAYS && column <= (int)WEEKLYHOLCOLUMNS.WEEKDAYS + 7)
               {
                   weeklyTableDataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit);
               }
@@ -342,7 +342,7 @@ namespace SW_Tool
                               }                   
 
                               // read the holiday period of the event
-                              if (15 <= cell)
+                              if ((int)WEEKLYHOLCOLUMNS.HOLIDAYS <= cell)
                               {
                                   DateTime holidayConvertStarting = DateTime.Now;
                                   if (thisRow.Cells[(int)WEEKLYHOLCOLUMNS.HOLIDAYS].Value != null)
