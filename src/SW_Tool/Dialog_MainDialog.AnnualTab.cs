@@ -172,8 +172,8 @@ namespace SW_Tool
                                             // Ending time is start plus the pulse length, ignoring
                                             // pulseDay and pulseSecond. Example: start 22:50 with
                                             // a pulse of 1 h 20 min gives hour (22+1)%24 = 23,
-                                            // then 23 + (50+20)/60 = 24, and 24 % 24 = 0. Line 164
-                                            // gives minute (50+20)%60 = 10, so the end is 00:10.
+                                            // then 23 + (50+20)/60 = 24, and 24 % 24 = 0. The endingMinute
+                                            // line below gives (50+20)%60 = 10, so the end is 00:10.
                                             eventToModify.endingHour = ((starting_hour + dlg.settings[1]) % 24 + (starting_minute + dlg.settings[2]) / 60) % 24;                    //calculate the ending hour -> 1) add the starting hour and the added hour from pulse
                                                                                                                                                                                 // and devide it by 24 -> the rest is the new hour 
                                                                                                                                                                                 // 2) do the same with the minutes, but divide by 60 and look if the value is bigger the 23:59 -> than it is the next day -> devide it by 24

@@ -237,7 +237,7 @@ namespace SW_Tool {
             }
 
             if (!flag_startingFixed && !floating) {
-                // idea: sort out fixed holidays
+                // sort out fixed holidays
                 // dates => calculate it for every year
                 // fixedDates => save as annual event
                 fixedDates.Clear();

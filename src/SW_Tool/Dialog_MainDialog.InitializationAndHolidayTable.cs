@@ -45,7 +45,6 @@ namespace SW_Tool
 
         public bool CreatingEnviroment(string argument, bool loadFile)
         {
-            //New behavior to not break parsing
             if (!loadFile)
             {
                 CreateAndInitializeComponents();

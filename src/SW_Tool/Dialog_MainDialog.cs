@@ -598,8 +598,8 @@ namespace SW_Tool
                     pulseHour = currentEvent.pulseHour;
                     // The pulse end is derived from the start plus the pulse length and written
                     // back into the stored event. For example, start 23:50 with a pulse of 0 h 20
-                    // min gives minute 70 % 60 = 10 and hour (23 + 0) % 24 + 70 / 60 = 24. Line
-                    // 483 wraps that to 00:10.
+                    // min gives minute 70 % 60 = 10 and hour (23 + 0) % 24 + 70 / 60 = 24. The
+                    // third line below wraps that to 00:10.
                     currentEvent.endingMinute = (currentEvent.startingMinute + (int)pulseMin) % 60;
                     currentEvent.endingHour = (currentEvent.startingHour + (int)pulseHour) % 24 + ((currentEvent.startingMinute + (int)pulseMin) / 60);
                     currentEvent.endingHour = currentEvent.endingHour % 24;
