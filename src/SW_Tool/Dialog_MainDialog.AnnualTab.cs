@@ -115,18 +115,18 @@ namespace SW_Tool
 
                                             clickedCell.ImageAdd(PAINT_ID.OFF, eventMng.annualEvents.Count + 1, eventMng.currentProgram);     //the same with the second cell
 
-                                            TimeSpan ts1 = new TimeSpan(eventToModify.startingHour, eventToModify.startingMinute, 0);     // look if the ending time is before the starting               
-                                            TimeSpan ts2 = new TimeSpan(eventToModify.endingHour, eventToModify.endingMinute, 0);
-                                            bool check = false;
+                                            TimeSpan startTime = new TimeSpan(eventToModify.startingHour, eventToModify.startingMinute, 0);     // look if the ending time is before the starting               
+                                            TimeSpan endTime = new TimeSpan(eventToModify.endingHour, eventToModify.endingMinute, 0);
+                                            bool sameCell = false;
                                             // The flag is only set when both clicks hit the same
                                             // cell and the start lies after the end. It is passed
                                             // to FillSpaceBetweenEvent to mark a range that wraps
                                             // past midnight.
-                                            if (((first.RowIndex == clickedCell.RowIndex && first.ColumnIndex == clickedCell.ColumnIndex) && ts1 > ts2))
+                                            if (((first.RowIndex == clickedCell.RowIndex && first.ColumnIndex == clickedCell.ColumnIndex) && startTime > endTime))
                                             {
-                                                check = true;
+                                                sameCell = true;
                                             }
-                                            FillSpaceBetweenEvent(first.RowIndex, first.ColumnIndex, clickedCell.RowIndex, clickedCell.ColumnIndex, true, annualGraphDataGridView, check);
+                                            FillSpaceBetweenEvent(first.RowIndex, first.ColumnIndex, clickedCell.RowIndex, clickedCell.ColumnIndex, true, annualGraphDataGridView, sameCell);
 
                                             GraphDataGridViewColumn2Time(annualGraphDataGridView, first.ColumnIndex, ref starting_hour, ref starting_minute);        //calculate the new starting and ending time and safe it
                                             GraphDataGridViewColumn2Time(annualGraphDataGridView, clickedCell.ColumnIndex, ref ending_hour, ref ending_minute);
@@ -226,14 +226,14 @@ namespace SW_Tool
                                             { 
                                                 first.ImageAdd(PAINT_ID.CYCLE_ON, eventMng.annualEvents.Count + 1, eventMng.currentProgram);
                                                 clickedCell.ImageAdd(PAINT_ID.CYCLE_OFF, eventMng.annualEvents.Count + 1, eventMng.currentProgram);
-                                                TimeSpan ts1 = new TimeSpan(eventToModify.startingHour, eventToModify.startingMinute, 0);     // look if the ending time is before the starting               
-                                                TimeSpan ts2 = new TimeSpan(eventToModify.endingHour, eventToModify.endingMinute, 0);
-                                                bool check = false;
-                                                if (((first.RowIndex == clickedCell.RowIndex && first.ColumnIndex == clickedCell.ColumnIndex) && ts1 > ts2))
+                                                TimeSpan startTime = new TimeSpan(eventToModify.startingHour, eventToModify.startingMinute, 0);     // look if the ending time is before the starting               
+                                                TimeSpan endTime = new TimeSpan(eventToModify.endingHour, eventToModify.endingMinute, 0);
+                                                bool sameCell = false;
+                                                if (((first.RowIndex == clickedCell.RowIndex && first.ColumnIndex == clickedCell.ColumnIndex) && startTime > endTime))
                                                 {
-                                                    check = true;
+                                                    sameCell = true;
                                                 }
-                                                FillSpaceBetweenEvent(first.RowIndex, first.ColumnIndex, clickedCell.RowIndex, clickedCell.ColumnIndex, true, annualGraphDataGridView, check);
+                                                FillSpaceBetweenEvent(first.RowIndex, first.ColumnIndex, clickedCell.RowIndex, clickedCell.ColumnIndex, true, annualGraphDataGridView, sameCell);
 
                                                 GraphDataGridViewColumn2Time(annualGraphDataGridView, first.ColumnIndex, ref starting_hour, ref starting_minute);        //calculate the new starting and ending time and safe it
                                                 GraphDataGridViewColumn2Time(annualGraphDataGridView, clickedCell.ColumnIndex, ref ending_hour, ref ending_minute);
@@ -286,14 +286,14 @@ namespace SW_Tool
                                             first.ImageAdd(PAINT_ID.OFF, eventMng.annualEvents.Count + 1, eventMng.currentProgram); //paint the Cell Image and save the Event ID (+1 because it starts counting at 0 and the first Event on Grid should get the ID 1
                                             clickedCell.ImageAdd(PAINT_ID.OFF, eventMng.annualEvents.Count + 1, eventMng.currentProgram);          //the same with the second cell
                                             
-                                            TimeSpan ts1 = new TimeSpan(eventToModify.startingHour, eventToModify.startingMinute, 0);     // look if the ending time is before the starting               
-                                            TimeSpan ts2 = new TimeSpan(eventToModify.endingHour, eventToModify.endingMinute, 0);
-                                            bool check = false;
-                                            if (((first.RowIndex == clickedCell.RowIndex && first.ColumnIndex == clickedCell.ColumnIndex) && ts1 > ts2))
+                                            TimeSpan startTime = new TimeSpan(eventToModify.startingHour, eventToModify.startingMinute, 0);     // look if the ending time is before the starting               
+                                            TimeSpan endTime = new TimeSpan(eventToModify.endingHour, eventToModify.endingMinute, 0);
+                                            bool sameCell = false;
+                                            if (((first.RowIndex == clickedCell.RowIndex && first.ColumnIndex == clickedCell.ColumnIndex) && startTime > endTime))
                                             {
-                                                check = true;
+                                                sameCell = true;
                                             }
-                                            FillSpaceBetweenEvent(first.RowIndex, first.ColumnIndex, clickedCell.RowIndex, clickedCell.ColumnIndex, true, annualGraphDataGridView, check);
+                                            FillSpaceBetweenEvent(first.RowIndex, first.ColumnIndex, clickedCell.RowIndex, clickedCell.ColumnIndex, true, annualGraphDataGridView, sameCell);
 
                                             GraphDataGridViewColumn2Time(annualGraphDataGridView, first.ColumnIndex, ref starting_hour, ref starting_minute);         //calculate the new starting and ending time and safe it
                                             GraphDataGridViewColumn2Time(annualGraphDataGridView, clickedCell.ColumnIndex, ref ending_hour, ref ending_minute);
@@ -389,10 +389,10 @@ namespace SW_Tool
                                 {  
                                     AnnualTableDataGridViewRowAdd(eventMng.annualEvents.Count - 1, eventToModify.ToString(), eventToModify.startingHour, eventToModify.startingMinute, eventToModify.endingHour, eventToModify.endingMinute, eventToModify.pulseDay, eventToModify.pulseHour, eventToModify.pulseMinute, eventToModify.pulseSecond, eventToModify.cycleDay, eventToModify.cycleHour, eventToModify.cycleMinute, eventToModify.cycleSecond, eventToModify.startingWeekday, eventToModify.type == PROGRAM_TYPE.ANNUALLY ? 0 : 1);
 
-                                    Event tmp = eventMng.annualEvents[eventMng.annualEvents.Count - 1];
-                                    tmp.endingMinute = eventToModify.endingMinute; 
+                                    Event lastEvent = eventMng.annualEvents[eventMng.annualEvents.Count - 1];
+                                    lastEvent.endingMinute = eventToModify.endingMinute; 
 
-                                    AnnualTableDataGridViewRowAdd(eventMng.annualEvents.Count, tmp.ToString(), tmp.startingHour, tmp.startingMinute, tmp.endingHour, tmp.endingMinute, tmp.pulseDay, tmp.pulseHour, tmp.pulseMinute, tmp.pulseSecond, tmp.cycleDay, tmp.cycleHour, tmp.cycleMinute, tmp.cycleSecond, tmp.startingWeekday, 1);
+                                    AnnualTableDataGridViewRowAdd(eventMng.annualEvents.Count, lastEvent.ToString(), lastEvent.startingHour, lastEvent.startingMinute, lastEvent.endingHour, lastEvent.endingMinute, lastEvent.pulseDay, lastEvent.pulseHour, lastEvent.pulseMinute, lastEvent.pulseSecond, lastEvent.cycleDay, lastEvent.cycleHour, lastEvent.cycleMinute, lastEvent.cycleSecond, lastEvent.startingWeekday, 1);
                                     
                                     ReloadAnnualGraphData(channelsTabControl.SelectedIndex + 1);
                                 }

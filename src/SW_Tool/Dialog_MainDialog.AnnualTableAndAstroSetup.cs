@@ -38,19 +38,19 @@ namespace SW_Tool {
                     startDate = (DateTime)row.Cells[(int)ANNUALCOLUMNS.STARTTIME].Value;
                     endDate = (DateTime)row.Cells[(int)ANNUALCOLUMNS.ENDTIME].Value;
 
-                    DateTime fval = (DateTime)row.Cells[(int)ANNUALCOLUMNS.PULSE].Value;
-                    DateTime sval = (DateTime)row.Cells[(int)ANNUALCOLUMNS.PULSE + 1].Value;
+                    DateTime dayHour = (DateTime)row.Cells[(int)ANNUALCOLUMNS.PULSE].Value;
+                    DateTime minSec = (DateTime)row.Cells[(int)ANNUALCOLUMNS.PULSE + 1].Value;
                     // The TimeSpan arguments are days, hours, minutes, seconds, so cell 4 stores
                     // days in its minute field and hours in its second field, and cell 5 stores
                     // minutes and seconds. Example: cell 4 at minute 1, second 12 and cell 5 at
                     // minute 30, second 0 give 1 day 12:30:00.
-                    TimeSpan pulseTimeSpan = new TimeSpan(fval.Minute, fval.Second, sval.Minute, sval.Second);
+                    TimeSpan pulseTimeSpan = new TimeSpan(dayHour.Minute, dayHour.Second, minSec.Minute, minSec.Second);
                     // only pulse/cycle
                     pulseTimeSpan = (pulseTimeSpan < minimumPulse) ? minimumPulse : pulseTimeSpan;
 
-                    fval = (DateTime)row.Cells[(int)ANNUALCOLUMNS.CYCLE].Value;
-                    sval = (DateTime)row.Cells[(int)ANNUALCOLUMNS.CYCLE + 1].Value;
-                    TimeSpan cycleTimeSpan = new TimeSpan(fval.Minute, fval.Second, sval.Minute, sval.Second);  // only cycle
+                    dayHour = (DateTime)row.Cells[(int)ANNUALCOLUMNS.CYCLE].Value;
+                    minSec = (DateTime)row.Cells[(int)ANNUALCOLUMNS.CYCLE + 1].Value;
+                    TimeSpan cycleTimeSpan = new TimeSpan(dayHour.Minute, dayHour.Second, minSec.Minute, minSec.Second);  // only cycle
                     cycleTimeSpan = (cycleTimeSpan < minimumCycle) ? minimumCycle : cycleTimeSpan;
 
                     // delete null pulse

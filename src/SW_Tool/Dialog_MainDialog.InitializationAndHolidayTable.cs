@@ -125,11 +125,11 @@ namespace SW_Tool
 
             logoPictureBox.Image = Image.FromFile(Program.customizationPath + Program.configMng.logoName);
             this.Icon = System.Drawing.Icon.ExtractAssociatedIcon(Program.customizationPath + Program.configMng.appIconName);
-            string[] s = Program.configMng.mainColor.Split(',');
+            string[] rgb = Program.configMng.mainColor.Split(',');
             // error protection, if color is not proper defined in ini
-            if (s.Length > 2)
+            if (rgb.Length > 2)
             {
-                menuStrip1.BackColor = toolStrip1.BackColor = logoPictureBox.BackColor = Color.FromArgb(Convert.ToByte(s[0]), Convert.ToByte(s[1]), Convert.ToByte(s[2]));
+                menuStrip1.BackColor = toolStrip1.BackColor = logoPictureBox.BackColor = Color.FromArgb(Convert.ToByte(rgb[0]), Convert.ToByte(rgb[1]), Convert.ToByte(rgb[2]));
             }
             fileSaved = false;
         }
