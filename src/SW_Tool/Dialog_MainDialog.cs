@@ -207,8 +207,8 @@ namespace SW_Tool
                 ContextMenuStrip subMenu = new ContextMenuStrip();
                 subMenu.Font = new System.Drawing.Font("Arial", 10);
                 type = type + " " + eventNumber;
-                subMenu.Items.Add(Program.languageMng.g11n_Delete + " " + type, (System.Drawing.Image)SW_Tool.Properties.Resources.cancel, new EventHandler(EventRemove));
-                channel = new ToolStripMenuItem("  " + type + "...", (Image)imgIcon);
+                subMenu.Items.Add(Program.languageMng.g11n_Delete + " " + type, SW_Tool.Properties.Resources.cancel, new EventHandler(EventRemove));
+                channel = new ToolStripMenuItem("  " + type + "...", imgIcon);
                 channel.DropDown = subMenu;
                 channel.ImageScaling = ToolStripItemImageScaling.None;
                 cms.Items.Add(channel);
@@ -539,46 +539,46 @@ namespace SW_Tool
 
         private void UpdateEventIcons(DataGridViewRow row, int startingColumn, int endingColumn, Event currentEvent, int idx)
         {
-            MyImageCell startCell;
             MyImageCell endCell;
+            MyImageCell startCell;
             System.TimeSpan startingTime = new System.TimeSpan(currentEvent.startingHour, currentEvent.startingMinute, 0);
             System.TimeSpan endingTime = new System.TimeSpan(currentEvent.endingHour, currentEvent.endingMinute, 0);
             // True when start and end fall in the same column but the start is later than the end,
             // meaning the event wraps past midnight.
             bool sameDay = startingColumn == endingColumn && startingTime > endingTime;
 
-            // endCell is the cell at the starting column and startCell is the cell at the ending
+            // startCell is the cell at the starting column and endCell is the cell at the ending
             // column. ON, PULSE and CYCLE_ON images therefore go to the start time's column.
-            endCell = (MyImageCell)row.Cells[startingColumn];
+            startCell = (MyImageCell)row.Cells[startingColumn];
             bool isDetailRow = IsRowADetailRow(row);
 
-            startCell = (MyImageCell)row.Cells[endingColumn];
+            endCell = (MyImageCell)row.Cells[endingColumn];
             switch (currentEvent.id)
             {
                 case PROGRAM_ID.ON_OFF:
-                    endCell.ImageAdd(PAINT_ID.ON, idx + 1, currentEvent.id);
-                    startCell.ImageAdd(PAINT_ID.OFF, idx + 1, currentEvent.id);
+                    startCell.ImageAdd(PAINT_ID.ON, idx + 1, currentEvent.id);
+                    endCell.ImageAdd(PAINT_ID.OFF, idx + 1, currentEvent.id);
                     break;
                 case PROGRAM_ID.PULSE:
-                    endCell.ImageAdd(PAINT_ID.PULSE, idx + 1, currentEvent.id);
+                    startCell.ImageAdd(PAINT_ID.PULSE, idx + 1, currentEvent.id);
                     break;
                 case PROGRAM_ID.CYCLE:
-                    endCell.ImageAdd(PAINT_ID.CYCLE_ON, idx + 1, currentEvent.id);
-                    startCell.ImageAdd(PAINT_ID.CYCLE_OFF, idx + 1, currentEvent.id);
+                    startCell.ImageAdd(PAINT_ID.CYCLE_ON, idx + 1, currentEvent.id);
+                    endCell.ImageAdd(PAINT_ID.CYCLE_OFF, idx + 1, currentEvent.id);
                     break;
                 case PROGRAM_ID.OFF:
-                    endCell.ImageAdd(PAINT_ID.OFF, idx + 1, currentEvent.id);
                     startCell.ImageAdd(PAINT_ID.OFF, idx + 1, currentEvent.id);
+                    endCell.ImageAdd(PAINT_ID.OFF, idx + 1, currentEvent.id);
                     break;
             }
             if (!isDetailRow)
             {
-                endCell = (MyImageCell)row.Cells[startingColumn];
+                startCell = (MyImageCell)row.Cells[startingColumn];
             }
             // A pulse only has a start marker, so no span is filled for it.
             if (PROGRAM_ID.PULSE != currentEvent.id)
             {
-                FillSpaceBetweenEvent(endCell.RowIndex, endCell.ColumnIndex, startCell.RowIndex, startCell.ColumnIndex, true, annualGraphDataGridView, sameDay);
+                FillSpaceBetweenEvent(startCell.RowIndex, startCell.ColumnIndex, endCell.RowIndex, endCell.ColumnIndex, true, annualGraphDataGridView, sameDay);
             }
         }
 
@@ -592,14 +592,14 @@ namespace SW_Tool
                 int? pulseDay, pulseSec , pulseMin , pulseHour , cycleSec , cycleMin , cycleHour , cycleDay;
                 if (PROGRAM_ID.PULSE == currentEvent.id)
                 {
-                    pulseDay = (int?)currentEvent.pulseDay;
-                    pulseSec = (int?)currentEvent.pulseSecond;
-                    pulseMin = (int?)currentEvent.pulseMinute;
-                    pulseHour = (int?)currentEvent.pulseHour;
+                    pulseDay = currentEvent.pulseDay;
+                    pulseSec = currentEvent.pulseSecond;
+                    pulseMin = currentEvent.pulseMinute;
+                    pulseHour = currentEvent.pulseHour;
                     // The pulse end is derived from the start plus the pulse length and written
                     // back into the stored event. For example, start 23:50 with a pulse of 0 h 20
-                    // min gives minute 70 % 60 = 10 and hour (23 + 0) % 24 + 70 / 60 = 24. Line
-                    // 483 wraps that to 00:10.
+                    // min gives minute 70 % 60 = 10 and hour (23 + 0) % 24 + 70 / 60 = 24. The
+                    // third line below wraps that to 00:10.
                     currentEvent.endingMinute = (currentEvent.startingMinute + (int)pulseMin) % 60;
                     currentEvent.endingHour = (currentEvent.startingHour + (int)pulseHour) % 24 + ((currentEvent.startingMinute + (int)pulseMin) / 60);
                     currentEvent.endingHour = currentEvent.endingHour % 24;
@@ -607,15 +607,15 @@ namespace SW_Tool
                 }
                 else if (PROGRAM_ID.CYCLE == currentEvent.id)
                 {
-                    pulseDay = (int?)currentEvent.pulseDay;
-                    pulseSec = (int?)currentEvent.pulseSecond;
-                    pulseMin = (int?)currentEvent.pulseMinute;
-                    pulseHour = (int?)currentEvent.pulseHour;
+                    pulseDay = currentEvent.pulseDay;
+                    pulseSec = currentEvent.pulseSecond;
+                    pulseMin = currentEvent.pulseMinute;
+                    pulseHour = currentEvent.pulseHour;
 
-                    cycleSec = (int?)currentEvent.cycleSecond;
-                    cycleMin = (int?)currentEvent.cycleMinute;
-                    cycleHour = (int?)currentEvent.cycleHour;
-                    cycleDay = (int?)currentEvent.cycleDay;
+                    cycleSec = currentEvent.cycleSecond;
+                    cycleMin = currentEvent.cycleMinute;
+                    cycleHour = currentEvent.cycleHour;
+                    cycleDay = currentEvent.cycleDay;
                 }
                 else
                 {

@@ -31,12 +31,12 @@ namespace SW_Tool
                 // Under 7 whole days means a single-use range. For example, 3 to 8 gives 5 days,
                 // which disables the weekday choice, while 3 to 10 gives 7 days and keeps it
                 // enabled.
-                single = 7 > ts.Days ? true : false;      // Disables controls if dates are closer, but < 7 days.
+                single = 7 > ts.Days;      // Disables controls if dates are closer, but < 7 days.
             }
             else
             {
                 TimeSpan ts = this.toDateTimePicker.Value.Subtract(this.fromDateTimePicker.Value);
-                single = 7 > ts.Days ? true : false;
+                single = 7 > ts.Days;
             }
 
             // Labels and checkboxes for every weekday plus "daily" share one enabled state, the
@@ -97,7 +97,7 @@ namespace SW_Tool
             {
                 // '-' is let through in any position, so the Leave handlers must cope with text
                 // that does not parse.
-                e.Handled = '-' == e.KeyChar ? false : true;
+                e.Handled = '-' != e.KeyChar;
             }
         }
 
@@ -153,7 +153,7 @@ namespace SW_Tool
         /// Shared by more than one minutes box, so it works on the sender, not on a fixed field.
         /// Valid range is 0 to 59.
         /// </summary>
-        private void latitudeMinutesTextBox_Leave(object sender, EventArgs e)
+        private void minutesTextBoxes_Leave(object sender, EventArgs e)
         {
             TextBox txtBox = (TextBox)sender;    
             int value;
@@ -258,7 +258,7 @@ namespace SW_Tool
                 DialogResult dr = DialogResult.OK;
 
                 // Channel
-                List<int> aux2 = new List<int>();
+                List<int> checkedChannels = new List<int>();
                 // Collects the channel numbers of the checked holiday channel boxes. The number is
                 // the second space-separated word of the box text, so "Channel 3" gives 3.
                 for (int i = 0; i < this.holidayChannelCheckBox.Length; i++)
@@ -268,7 +268,7 @@ namespace SW_Tool
                     if (chkBox.Checked)
                     {
                         int channel = Convert.ToInt32((chkBox).Text.Split(' ')[1]);
-                        aux2.Add(channel);
+                        checkedChannels.Add(channel);
                     }
                 }
 
@@ -319,7 +319,7 @@ namespace SW_Tool
                                     List<int> list = new List<int>();
                                     // Each event gets its own copy of the channel list so the
                                     // events do not share one list.
-                                    list.AddRange(aux2);
+                                    list.AddRange(checkedChannels);
 
                                     Event ev = new Event();
                                     ev.channel = list;
@@ -412,7 +412,7 @@ namespace SW_Tool
                                     this.WeeklyGraphDataGridViewRow2Weekday(actual.RowIndex, ref endingWeekday);
 
                                     List<int> list = new List<int>();
-                                    list.AddRange(aux2);
+                                    list.AddRange(checkedChannels);
 
                                     Event ev = new Event();
                                     ev.channel = list;
@@ -501,7 +501,7 @@ namespace SW_Tool
                                         this.WeeklyGraphDataGridViewRow2Weekday(actual.RowIndex, ref endingWeekday);
 
                                         List<int> list = new List<int>();
-                                        list.AddRange(aux2);
+                                        list.AddRange(checkedChannels);
 
                                         Event ev = new Event();
                                         ev.channel = list;
@@ -593,7 +593,7 @@ namespace SW_Tool
                                     this.WeeklyGraphDataGridViewRow2Weekday(actual.RowIndex, ref endingWeekday);
 
                                     List<int> list = new List<int>();
-                                    list.AddRange(aux2);
+                                    list.AddRange(checkedChannels);
 
                                     Event ev = new Event();
                                     ev.channel = list;

@@ -211,7 +211,7 @@ namespace SW_Tool
               // CellValueChanged fires only when the cell is left.
               int column = weeklyTableDataGridView.CurrentRow.Cells.IndexOf(weeklyTableDataGridView.CurrentCell);
 
-              if (weeklyTableDataGridView.IsCurrentCellDirty && column >= 7 && column <= 14)
+              if (weeklyTableDataGridView.IsCurrentCellDirty && column >= (int)WEEKLYHOLCOLUMNS.WEEKDAYS && column <= (int)WEEKLYHOLCOLUMNS.WEEKDAYS + 7)
               {
                   weeklyTableDataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit);
               }
@@ -342,7 +342,7 @@ namespace SW_Tool
                               }                   
 
                               // read the holiday period of the event
-                              if (15 <= cell)
+                              if ((int)WEEKLYHOLCOLUMNS.HOLIDAYS <= cell)
                               {
                                   DateTime holidayConvertStarting = DateTime.Now;
                                   if (thisRow.Cells[(int)WEEKLYHOLCOLUMNS.HOLIDAYS].Value != null)
@@ -438,8 +438,8 @@ namespace SW_Tool
 
                                   for (int j = 0; j < startDays.Length; j++)
                                   {
-                                      startDays[j] = Convert.ToInt32(((DataGridViewCheckBoxCell)dataGridViewCell).Value);
-                                      endDays[j] = Convert.ToInt32(((DataGridViewCheckBoxCell)dataGridViewCell).Value);
+                                      startDays[j] = Convert.ToInt32(dataGridViewCell.Value);
+                                      endDays[j] = Convert.ToInt32(dataGridViewCell.Value);
                                   }
                               }
                           }
@@ -604,7 +604,7 @@ namespace SW_Tool
           }
 
 
-          private void panel1_MouseClick(object sender, MouseEventArgs e)
+          private void weeklyToolbarPanel_MouseClick(object sender, MouseEventArgs e)
           {
               // Clicks on this panel behave like clicks on the weekly layout panel.
               weeklyTableLayoutPanel_MouseClick(null, null);

@@ -274,14 +274,14 @@ namespace SW_Tool
             saveProgramButton.Text = Program.languageMng.mainDialog_saveProgramButton;
             deleteProgramButton.Text = Program.languageMng.mainDialog_deleteProgramButton;
             buttonCancel.Text = Program.languageMng.mainDialog_buttonCancel;
-            label11.Text = Program.languageMng.mainDialog_pulseHourColumn;
-            label18.Text = Program.languageMng.mainDialog_pulseHourColumn;
-            label7.Text = Program.languageMng.mainDialog_pulseHourColumn;
+            labelNightOffHour.Text = Program.languageMng.mainDialog_pulseHourColumn;
+            labelNightOnHour.Text = Program.languageMng.mainDialog_pulseHourColumn;
+            labelTimeZoneHour.Text = Program.languageMng.mainDialog_pulseHourColumn;
             labelOffsetHour.Text = Program.languageMng.mainDialog_pulseHourColumn;
-            label12.Text = Program.languageMng.mainDialog_pulseMinuteColumn;
+            labelNightOffMinute.Text = Program.languageMng.mainDialog_pulseMinuteColumn;
             labelOffsetMinute.Text = Program.languageMng.mainDialog_pulseMinuteColumn;
-            label20.Text = Program.languageMng.mainDialog_pulseMinuteColumn;
-            label9.Text = Program.languageMng.mainDialog_pulseMinuteColumn;
+            labelNightOnMinute.Text = Program.languageMng.mainDialog_pulseMinuteColumn;
+            labelTimeZoneMinute.Text = Program.languageMng.mainDialog_pulseMinuteColumn;
 
 
             // A placeholder is recognised by "--" and replaced by the translated "select" prompt.
@@ -387,28 +387,28 @@ namespace SW_Tool
         /// <param name="e">Event Arguments</param>
         private void printPreviewToolStripMenuItem_Click(System.Object sender, System.EventArgs e)
         {
-            System.Windows.Forms.PrintDialog printpreview = new PrintDialog();
+            System.Windows.Forms.PrintDialog printDialog = new PrintDialog();
             printDocumentAll.DocumentName = "Programs Table";
             // The print dialog is never shown; its default PrinterSettings supply the printer and
             // page setup for the preview.
-            printDocumentAll.PrinterSettings = printpreview.PrinterSettings;
+            printDocumentAll.PrinterSettings = printDialog.PrinterSettings;
             // Landscape and margins are set after DefaultPageSettings is replaced; setting them
             // first would be lost.
-            printDocumentAll.DefaultPageSettings = printpreview.PrinterSettings.DefaultPageSettings;
+            printDocumentAll.DefaultPageSettings = printDialog.PrinterSettings.DefaultPageSettings;
             printDocumentAll.DefaultPageSettings.Landscape = true;
             printDocumentAll.DefaultPageSettings.Margins = new System.Drawing.Printing.Margins(40, 40, 40, 40);
 
             try
             {
-                using (PrintPreviewDialogExtended j = new PrintPreviewDialogExtended())
+                using (PrintPreviewDialogExtended previewDialog = new PrintPreviewDialogExtended())
                 {
-                    j.Width = 800;
-                    j.Height = 600;
-                    j.Document = printDocumentAll;
+                    previewDialog.Width = 800;
+                    previewDialog.Height = 600;
+                    previewDialog.Document = printDocumentAll;
                     // The page count must be set before ShowDialog, because the BeginPrint handler
                     // copies _pageCount into the new PrintProgram.
                     _pageCount = GetPageCount(printDocumentAll);
-                    j.ShowDialog(this);
+                    previewDialog.ShowDialog(this);
                 }
             }
             catch (System.Exception excep)
@@ -493,7 +493,6 @@ namespace SW_Tool
             int pageCount = 0;
 
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-            pageCount = 0;
 
             // Print the document using the custom preview controller.  
             printDocument.DefaultPageSettings.Landscape = true;

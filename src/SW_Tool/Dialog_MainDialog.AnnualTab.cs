@@ -43,13 +43,13 @@ namespace SW_Tool
                         return;
                     }
                        
-                    MyImageCell dgvb = (MyImageCell)annualGraphDataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    MyImageCell clickedCell = (MyImageCell)annualGraphDataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex];
 
                     #region check if cell is already used
 
                         // This is a reference comparison with the transparent image. Any other
                         // value counts as an already marked cell.
-                        if (dgvb.Value != Resources.transparent_cell) //look if the yet chosen Cell is already marked
+                        if (clickedCell.Value != Resources.transparent_cell) //look if the yet chosen Cell is already marked
                         {
                             cellAlreadyUsed = true;
                         }
@@ -102,9 +102,9 @@ namespace SW_Tool
                                         // click.
                                         if (first == null)                  //if it is the first time a is a cell choosen
                                         {
-                                            dgvb.Value = Resources.on_16x16;
+                                            clickedCell.Value = Resources.on_16x16;
                                             annualGraphDataGridView.Cursor = new System.Windows.Forms.Cursor(Program.imagesPath + @"off-16x16.ico");
-                                            first = dgvb;
+                                            first = clickedCell;
                                         }
                                         else                                //the second time a cell was choosen
                                         {
@@ -113,23 +113,23 @@ namespace SW_Tool
                                             // subtract 1 (eventNumber - 1) to index annualEvents.
                                             first.ImageAdd(PAINT_ID.ON, eventMng.annualEvents.Count + 1, eventMng.currentProgram);          //paint the Cell Image and save the Event ID (+1 because it starts counting at 0 and the first Event on Grid should get the ID 1
 
-                                            dgvb.ImageAdd(PAINT_ID.OFF, eventMng.annualEvents.Count + 1, eventMng.currentProgram);     //the same with the second cell
+                                            clickedCell.ImageAdd(PAINT_ID.OFF, eventMng.annualEvents.Count + 1, eventMng.currentProgram);     //the same with the second cell
 
-                                            TimeSpan ts1 = new TimeSpan(eventToModify.startingHour, eventToModify.startingMinute, 0);     // look if the ending time is before the starting               
-                                            TimeSpan ts2 = new TimeSpan(eventToModify.endingHour, eventToModify.endingMinute, 0);
-                                            bool check = false;
+                                            TimeSpan startTime = new TimeSpan(eventToModify.startingHour, eventToModify.startingMinute, 0);     // look if the ending time is before the starting               
+                                            TimeSpan endTime = new TimeSpan(eventToModify.endingHour, eventToModify.endingMinute, 0);
+                                            bool sameCell = false;
                                             // The flag is only set when both clicks hit the same
                                             // cell and the start lies after the end. It is passed
                                             // to FillSpaceBetweenEvent to mark a range that wraps
                                             // past midnight.
-                                            if (((first.RowIndex == dgvb.RowIndex && first.ColumnIndex == dgvb.ColumnIndex) && ts1 > ts2))
+                                            if (((first.RowIndex == clickedCell.RowIndex && first.ColumnIndex == clickedCell.ColumnIndex) && startTime > endTime))
                                             {
-                                                check = true;
+                                                sameCell = true;
                                             }
-                                            FillSpaceBetweenEvent(first.RowIndex, first.ColumnIndex, dgvb.RowIndex, dgvb.ColumnIndex, true, annualGraphDataGridView, check);
+                                            FillSpaceBetweenEvent(first.RowIndex, first.ColumnIndex, clickedCell.RowIndex, clickedCell.ColumnIndex, true, annualGraphDataGridView, sameCell);
 
                                             GraphDataGridViewColumn2Time(annualGraphDataGridView, first.ColumnIndex, ref starting_hour, ref starting_minute);        //calculate the new starting and ending time and safe it
-                                            GraphDataGridViewColumn2Time(annualGraphDataGridView, dgvb.ColumnIndex, ref ending_hour, ref ending_minute);
+                                            GraphDataGridViewColumn2Time(annualGraphDataGridView, clickedCell.ColumnIndex, ref ending_hour, ref ending_minute);
 
                                             eventToModify.id = PROGRAM_ID.ON_OFF;
                                             eventToModify.startingHour = starting_hour;
@@ -153,9 +153,9 @@ namespace SW_Tool
                                         // A pulse needs only one click, so the cell is painted
                                         // right away and the length comes from the settings
                                         // dialog.
-                                        dgvb.ImageAdd(PAINT_ID.PULSE, eventMng.annualEvents.Count + 1, eventMng.currentProgram);
+                                        clickedCell.ImageAdd(PAINT_ID.PULSE, eventMng.annualEvents.Count + 1, eventMng.currentProgram);
 
-                                        first = dgvb;
+                                        first = clickedCell;
 
                                         Dialog_PulseCycleSettings dlg = new Dialog_PulseCycleSettings(false);
 
@@ -172,8 +172,8 @@ namespace SW_Tool
                                             // Ending time is start plus the pulse length, ignoring
                                             // pulseDay and pulseSecond. Example: start 22:50 with
                                             // a pulse of 1 h 20 min gives hour (22+1)%24 = 23,
-                                            // then 23 + (50+20)/60 = 24, and 24 % 24 = 0. Line 164
-                                            // gives minute (50+20)%60 = 10, so the end is 00:10.
+                                            // then 23 + (50+20)/60 = 24, and 24 % 24 = 0. The endingMinute
+                                            // line below gives (50+20)%60 = 10, so the end is 00:10.
                                             eventToModify.endingHour = ((starting_hour + dlg.settings[1]) % 24 + (starting_minute + dlg.settings[2]) / 60) % 24;                    //calculate the ending hour -> 1) add the starting hour and the added hour from pulse
                                                                                                                                                                                 // and devide it by 24 -> the rest is the new hour 
                                                                                                                                                                                 // 2) do the same with the minutes, but divide by 60 and look if the value is bigger the 23:59 -> than it is the next day -> devide it by 24
@@ -213,8 +213,8 @@ namespace SW_Tool
                                         // only after the second click.
                                         if (first == null)                                          //if it is the first time a is a cell choosen
                                         {
-                                            dgvb.Value = Resources.Cycle;
-                                            first = dgvb;
+                                            clickedCell.Value = Resources.Cycle;
+                                            first = clickedCell;
                                         }
 
                                         else                                                                                                                                           //second time a cell was choosen
@@ -225,18 +225,18 @@ namespace SW_Tool
                                             if (result == DialogResult.OK)
                                             { 
                                                 first.ImageAdd(PAINT_ID.CYCLE_ON, eventMng.annualEvents.Count + 1, eventMng.currentProgram);
-                                                dgvb.ImageAdd(PAINT_ID.CYCLE_OFF, eventMng.annualEvents.Count + 1, eventMng.currentProgram);
-                                                TimeSpan ts1 = new TimeSpan(eventToModify.startingHour, eventToModify.startingMinute, 0);     // look if the ending time is before the starting               
-                                                TimeSpan ts2 = new TimeSpan(eventToModify.endingHour, eventToModify.endingMinute, 0);
-                                                bool check = false;
-                                                if (((first.RowIndex == dgvb.RowIndex && first.ColumnIndex == dgvb.ColumnIndex) && ts1 > ts2))
+                                                clickedCell.ImageAdd(PAINT_ID.CYCLE_OFF, eventMng.annualEvents.Count + 1, eventMng.currentProgram);
+                                                TimeSpan startTime = new TimeSpan(eventToModify.startingHour, eventToModify.startingMinute, 0);     // look if the ending time is before the starting               
+                                                TimeSpan endTime = new TimeSpan(eventToModify.endingHour, eventToModify.endingMinute, 0);
+                                                bool sameCell = false;
+                                                if (((first.RowIndex == clickedCell.RowIndex && first.ColumnIndex == clickedCell.ColumnIndex) && startTime > endTime))
                                                 {
-                                                    check = true;
+                                                    sameCell = true;
                                                 }
-                                                FillSpaceBetweenEvent(first.RowIndex, first.ColumnIndex, dgvb.RowIndex, dgvb.ColumnIndex, true, annualGraphDataGridView, check);
+                                                FillSpaceBetweenEvent(first.RowIndex, first.ColumnIndex, clickedCell.RowIndex, clickedCell.ColumnIndex, true, annualGraphDataGridView, sameCell);
 
                                                 GraphDataGridViewColumn2Time(annualGraphDataGridView, first.ColumnIndex, ref starting_hour, ref starting_minute);        //calculate the new starting and ending time and safe it
-                                                GraphDataGridViewColumn2Time(annualGraphDataGridView, dgvb.ColumnIndex, ref ending_hour, ref ending_minute);
+                                                GraphDataGridViewColumn2Time(annualGraphDataGridView, clickedCell.ColumnIndex, ref ending_hour, ref ending_minute);
 
                                                 eventToModify.pulseDay = dlg.settings[0];
                                                 eventToModify.pulseHour = dlg.settings[1];
@@ -277,26 +277,26 @@ namespace SW_Tool
                                         // cell.
                                         if (first == null)                  //if it is the first time a is a cell choosen
                                         {
-                                            dgvb.Value = Resources.off_16x16;
+                                            clickedCell.Value = Resources.off_16x16;
                                             annualGraphDataGridView.Cursor = new System.Windows.Forms.Cursor(Program.imagesPath + @"off-16x16.ico");
-                                            first = dgvb;
+                                            first = clickedCell;
                                         }
                                         else                                //the second time a cell was choosen
                                         {
                                             first.ImageAdd(PAINT_ID.OFF, eventMng.annualEvents.Count + 1, eventMng.currentProgram); //paint the Cell Image and save the Event ID (+1 because it starts counting at 0 and the first Event on Grid should get the ID 1
-                                            dgvb.ImageAdd(PAINT_ID.OFF, eventMng.annualEvents.Count + 1, eventMng.currentProgram);          //the same with the second cell
+                                            clickedCell.ImageAdd(PAINT_ID.OFF, eventMng.annualEvents.Count + 1, eventMng.currentProgram);          //the same with the second cell
                                             
-                                            TimeSpan ts1 = new TimeSpan(eventToModify.startingHour, eventToModify.startingMinute, 0);     // look if the ending time is before the starting               
-                                            TimeSpan ts2 = new TimeSpan(eventToModify.endingHour, eventToModify.endingMinute, 0);
-                                            bool check = false;
-                                            if (((first.RowIndex == dgvb.RowIndex && first.ColumnIndex == dgvb.ColumnIndex) && ts1 > ts2))
+                                            TimeSpan startTime = new TimeSpan(eventToModify.startingHour, eventToModify.startingMinute, 0);     // look if the ending time is before the starting               
+                                            TimeSpan endTime = new TimeSpan(eventToModify.endingHour, eventToModify.endingMinute, 0);
+                                            bool sameCell = false;
+                                            if (((first.RowIndex == clickedCell.RowIndex && first.ColumnIndex == clickedCell.ColumnIndex) && startTime > endTime))
                                             {
-                                                check = true;
+                                                sameCell = true;
                                             }
-                                            FillSpaceBetweenEvent(first.RowIndex, first.ColumnIndex, dgvb.RowIndex, dgvb.ColumnIndex, true, annualGraphDataGridView, check);
+                                            FillSpaceBetweenEvent(first.RowIndex, first.ColumnIndex, clickedCell.RowIndex, clickedCell.ColumnIndex, true, annualGraphDataGridView, sameCell);
 
                                             GraphDataGridViewColumn2Time(annualGraphDataGridView, first.ColumnIndex, ref starting_hour, ref starting_minute);         //calculate the new starting and ending time and safe it
-                                            GraphDataGridViewColumn2Time(annualGraphDataGridView, dgvb.ColumnIndex, ref ending_hour, ref ending_minute);
+                                            GraphDataGridViewColumn2Time(annualGraphDataGridView, clickedCell.ColumnIndex, ref ending_hour, ref ending_minute);
 
                                             eventToModify.id = PROGRAM_ID.OFF;
                                             eventToModify.startingHour = starting_hour;
@@ -389,10 +389,10 @@ namespace SW_Tool
                                 {  
                                     AnnualTableDataGridViewRowAdd(eventMng.annualEvents.Count - 1, eventToModify.ToString(), eventToModify.startingHour, eventToModify.startingMinute, eventToModify.endingHour, eventToModify.endingMinute, eventToModify.pulseDay, eventToModify.pulseHour, eventToModify.pulseMinute, eventToModify.pulseSecond, eventToModify.cycleDay, eventToModify.cycleHour, eventToModify.cycleMinute, eventToModify.cycleSecond, eventToModify.startingWeekday, eventToModify.type == PROGRAM_TYPE.ANNUALLY ? 0 : 1);
 
-                                    Event tmp = eventMng.annualEvents[eventMng.annualEvents.Count - 1];
-                                    tmp.endingMinute = eventToModify.endingMinute; 
+                                    Event lastEvent = eventMng.annualEvents[eventMng.annualEvents.Count - 1];
+                                    lastEvent.endingMinute = eventToModify.endingMinute; 
 
-                                    AnnualTableDataGridViewRowAdd(eventMng.annualEvents.Count, tmp.ToString(), tmp.startingHour, tmp.startingMinute, tmp.endingHour, tmp.endingMinute, tmp.pulseDay, tmp.pulseHour, tmp.pulseMinute, tmp.pulseSecond, tmp.cycleDay, tmp.cycleHour, tmp.cycleMinute, tmp.cycleSecond, tmp.startingWeekday, 1);
+                                    AnnualTableDataGridViewRowAdd(eventMng.annualEvents.Count, lastEvent.ToString(), lastEvent.startingHour, lastEvent.startingMinute, lastEvent.endingHour, lastEvent.endingMinute, lastEvent.pulseDay, lastEvent.pulseHour, lastEvent.pulseMinute, lastEvent.pulseSecond, lastEvent.cycleDay, lastEvent.cycleHour, lastEvent.cycleMinute, lastEvent.cycleSecond, lastEvent.startingWeekday, 1);
                                     
                                     ReloadAnnualGraphData(channelsTabControl.SelectedIndex + 1);
                                 }
@@ -678,7 +678,7 @@ namespace SW_Tool
                     DialogResult res = DialogResult.Cancel;
                     // The calendar opens with the event's dates and weekdays. Its third argument
                     // is true only for yearly events.
-                    PopUpCalendar dlg = new PopUpCalendar(eventToModify.dateRange, eventToModify.startingWeekday, eventToModify.type == PROGRAM_TYPE.ANNUALLY ? true : false, false);     //PopUpCalendar dlg = one instance of the calendar
+                    PopUpCalendar dlg = new PopUpCalendar(eventToModify.dateRange, eventToModify.startingWeekday, eventToModify.type == PROGRAM_TYPE.ANNUALLY, false);     //PopUpCalendar dlg = one instance of the calendar
                     res = dlg.ShowDialog();                                                                 //let the user modify the data
 
                     if (res == DialogResult.OK)
@@ -714,11 +714,11 @@ namespace SW_Tool
                                 {
                                     selectedYear = DateTime.Now.Year;
                                 }
-                                Event qaz = new Event();
-                                qaz.dateRange.AddRange(dlg.floatingHolidays);
+                                Event floatingEvent = new Event();
+                                floatingEvent.dateRange.AddRange(dlg.floatingHolidays);
                                 // Floating holidays are turned into concrete dates for the chosen
                                 // year before they are stored.
-                                floatingHolidays = calculateFloatingDates(qaz, selectedYear);
+                                floatingHolidays = calculateFloatingDates(floatingEvent, selectedYear);
                                 saveDateRange.AddRange(floatingHolidays);
                             }
                             else
@@ -842,12 +842,12 @@ namespace SW_Tool
             private void annualTableDataGridView_CurrentCellDirtyStateChanged(object sender, EventArgs e)
             {
                 // This is the index of the current cell's column within the row.
-                int uselessInt = annualTableDataGridView.CurrentRow.Cells.IndexOf(annualTableDataGridView.CurrentCell);
+                int columnIndex = annualTableDataGridView.CurrentRow.Cells.IndexOf(annualTableDataGridView.CurrentCell);
                 if (annualTableDataGridView.IsCurrentCellDirty)
                 {
                     // Edits in columns 8 to 16 are committed as soon as the cell turns dirty, not
                     // when it loses focus.
-                    if ((uselessInt >= 8 && uselessInt <= 15) || uselessInt == 16)
+                    if ((columnIndex >= (int)ANNUALCOLUMNS.WEEKDAYS && columnIndex <= (int)ANNUALCOLUMNS.WEEKDAYS + 7) || columnIndex == (int)ANNUALCOLUMNS.REPEAT)
                     {
                         annualTableDataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit);
                     }

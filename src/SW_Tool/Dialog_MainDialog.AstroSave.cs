@@ -182,8 +182,8 @@ namespace SW_Tool
                             dstTimeZone = new TimeSpan(0, 0, 0);
 
                             //manual daylight saving time calibration
-                            dstBegin = Convert.ToDateTime(dateTimePickerStart.Value);
-                            dstEnd = Convert.ToDateTime(dateTimePickerEnd.Value);
+                            dstBegin = dateTimePickerStart.Value;
+                            dstEnd = dateTimePickerEnd.Value;
 
                             dstConf = "Calibrate";
                             dst = new DaylightTime(dstBegin, dstEnd, new TimeSpan(1, 0, 0));
@@ -324,7 +324,7 @@ namespace SW_Tool
                                 nightOff, nightOn, dst,
                                 countryName, cityName, dstConf);
                         }
-                        catch (OutOfMemoryException noMemory)
+                        catch (OutOfMemoryException)
                         {
                             // Refreshes the tab after the failed add.
                             channelsTabControl_SelectedIndexChanged(null, null);
@@ -501,8 +501,8 @@ namespace SW_Tool
                                         newTrickEvent.latitudeMinute = latitudeMinutes;
                                         newTrickEvent.timeZoneSign = timeZoneSign;
                                         newTrickEvent.timeZone = timeZone;
-                                        // 2012 is a leap year, so a range on 29 February can be built.
-                                        newTrickEvent.dateRange.Add(new DateRange(new DateTime(2012, fromDate.Month, fromDate.Day), new DateTime(2012, toDate.Month, toDate.Day)));
+                                        // dateYear is a leap year, so a range on 29 February can be built.
+                                        newTrickEvent.dateRange.Add(new DateRange(new DateTime(dateYear, fromDate.Month, fromDate.Day), new DateTime(dateYear, toDate.Month, toDate.Day)));
                                         newTrickEvent.daysInterval = daysInterval;
                                         newTrickEvent.dst = dst;
                                         newTrickEvent.pulseHour = pulseHour;
@@ -551,9 +551,9 @@ namespace SW_Tool
                         if (null != tempTrickEvent)
                         {
                             tempTrickEvent.channel = channelList;
-                            // 2012 is a leap year, so a range on 29 February can be built.
-                            tempTrickEvent.dateRange[0].from = new DateTime(2012, fromDate.Month, fromDate.Day);
-                            tempTrickEvent.dateRange[0].to = new DateTime(2012, toDate.Month, toDate.Day);
+                            // dateYear is a leap year, so a range on 29 February can be built.
+                            tempTrickEvent.dateRange[0].from = new DateTime(dateYear, fromDate.Month, fromDate.Day);
+                            tempTrickEvent.dateRange[0].to = new DateTime(dateYear, toDate.Month, toDate.Day);
                         }
                         if (removeTrickEvent)
                         {
@@ -566,7 +566,7 @@ namespace SW_Tool
                             eventMng.trickEvents.Add(newTrickEvent);
                         }
                     }
-                    catch (OutOfMemoryException noMemory)
+                    catch (OutOfMemoryException)
                     {
                         // Refreshes the table; the rejected change has touched no event.
                         channelsTabControl_SelectedIndexChanged(null, null);
