@@ -98,11 +98,11 @@ namespace SW_Tool
             this.AcceptButton = this.okButton;
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(334, 177);
-            this.Controls.Add((System.Windows.Forms.Control)this.labelApplicationName);
-            this.Controls.Add((System.Windows.Forms.Control)this.labelVersion);
-            this.Controls.Add((System.Windows.Forms.Control)this.labelCompany);
-            this.Controls.Add((System.Windows.Forms.Control)this.linkLabelCompany);
-            this.Controls.Add((System.Windows.Forms.Control)this.okButton);
+            this.Controls.Add(this.labelApplicationName);
+            this.Controls.Add(this.labelVersion);
+            this.Controls.Add(this.labelCompany);
+            this.Controls.Add(this.linkLabelCompany);
+            this.Controls.Add(this.okButton);
             this.Font = new System.Drawing.Font("Arial", 10f);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Name = "About";

@@ -75,7 +75,7 @@ namespace SW_Tool
             ((System.ComponentModel.ISupportInitialize)this.priorityDataGridView).BeginInit();
             this.SuspendLayout();
             this.groupBoxPriorityTable.BackColor = System.Drawing.Color.Transparent;
-            this.groupBoxPriorityTable.Controls.Add((System.Windows.Forms.Control)this.priorityDataGridView);
+            this.groupBoxPriorityTable.Controls.Add(this.priorityDataGridView);
             this.groupBoxPriorityTable.Location = new System.Drawing.Point(12, 12);
             this.groupBoxPriorityTable.Name = "groupBoxPriorityTable";
             this.groupBoxPriorityTable.Size = new System.Drawing.Size(330, 172);
@@ -116,9 +116,9 @@ namespace SW_Tool
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.CancelButton = this.buttonCancelPriority;
             this.ClientSize = new System.Drawing.Size(354, 236);
-            this.Controls.Add((System.Windows.Forms.Control)this.groupBoxPriorityTable);
-            this.Controls.Add((System.Windows.Forms.Control)this.buttonOkPriority);
-            this.Controls.Add((System.Windows.Forms.Control)this.buttonCancelPriority);
+            this.Controls.Add(this.groupBoxPriorityTable);
+            this.Controls.Add(this.buttonOkPriority);
+            this.Controls.Add(this.buttonCancelPriority);
             this.Font = new System.Drawing.Font("Arial", 10f);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Name = "Dialog_Priority_Table";

@@ -49,20 +49,20 @@ namespace SW_Tool
       this.settings = new int[8];
       for (int index = 0; index < 7; ++index)
       {
-        this.pulseDayComboBox.Items.Add((object) index.ToString("D2"));
-        this.cycleDayComboBox.Items.Add((object) index.ToString("D2"));
+        this.pulseDayComboBox.Items.Add(index.ToString("D2"));
+        this.cycleDayComboBox.Items.Add(index.ToString("D2"));
       }
       for (int index = 0; index < 24; ++index)
       {
-        this.pulseHourComboBox.Items.Add((object) index.ToString("D2"));
-        this.cycleHourComboBox.Items.Add((object) index.ToString("D2"));
+        this.pulseHourComboBox.Items.Add(index.ToString("D2"));
+        this.cycleHourComboBox.Items.Add(index.ToString("D2"));
       }
       for (int index = 0; index < 60; ++index)
       {
-        this.pulseMinuteComboBox.Items.Add((object) index.ToString("D2"));
-        this.pulseSecondComboBox.Items.Add((object) index.ToString("D2"));
-        this.cycleMinuteComboBox.Items.Add((object) index.ToString("D2"));
-        this.cycleSecondComboBox.Items.Add((object) index.ToString("D2"));
+        this.pulseMinuteComboBox.Items.Add(index.ToString("D2"));
+        this.pulseSecondComboBox.Items.Add(index.ToString("D2"));
+        this.cycleMinuteComboBox.Items.Add(index.ToString("D2"));
+        this.cycleSecondComboBox.Items.Add(index.ToString("D2"));
       }
       // Defaults are a 1 s pulse and a 2 s cycle. Only the last assignment lets checkingComboBox
       // run, since it waits for cycle seconds to have a selection; 1 s < 2 s then leaves both
@@ -144,7 +144,7 @@ namespace SW_Tool
         return;
       // Passes null as sender so a seconds change never triggers the one-time reset in
       // checkingComboBox.
-      this.checkingComboBox((object) null, e);
+      this.checkingComboBox(null, e);
     }
 
     /// <summary>
@@ -232,11 +232,11 @@ namespace SW_Tool
       int result;
       if (int.TryParse(comboBox.Text, out result))
       {
-        foreach (string str in (ComboBox.ObjectCollection) comboBox.Items)
+        foreach (string str in comboBox.Items)
         {
           if (result == Convert.ToInt32(str))
           {
-            index = comboBox.Items.IndexOf((object) str);
+            index = comboBox.Items.IndexOf(str);
             break;
           }
         }
@@ -351,14 +351,14 @@ namespace SW_Tool
       this.cycleSecondComboBox.TextChanged += new System.EventHandler(this.SecondComboBox_SelectedIndexChanged);
       this.pulseGroupBox.AutoSize = true;
       this.pulseGroupBox.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-      this.pulseGroupBox.Controls.Add((System.Windows.Forms.Control) this.label3);
-      this.pulseGroupBox.Controls.Add((System.Windows.Forms.Control) this.label2);
-      this.pulseGroupBox.Controls.Add((System.Windows.Forms.Control) this.label1);
-      this.pulseGroupBox.Controls.Add((System.Windows.Forms.Control) this.pulseLabel);
-      this.pulseGroupBox.Controls.Add((System.Windows.Forms.Control) this.pulseSecondComboBox);
-      this.pulseGroupBox.Controls.Add((System.Windows.Forms.Control) this.pulseMinuteComboBox);
-      this.pulseGroupBox.Controls.Add((System.Windows.Forms.Control) this.pulseHourComboBox);
-      this.pulseGroupBox.Controls.Add((System.Windows.Forms.Control) this.pulseDayComboBox);
+      this.pulseGroupBox.Controls.Add(this.label3);
+      this.pulseGroupBox.Controls.Add(this.label2);
+      this.pulseGroupBox.Controls.Add(this.label1);
+      this.pulseGroupBox.Controls.Add(this.pulseLabel);
+      this.pulseGroupBox.Controls.Add(this.pulseSecondComboBox);
+      this.pulseGroupBox.Controls.Add(this.pulseMinuteComboBox);
+      this.pulseGroupBox.Controls.Add(this.pulseHourComboBox);
+      this.pulseGroupBox.Controls.Add(this.pulseDayComboBox);
       this.pulseGroupBox.Location = new System.Drawing.Point(12, 12);
       this.pulseGroupBox.Name = "pulseGroupBox";
       this.pulseGroupBox.Size = new System.Drawing.Size(210, 83);
@@ -391,14 +391,14 @@ namespace SW_Tool
       this.pulseLabel.Text = "dd";
       this.cycleGroupBox.AutoSize = true;
       this.cycleGroupBox.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-      this.cycleGroupBox.Controls.Add((System.Windows.Forms.Control) this.label4);
-      this.cycleGroupBox.Controls.Add((System.Windows.Forms.Control) this.label5);
-      this.cycleGroupBox.Controls.Add((System.Windows.Forms.Control) this.label6);
-      this.cycleGroupBox.Controls.Add((System.Windows.Forms.Control) this.labelDayCycle);
-      this.cycleGroupBox.Controls.Add((System.Windows.Forms.Control) this.cycleSecondComboBox);
-      this.cycleGroupBox.Controls.Add((System.Windows.Forms.Control) this.cycleMinuteComboBox);
-      this.cycleGroupBox.Controls.Add((System.Windows.Forms.Control) this.cycleHourComboBox);
-      this.cycleGroupBox.Controls.Add((System.Windows.Forms.Control) this.cycleDayComboBox);
+      this.cycleGroupBox.Controls.Add(this.label4);
+      this.cycleGroupBox.Controls.Add(this.label5);
+      this.cycleGroupBox.Controls.Add(this.label6);
+      this.cycleGroupBox.Controls.Add(this.labelDayCycle);
+      this.cycleGroupBox.Controls.Add(this.cycleSecondComboBox);
+      this.cycleGroupBox.Controls.Add(this.cycleMinuteComboBox);
+      this.cycleGroupBox.Controls.Add(this.cycleHourComboBox);
+      this.cycleGroupBox.Controls.Add(this.cycleDayComboBox);
       this.cycleGroupBox.Location = new System.Drawing.Point(12, 100);
       this.cycleGroupBox.Name = "cycleGroupBox";
       this.cycleGroupBox.Size = new System.Drawing.Size(210, 83);
@@ -447,10 +447,10 @@ namespace SW_Tool
       this.AutoSize = true;
       this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
       this.ClientSize = new System.Drawing.Size(294, 268);
-      this.Controls.Add((System.Windows.Forms.Control) this.cancelButton);
-      this.Controls.Add((System.Windows.Forms.Control) this.cycleGroupBox);
-      this.Controls.Add((System.Windows.Forms.Control) this.pulseGroupBox);
-      this.Controls.Add((System.Windows.Forms.Control) this.okButton);
+      this.Controls.Add(this.cancelButton);
+      this.Controls.Add(this.cycleGroupBox);
+      this.Controls.Add(this.pulseGroupBox);
+      this.Controls.Add(this.okButton);
       this.Font = new System.Drawing.Font("Arial", 10f);
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
       this.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);

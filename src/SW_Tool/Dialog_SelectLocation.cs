@@ -41,13 +41,13 @@ namespace SW_Tool
         {
           ';'
         });
-        if (strArray.Length > 2 && !this.comboBoxlocation.Items.Contains((object) strArray[2]) && !line.Contains("//"))
-          this.comboBoxlocation.Items.Add((object) strArray[2]);
+        if (strArray.Length > 2 && !this.comboBoxlocation.Items.Contains(strArray[2]) && !line.Contains("//"))
+          this.comboBoxlocation.Items.Add(strArray[2]);
       }
       reader.Close();
       // A previous location that is not in the list leaves nothing selected, and OK then does
       // nothing until the user picks one.
-      this.comboBoxlocation.SelectedItem = (object) previousLocation;
+      this.comboBoxlocation.SelectedItem = previousLocation;
       this.labelTimerType.Text = timerModel;
     }
 
@@ -147,12 +147,12 @@ namespace SW_Tool
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
       this.BackColor = System.Drawing.Color.White;
       this.ClientSize = new System.Drawing.Size(951, 585);
-      this.Controls.Add((System.Windows.Forms.Control) this.labelTimerType);
-      this.Controls.Add((System.Windows.Forms.Control) this.labelSelectLocation);
-      this.Controls.Add((System.Windows.Forms.Control) this.cancelButton);
-      this.Controls.Add((System.Windows.Forms.Control) this.okButton);
-      this.Controls.Add((System.Windows.Forms.Control) this.pictureBox1);
-      this.Controls.Add((System.Windows.Forms.Control) this.comboBoxlocation);
+      this.Controls.Add(this.labelTimerType);
+      this.Controls.Add(this.labelSelectLocation);
+      this.Controls.Add(this.cancelButton);
+      this.Controls.Add(this.okButton);
+      this.Controls.Add(this.pictureBox1);
+      this.Controls.Add(this.comboBoxlocation);
       this.Font = new System.Drawing.Font("Arial", 10f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte) 0);
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
       this.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);

@@ -91,7 +91,7 @@ namespace SW_Tool
             private void this_StartupNextInstance(object sender, StartupNextInstanceEventArgs e)
             {
                 Dialog_MainDialog mainForm  = Program.mainDialog;
-                MainForm                    = (Form)Program.mainDialog;
+                MainForm                    = Program.mainDialog;
 
                 //If a command was given
                 if (e.CommandLine.Count > 0)
@@ -171,7 +171,7 @@ namespace SW_Tool
                 }
 
                 // Start the Application
-                MainForm = (Form)mainDialog;
+                MainForm = mainDialog;
 
                 // Search for updates
                 if (configMng.autoUpdate)
