@@ -612,7 +612,7 @@ namespace SW_Tool
         /// </summary>
         private void DrawChannelHeader(System.Drawing.Graphics gr)
         {
-            Font boldFont = new Font("Arial", (float)18);
+            Font boldFont = new Font("Arial", 18);
             Brush blackBrush = Brushes.Black;
             gr.DrawString(_channelName, boldFont, blackBrush, _leftMargin, _currentY);
             _currentY = _currentY + 42;
@@ -624,7 +624,7 @@ namespace SW_Tool
         /// </summary>
         private void PrintFirstPage(Graphics gr, PrintPageEventArgs e)
         {
-            Font boldFont = new Font("Arial", (float)18);
+            Font boldFont = new Font("Arial", 18);
             Brush blackBrush = Brushes.Black;
             float theX = _leftMargin;
 
@@ -1075,7 +1075,7 @@ namespace SW_Tool
             strFormat.Trimming = StringTrimming.Word;
             strFormat.FormatFlags = StringFormatFlags.NoWrap | StringFormatFlags.LineLimit;
             strFormat.Alignment = StringAlignment.Center;
-            Font font = new Font("Arial", (float)10);
+            Font font = new Font("Arial", 10);
 
             blackColor = Color.Black;
             blackBrush = new SolidBrush(blackColor);
@@ -1084,7 +1084,7 @@ namespace SW_Tool
             whiteBrush = new SolidBrush(whiteColor);
 
             theX = _leftMargin;
-            _currentY = (float)_currentY + ROWHEIGHT;
+            _currentY = _currentY + ROWHEIGHT;
             cellBounds = new RectangleF(theX, _currentY, _theDataGridViewWidth, ROWHEIGHT);
 
             if (_currentRow % 2 == 0)
@@ -1097,7 +1097,7 @@ namespace SW_Tool
             }
 
             cellBounds = new RectangleF(theX, _currentY, _columnsWidth[0], ROWHEIGHT);
-            gr.DrawRectangle(cellPen, theX, (float)_currentY, _columnsWidth[0], ROWHEIGHT);
+            gr.DrawRectangle(cellPen, theX, _currentY, _columnsWidth[0], ROWHEIGHT);
 
             // The text area spans every column except the first. For the annual layout that is 860
             // - 35 = 825 wide.
@@ -1108,7 +1108,7 @@ namespace SW_Tool
                 cellWidth +=_columnsWidth[i];
             }
             theX = theX + _columnsWidth[0];
-            gr.DrawRectangle(cellPen, theX, (float)_currentY, cellWidth, ROWHEIGHT);
+            gr.DrawRectangle(cellPen, theX, _currentY, cellWidth, ROWHEIGHT);
  
             for (int i = 0; i < dateRanges.Count; i++)
             {
@@ -1157,12 +1157,12 @@ namespace SW_Tool
                 if ((int)theX + textWidth > _leftMargin + savedX + cellWidth)
                 {
                     theX = _leftMargin;
-                    _currentY = (float)_currentY + ROWHEIGHT;
+                    _currentY = _currentY + ROWHEIGHT;
                     cellBounds = new RectangleF(theX, _currentY, _columnsWidth[0], ROWHEIGHT);
-                    gr.DrawRectangle(cellPen, theX, (float)_currentY, _columnsWidth[0], ROWHEIGHT);
+                    gr.DrawRectangle(cellPen, theX, _currentY, _columnsWidth[0], ROWHEIGHT);
 
                     theX = theX + _columnsWidth[0];
-                    gr.DrawRectangle(cellPen, theX, (float)_currentY, cellWidth, ROWHEIGHT);
+                    gr.DrawRectangle(cellPen, theX, _currentY, cellWidth, ROWHEIGHT);
 
                 }
                 cellBounds = new RectangleF(theX, _currentY, textWidth, ROWHEIGHT);
@@ -1189,7 +1189,7 @@ namespace SW_Tool
             strFormat.Trimming = StringTrimming.Word;
             strFormat.FormatFlags = StringFormatFlags.NoWrap | StringFormatFlags.LineLimit;
             strFormat.Alignment = StringAlignment.Center;
-            Font font = new Font("Arial", (float)10);
+            Font font = new Font("Arial", 10);
 
             blackColor = Color.Black;
             blackBrush = new SolidBrush(blackColor);
@@ -1233,7 +1233,7 @@ namespace SW_Tool
                     bg.Dispose();
                     b.Dispose();
                 }
-                gr.DrawRectangle(cellPen, theX, (float)_currentY, theWidth, ROWHEIGHT);
+                gr.DrawRectangle(cellPen, theX, _currentY, theWidth, ROWHEIGHT);
                 theX = theX + theWidth;
             }
             font.Dispose();
@@ -1272,7 +1272,7 @@ namespace SW_Tool
             SolidBrush alternateGrayBrush = new SolidBrush(alternateGrayColor);
             Pen cellPen = new Pen(Color.FromArgb(255, 160, 160, 160), 1);
 
-            Font font = new Font("Arial", (float)10);
+            Font font = new Font("Arial", 10);
             StringFormat strFormat = new StringFormat();
             strFormat.Trimming = StringTrimming.Word;
             strFormat.FormatFlags = StringFormatFlags.NoWrap | StringFormatFlags.LineLimit | StringFormatFlags.NoClip;
@@ -1306,11 +1306,11 @@ namespace SW_Tool
                 cellBounds = new RectangleF(theX, _currentY, headerColumnWidths[i], ROWHEIGHT);
 
                 gr.DrawString(headerTexts[i], font, blackBrush, cellBounds, strFormat);
-                gr.DrawRectangle(cellPen, theX, (float)_currentY, headerColumnWidths[i], ROWHEIGHT);
+                gr.DrawRectangle(cellPen, theX, _currentY, headerColumnWidths[i], ROWHEIGHT);
                 theX = theX + headerColumnWidths[i];
 
             }
-            _currentY = (float)_currentY + ROWHEIGHT;
+            _currentY = _currentY + ROWHEIGHT;
             theX = _leftMargin;
             headerTexts = new string[16];
             headerTexts[0] = "#";
@@ -1338,11 +1338,11 @@ namespace SW_Tool
                 cellBounds = new RectangleF(theX, _currentY, _columnsWidth[i], ROWHEIGHT);
 
                 gr.DrawString(headerTexts[i], font, blackBrush, cellBounds, strFormat);
-                gr.DrawRectangle(cellPen, theX, (float)_currentY, _columnsWidth[i], ROWHEIGHT);
+                gr.DrawRectangle(cellPen, theX, _currentY, _columnsWidth[i], ROWHEIGHT);
                 theX = theX + _columnsWidth[i];
             }
 
-            _currentY = (float)_currentY + ROWHEIGHT;
+            _currentY = _currentY + ROWHEIGHT;
         }
 
         /// <summary>
@@ -1374,7 +1374,7 @@ namespace SW_Tool
             SolidBrush alternateGrayBrush = new SolidBrush(alternateGrayColor);
             Pen cellPen = new Pen(Color.FromArgb(255, 160, 160, 160), 1);
 
-            Font font = new Font("Arial", (float)10);
+            Font font = new Font("Arial", 10);
             StringFormat strFormat = new StringFormat();
             strFormat.Trimming = StringTrimming.Word;
             strFormat.FormatFlags = StringFormatFlags.NoWrap | StringFormatFlags.LineLimit | StringFormatFlags.NoClip;
@@ -1408,11 +1408,11 @@ namespace SW_Tool
                 cellBounds = new RectangleF(theX, _currentY, headerColumnWidths[i], ROWHEIGHT);
 
                 gr.DrawString(headerTexts[i], font, blackBrush, cellBounds, strFormat);
-                gr.DrawRectangle(cellPen, theX, (float)_currentY, headerColumnWidths[i], ROWHEIGHT);
+                gr.DrawRectangle(cellPen, theX, _currentY, headerColumnWidths[i], ROWHEIGHT);
                 theX = theX + headerColumnWidths[i];
 
             }
-            _currentY = (float)_currentY + ROWHEIGHT;
+            _currentY = _currentY + ROWHEIGHT;
 
 
             theX = _leftMargin;
@@ -1444,11 +1444,11 @@ namespace SW_Tool
                 cellBounds = new RectangleF(theX, _currentY, _columnsWidth[i], ROWHEIGHT);
 
                 gr.DrawString(headerTexts[i], font, blackBrush, cellBounds, strFormat);
-                gr.DrawRectangle(cellPen, theX, (float)_currentY, _columnsWidth[i], ROWHEIGHT);
+                gr.DrawRectangle(cellPen, theX, _currentY, _columnsWidth[i], ROWHEIGHT);
                 theX = theX + _columnsWidth[i];
             }
 
-            _currentY = (float)_currentY + ROWHEIGHT;
+            _currentY = _currentY + ROWHEIGHT;
         }
 
         /// <summary>
@@ -1479,7 +1479,7 @@ namespace SW_Tool
             SolidBrush alternateGrayBrush = new SolidBrush(alternateGrayColor);
             Pen cellPen = new Pen(Color.FromArgb(255, 160, 160, 160), 1);
 
-            Font font = new Font("Arial", (float)10);
+            Font font = new Font("Arial", 10);
             StringFormat strFormat = new StringFormat();
             strFormat.Trimming = StringTrimming.Word;
             strFormat.FormatFlags = StringFormatFlags.NoWrap | StringFormatFlags.LineLimit | StringFormatFlags.NoClip;
@@ -1512,11 +1512,11 @@ namespace SW_Tool
                 cellBounds = new RectangleF(theX, _currentY, headerColumnWidths[i], ROWHEIGHT);
 
                 gr.DrawString(headerTexts[i], font, blackBrush, cellBounds, strFormat);
-                gr.DrawRectangle(cellPen, theX, (float)_currentY, headerColumnWidths[i], ROWHEIGHT);
+                gr.DrawRectangle(cellPen, theX, _currentY, headerColumnWidths[i], ROWHEIGHT);
                 theX = theX + headerColumnWidths[i];
 
             }
-            _currentY = (float)_currentY + ROWHEIGHT;
+            _currentY = _currentY + ROWHEIGHT;
 
 
             theX = _leftMargin;
@@ -1547,11 +1547,11 @@ namespace SW_Tool
                 cellBounds = new RectangleF(theX, _currentY, _columnsWidth[i], ROWHEIGHT);
 
                 gr.DrawString(headerTexts[i], font, blackBrush, cellBounds, strFormat);
-                gr.DrawRectangle(cellPen, theX, (float)_currentY, _columnsWidth[i], ROWHEIGHT);
+                gr.DrawRectangle(cellPen, theX, _currentY, _columnsWidth[i], ROWHEIGHT);
                 theX = theX + _columnsWidth[i];
             }
 
-            _currentY = (float)_currentY + ROWHEIGHT;
+            _currentY = _currentY + ROWHEIGHT;
         }
 
         /// <summary>
@@ -1583,7 +1583,7 @@ namespace SW_Tool
             SolidBrush alternateGrayBrush = new SolidBrush(alternateGrayColor);
             Pen cellPen = new Pen(Color.FromArgb(255, 160, 160, 160), 1);
 
-            Font font = new Font("Arial", (float)10);
+            Font font = new Font("Arial", 10);
             StringFormat strFormat = new StringFormat();
             strFormat.Trimming = StringTrimming.Word;
             strFormat.FormatFlags = StringFormatFlags.NoWrap | StringFormatFlags.LineLimit | StringFormatFlags.NoClip;
@@ -1611,11 +1611,11 @@ namespace SW_Tool
                 cellBounds = new RectangleF(theX, _currentY, headerColumnWidths[i], ROWHEIGHT);
 
                 gr.DrawString(headerTexts[i], font, blackBrush, cellBounds, strFormat);
-                gr.DrawRectangle(cellPen, theX, (float)_currentY, headerColumnWidths[i], ROWHEIGHT);
+                gr.DrawRectangle(cellPen, theX, _currentY, headerColumnWidths[i], ROWHEIGHT);
                 theX = theX + headerColumnWidths[i];
 
             }
-            _currentY = (float)_currentY + ROWHEIGHT;
+            _currentY = _currentY + ROWHEIGHT;
 
 
             theX = _leftMargin;
@@ -1638,11 +1638,11 @@ namespace SW_Tool
                 cellBounds = new RectangleF(theX, _currentY, _columnsWidth[i], ROWHEIGHT);
 
                 gr.DrawString(headerTexts[i], font, blackBrush, cellBounds, strFormat);
-                gr.DrawRectangle(cellPen, theX, (float)_currentY, _columnsWidth[i], ROWHEIGHT);
+                gr.DrawRectangle(cellPen, theX, _currentY, _columnsWidth[i], ROWHEIGHT);
                 theX = theX + _columnsWidth[i];
             }
 
-            _currentY = (float)_currentY + ROWHEIGHT;
+            _currentY = _currentY + ROWHEIGHT;
         }
 
         /// <summary>
