@@ -49,13 +49,13 @@ namespace SW_Tool
                 initialFormattedValue, dataGridViewCellStyle);
 
             System.Windows.Forms.DataGridViewCell cell;
-            theMaskedTextBoxColumn column;                
+            MaskedTextBoxColumn column;                
 
             MaskedTextBoxEditingControl maskedTextBoxEditingControl =
             this.DataGridView.EditingControl as MaskedTextBoxEditingControl;
 
             cell = this;
-            column = cell.OwningColumn as theMaskedTextBoxColumn;
+            column = cell.OwningColumn as MaskedTextBoxColumn;
 
             if (column != null)
             {

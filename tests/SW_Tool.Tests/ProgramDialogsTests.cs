@@ -414,7 +414,7 @@ namespace SW_Tool.Tests
         {
             using (DataGridView table = new DataGridView())
             {
-                table.Columns.Add(new theMaskedTextBoxColumn { Mask = "00:00" });
+                table.Columns.Add(new MaskedTextBoxColumn { Mask = "00:00" });
                 table.Rows.Add("1230");
                 DataGridViewCell cell = table.Rows[0].Cells[0];
                 Assert.Equal("12:30", cell.Value);

@@ -8,7 +8,7 @@ namespace SW_Tool
     /// Grid column whose cells are MaskedTextBoxCell. Each masking property is kept both on the
     /// cell template and on every existing cell in the column.
     /// </summary>
-    public class theMaskedTextBoxColumn : DataGridViewColumn
+    public class MaskedTextBoxColumn : DataGridViewColumn
     {
         MaskFormat _getFormat;
         MaskFormat _setFormat;
@@ -20,7 +20,7 @@ namespace SW_Tool
         /// These defaults must match the DefaultValue attributes below, because the designer only
         /// serializes values that differ from them.
         /// </summary>
-        public theMaskedTextBoxColumn() :
+        public MaskedTextBoxColumn() :
             base(new MaskedTextBoxCell())
         {
             _getFormat = MaskFormat.IncludeLiterals;
