@@ -48,14 +48,12 @@ namespace SW_Tool
             base.InitializeEditingControl(rowIndex,
                 initialFormattedValue, dataGridViewCellStyle);
 
-            System.Windows.Forms.DataGridViewCell cell;
             MaskedTextBoxColumn column;                
 
             MaskedTextBoxEditingControl maskedTextBoxEditingControl =
             this.DataGridView.EditingControl as MaskedTextBoxEditingControl;
 
-            cell = this;
-            column = cell.OwningColumn as MaskedTextBoxColumn;
+            column = this.OwningColumn as MaskedTextBoxColumn;
 
             if (column != null)
             {

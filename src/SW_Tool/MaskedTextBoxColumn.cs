@@ -81,8 +81,7 @@ namespace SW_Tool
                                 var dgvMaskedTextBoxCell = dgvc as MaskedTextBoxCell;
                                 if (dgvMaskedTextBoxCell != null)
                                 {
-                                    maskedTextBoxCell = (MaskedTextBoxCell)dgvMaskedTextBoxCell;
-                                    maskedTextBoxCell.Mask = value;
+                                    dgvMaskedTextBoxCell.Mask = value;
                                 }
                             }
                         }
@@ -116,8 +115,7 @@ namespace SW_Tool
                                 var dgvMaskedTextBoxCell = dgvc as MaskedTextBoxCell;
                                 if (dgvMaskedTextBoxCell != null)
                                 {
-                                    maskedTextBoxCell = (MaskedTextBoxCell)dgvMaskedTextBoxCell;
-                                    maskedTextBoxCell.PromptChar = value;
+                                    dgvMaskedTextBoxCell.PromptChar = value;
                                 }
                             }
                         }
@@ -151,8 +149,7 @@ namespace SW_Tool
                                 var dgvMaskedTextBoxCell = dgvc as MaskedTextBoxCell;
                                 if (dgvMaskedTextBoxCell != null)
                                 {
-                                    maskedTextBoxCell = (MaskedTextBoxCell)dgvMaskedTextBoxCell;
-                                    maskedTextBoxCell.GetMaskFormat = value;
+                                    dgvMaskedTextBoxCell.GetMaskFormat = value;
                                 }
                             }
                         }
@@ -186,8 +183,7 @@ namespace SW_Tool
                                 var dgvMaskedTextBoxCell = dgvc as MaskedTextBoxCell;
                                 if (dgvMaskedTextBoxCell != null)
                                 {
-                                    maskedTextBoxCell = (MaskedTextBoxCell)dgvMaskedTextBoxCell;
-                                    maskedTextBoxCell.SetMaskFormat = value;
+                                    dgvMaskedTextBoxCell.SetMaskFormat = value;
                                 }
                             }
                         }
@@ -221,8 +217,7 @@ namespace SW_Tool
                                 var dgvMaskedTextBoxCell = dgvc as MaskedTextBoxCell;
                                 if (dgvMaskedTextBoxCell != null)
                                 {
-                                    maskedTextBoxCell = (MaskedTextBoxCell)dgvMaskedTextBoxCell;
-                                    maskedTextBoxCell.ValidatingType = value;
+                                    dgvMaskedTextBoxCell.ValidatingType = value;
                                 }
                             }
                         }
