@@ -53,9 +53,7 @@ namespace SW_Tool
         private void languageComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             // a new language was selsected
-            var dummy = languageComboBox.SelectedItem.ToString();
-            string NewLanguage = dummy;  
-            Program.languageMng.LanguageLoad(NewLanguage);
+            Program.languageMng.LanguageLoad(languageComboBox.SelectedItem.ToString());
             UpdateControls();
         }
 

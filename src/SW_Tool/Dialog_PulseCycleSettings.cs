@@ -242,7 +242,6 @@ namespace SW_Tool
         }
       }
       comboBox.SelectedItem = -1 >= index ? comboBox.Items[comboBox.Items.Count - 1] : comboBox.Items[index];
-      comboBox.SelectedItem.ToString();
     }
 
     protected override void Dispose(bool disposing)

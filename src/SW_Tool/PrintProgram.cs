@@ -285,8 +285,7 @@ namespace SW_Tool
             _channels = new string[nrOfChannels];
             for (int i = 0; i < nrOfChannels; i++)
             {
-                string chName = String.Format("CH {0}", i + 1);
-                _channels[i] = @chName;
+                _channels[i] = String.Format("CH {0}", i + 1);
             }
         }
 
