@@ -33,12 +33,12 @@ namespace SW_Tool
     private GroupBox cycleGroupBox;
     private Label pulseLabel;
     private Button cancelButton;
-    private Label label3;
-    private Label label2;
-    private Label label1;
-    private Label label4;
-    private Label label5;
-    private Label label6;
+    private Label labelSecondPulse;
+    private Label labelMinutePulse;
+    private Label labelHourPulse;
+    private Label labelSecondCycle;
+    private Label labelMinuteCycle;
+    private Label labelHourCycle;
     private Label labelDayCycle;
 
     public Dialog_PulseCycleSettings(bool showCycleParams)
@@ -166,30 +166,30 @@ namespace SW_Tool
         this.cycleSecondComboBox.SelectedItem = this.cycleSecondComboBox.Items[0];
         this.pulseSecondComboBox.SelectedIndex = this.pulseDayComboBox.SelectedIndex != 0 || this.pulseHourComboBox.SelectedIndex != 0 || this.pulseMinuteComboBox.SelectedIndex != 0 || this.pulseSecondComboBox.SelectedIndex != 0 ? 0 : 1;
       }
-      TimeSpan timeSpan1 = new TimeSpan(Convert.ToInt32(this.pulseDayComboBox.SelectedItem), Convert.ToInt32(this.pulseHourComboBox.SelectedItem), Convert.ToInt32(this.pulseMinuteComboBox.SelectedItem), Convert.ToInt32(this.pulseSecondComboBox.SelectedItem));
-      TimeSpan timeSpan2 = new TimeSpan(Convert.ToInt32(this.cycleDayComboBox.SelectedItem), Convert.ToInt32(this.cycleHourComboBox.SelectedItem), Convert.ToInt32(this.cycleMinuteComboBox.SelectedItem), Convert.ToInt32(this.cycleSecondComboBox.SelectedItem));
+      TimeSpan pulseDuration = new TimeSpan(Convert.ToInt32(this.pulseDayComboBox.SelectedItem), Convert.ToInt32(this.pulseHourComboBox.SelectedItem), Convert.ToInt32(this.pulseMinuteComboBox.SelectedItem), Convert.ToInt32(this.pulseSecondComboBox.SelectedItem));
+      TimeSpan cyclePeriod = new TimeSpan(Convert.ToInt32(this.cycleDayComboBox.SelectedItem), Convert.ToInt32(this.cycleHourComboBox.SelectedItem), Convert.ToInt32(this.cycleMinuteComboBox.SelectedItem), Convert.ToInt32(this.cycleSecondComboBox.SelectedItem));
       // A pulse at or above the cycle pushes the cycle to pulse + 1 s. If that reaches 7 days,
       // beyond the 00-06 day list, both step back 1 s: a pulse of 6d 23:59:59 gives a cycle of 6d
       // 23:59:59 and a pulse of 6d 23:59:58.
-      if (this.cycleSecondComboBox.Enabled && timeSpan1 >= timeSpan2)
+      if (this.cycleSecondComboBox.Enabled && pulseDuration >= cyclePeriod)
       {
-        timeSpan2 = timeSpan1.Add(new TimeSpan(0, 0, 0, 1));
-        if (timeSpan2.Days > 6)
+        cyclePeriod = pulseDuration.Add(new TimeSpan(0, 0, 0, 1));
+        if (cyclePeriod.Days > 6)
         {
-          timeSpan2 = timeSpan2.Subtract(new TimeSpan(0, 0, 0, 1));
-          timeSpan1 = timeSpan1.Subtract(new TimeSpan(0, 0, 0, 1));
+          cyclePeriod = cyclePeriod.Subtract(new TimeSpan(0, 0, 0, 1));
+          pulseDuration = pulseDuration.Subtract(new TimeSpan(0, 0, 0, 1));
         }
       }
-      this.cycleDayComboBox.SelectedItem = this.cycleDayComboBox.Items[timeSpan2.Days];
-      this.cycleHourComboBox.SelectedItem = this.cycleHourComboBox.Items[timeSpan2.Hours];
-      this.cycleMinuteComboBox.SelectedItem = this.cycleMinuteComboBox.Items[timeSpan2.Minutes];
-      this.cycleSecondComboBox.SelectedItem = this.cycleSecondComboBox.Items[timeSpan2.Seconds];
+      this.cycleDayComboBox.SelectedItem = this.cycleDayComboBox.Items[cyclePeriod.Days];
+      this.cycleHourComboBox.SelectedItem = this.cycleHourComboBox.Items[cyclePeriod.Hours];
+      this.cycleMinuteComboBox.SelectedItem = this.cycleMinuteComboBox.Items[cyclePeriod.Minutes];
+      this.cycleSecondComboBox.SelectedItem = this.cycleSecondComboBox.Items[cyclePeriod.Seconds];
       // The pulse boxes take strings from the seconds list. Selection matches by string equality,
       // so "03" from there selects the "03" item of a day or hour box.
-      this.pulseDayComboBox.SelectedItem = this.cycleSecondComboBox.Items[timeSpan1.Days];
-      this.pulseHourComboBox.SelectedItem = this.cycleSecondComboBox.Items[timeSpan1.Hours];
-      this.pulseMinuteComboBox.SelectedItem = this.cycleSecondComboBox.Items[timeSpan1.Minutes];
-      this.pulseSecondComboBox.SelectedItem = this.cycleSecondComboBox.Items[timeSpan1.Seconds];
+      this.pulseDayComboBox.SelectedItem = this.cycleSecondComboBox.Items[pulseDuration.Days];
+      this.pulseHourComboBox.SelectedItem = this.cycleSecondComboBox.Items[pulseDuration.Hours];
+      this.pulseMinuteComboBox.SelectedItem = this.cycleSecondComboBox.Items[pulseDuration.Minutes];
+      this.pulseSecondComboBox.SelectedItem = this.cycleSecondComboBox.Items[pulseDuration.Seconds];
     }
 
     private void UpdateControls()
@@ -201,19 +201,19 @@ namespace SW_Tool
       this.labelDayCycle.Text = Program.languageMng.pulseCycleSettings_labelDayCycle;
       this.okButton.Text = Program.languageMng.pulseCycleSettings_okButton;
       this.cancelButton.Text = Program.languageMng.pulseCycleSettings_cancelButton;
-      this.label1.Text = Program.languageMng.mainDialog_pulseHourColumn;
-      this.label2.Text = Program.languageMng.mainDialog_pulseMinuteColumn;
-      this.label3.Text = Program.languageMng.mainDialog_pulseSecondColumn;
-      this.label4.Text = Program.languageMng.mainDialog_pulseSecondColumn;
-      this.label5.Text = Program.languageMng.mainDialog_pulseMinuteColumn;
-      this.label6.Text = Program.languageMng.mainDialog_pulseHourColumn;
+      this.labelHourPulse.Text = Program.languageMng.mainDialog_pulseHourColumn;
+      this.labelMinutePulse.Text = Program.languageMng.mainDialog_pulseMinuteColumn;
+      this.labelSecondPulse.Text = Program.languageMng.mainDialog_pulseSecondColumn;
+      this.labelSecondCycle.Text = Program.languageMng.mainDialog_pulseSecondColumn;
+      this.labelMinuteCycle.Text = Program.languageMng.mainDialog_pulseMinuteColumn;
+      this.labelHourCycle.Text = Program.languageMng.mainDialog_pulseHourColumn;
     }
 
     /// <summary>
     /// Wired to KeyPress. Only digit characters get through; everything else, Backspace included,
     /// is dropped.
     /// </summary>
-    private void pulseCycleSettingsComboBox_KeyDown(object sender, KeyPressEventArgs e)
+    private void pulseCycleSettingsComboBox_KeyPress(object sender, KeyPressEventArgs e)
     {
       if (char.IsDigit(e.KeyChar))
         return;
@@ -262,14 +262,14 @@ namespace SW_Tool
       this.cycleMinuteComboBox = new System.Windows.Forms.ComboBox();
       this.cycleSecondComboBox = new System.Windows.Forms.ComboBox();
       this.pulseGroupBox = new System.Windows.Forms.GroupBox();
-      this.label3 = new System.Windows.Forms.Label();
-      this.label2 = new System.Windows.Forms.Label();
-      this.label1 = new System.Windows.Forms.Label();
+      this.labelSecondPulse = new System.Windows.Forms.Label();
+      this.labelMinutePulse = new System.Windows.Forms.Label();
+      this.labelHourPulse = new System.Windows.Forms.Label();
       this.pulseLabel = new System.Windows.Forms.Label();
       this.cycleGroupBox = new System.Windows.Forms.GroupBox();
-      this.label4 = new System.Windows.Forms.Label();
-      this.label5 = new System.Windows.Forms.Label();
-      this.label6 = new System.Windows.Forms.Label();
+      this.labelSecondCycle = new System.Windows.Forms.Label();
+      this.labelMinuteCycle = new System.Windows.Forms.Label();
+      this.labelHourCycle = new System.Windows.Forms.Label();
       this.labelDayCycle = new System.Windows.Forms.Label();
       this.cancelButton = new System.Windows.Forms.Button();
       this.okButton = new System.Windows.Forms.Button();
@@ -283,7 +283,7 @@ namespace SW_Tool
       this.pulseDayComboBox.TabIndex = 1;
       this.pulseDayComboBox.SelectedIndexChanged += new System.EventHandler(this.UpdateDayComboBox);
       this.pulseDayComboBox.Leave += new System.EventHandler(this.pulseDayComboBox_Leave);
-      this.pulseDayComboBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.pulseCycleSettingsComboBox_KeyDown);
+      this.pulseDayComboBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.pulseCycleSettingsComboBox_KeyPress);
       this.pulseDayComboBox.TextChanged += new System.EventHandler(this.UpdateDayComboBox);
       this.pulseHourComboBox.FormattingEnabled = true;
       this.pulseHourComboBox.Location = new System.Drawing.Point(57, 21);
@@ -292,7 +292,7 @@ namespace SW_Tool
       this.pulseHourComboBox.TabIndex = 2;
       this.pulseHourComboBox.SelectedIndexChanged += new System.EventHandler(this.UpdateHourComboBox);
       this.pulseHourComboBox.Leave += new System.EventHandler(this.pulseDayComboBox_Leave);
-      this.pulseHourComboBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.pulseCycleSettingsComboBox_KeyDown);
+      this.pulseHourComboBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.pulseCycleSettingsComboBox_KeyPress);
       this.pulseHourComboBox.TextChanged += new System.EventHandler(this.UpdateHourComboBox);
       this.pulseMinuteComboBox.FormattingEnabled = true;
       this.pulseMinuteComboBox.Location = new System.Drawing.Point(108, 21);
@@ -301,7 +301,7 @@ namespace SW_Tool
       this.pulseMinuteComboBox.TabIndex = 3;
       this.pulseMinuteComboBox.SelectedIndexChanged += new System.EventHandler(this.UpdateMinuteComboBox);
       this.pulseMinuteComboBox.Leave += new System.EventHandler(this.pulseDayComboBox_Leave);
-      this.pulseMinuteComboBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.pulseCycleSettingsComboBox_KeyDown);
+      this.pulseMinuteComboBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.pulseCycleSettingsComboBox_KeyPress);
       this.pulseMinuteComboBox.TextChanged += new System.EventHandler(this.UpdateMinuteComboBox);
       this.pulseSecondComboBox.FormattingEnabled = true;
       this.pulseSecondComboBox.Location = new System.Drawing.Point(159, 19);
@@ -310,7 +310,7 @@ namespace SW_Tool
       this.pulseSecondComboBox.TabIndex = 4;
       this.pulseSecondComboBox.SelectedIndexChanged += new System.EventHandler(this.SecondComboBox_SelectedIndexChanged);
       this.pulseSecondComboBox.Leave += new System.EventHandler(this.pulseDayComboBox_Leave);
-      this.pulseSecondComboBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.pulseCycleSettingsComboBox_KeyDown);
+      this.pulseSecondComboBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.pulseCycleSettingsComboBox_KeyPress);
       this.pulseSecondComboBox.TextChanged += new System.EventHandler(this.SecondComboBox_SelectedIndexChanged);
       this.cycleDayComboBox.FormattingEnabled = true;
       this.cycleDayComboBox.Location = new System.Drawing.Point(6, 21);
@@ -319,7 +319,7 @@ namespace SW_Tool
       this.cycleDayComboBox.TabIndex = 5;
       this.cycleDayComboBox.SelectedIndexChanged += new System.EventHandler(this.UpdateDayComboBox);
       this.cycleDayComboBox.Leave += new System.EventHandler(this.pulseDayComboBox_Leave);
-      this.cycleDayComboBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.pulseCycleSettingsComboBox_KeyDown);
+      this.cycleDayComboBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.pulseCycleSettingsComboBox_KeyPress);
       this.cycleDayComboBox.TextChanged += new System.EventHandler(this.UpdateDayComboBox);
       this.cycleHourComboBox.FormattingEnabled = true;
       this.cycleHourComboBox.Location = new System.Drawing.Point(57, 21);
@@ -328,7 +328,7 @@ namespace SW_Tool
       this.cycleHourComboBox.TabIndex = 6;
       this.cycleHourComboBox.SelectedIndexChanged += new System.EventHandler(this.UpdateHourComboBox);
       this.cycleHourComboBox.Leave += new System.EventHandler(this.pulseDayComboBox_Leave);
-      this.cycleHourComboBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.pulseCycleSettingsComboBox_KeyDown);
+      this.cycleHourComboBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.pulseCycleSettingsComboBox_KeyPress);
       this.cycleHourComboBox.TextChanged += new System.EventHandler(this.UpdateHourComboBox);
       this.cycleMinuteComboBox.FormattingEnabled = true;
       this.cycleMinuteComboBox.Location = new System.Drawing.Point(108, 21);
@@ -337,7 +337,7 @@ namespace SW_Tool
       this.cycleMinuteComboBox.TabIndex = 7;
       this.cycleMinuteComboBox.SelectedIndexChanged += new System.EventHandler(this.UpdateMinuteComboBox);
       this.cycleMinuteComboBox.Leave += new System.EventHandler(this.pulseDayComboBox_Leave);
-      this.cycleMinuteComboBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.pulseCycleSettingsComboBox_KeyDown);
+      this.cycleMinuteComboBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.pulseCycleSettingsComboBox_KeyPress);
       this.cycleMinuteComboBox.TextChanged += new System.EventHandler(this.UpdateMinuteComboBox);
       this.cycleSecondComboBox.FormattingEnabled = true;
       this.cycleSecondComboBox.Location = new System.Drawing.Point(159, 21);
@@ -346,13 +346,13 @@ namespace SW_Tool
       this.cycleSecondComboBox.TabIndex = 8;
       this.cycleSecondComboBox.SelectedIndexChanged += new System.EventHandler(this.SecondComboBox_SelectedIndexChanged);
       this.cycleSecondComboBox.Leave += new System.EventHandler(this.pulseDayComboBox_Leave);
-      this.cycleSecondComboBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.pulseCycleSettingsComboBox_KeyDown);
+      this.cycleSecondComboBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.pulseCycleSettingsComboBox_KeyPress);
       this.cycleSecondComboBox.TextChanged += new System.EventHandler(this.SecondComboBox_SelectedIndexChanged);
       this.pulseGroupBox.AutoSize = true;
       this.pulseGroupBox.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-      this.pulseGroupBox.Controls.Add(this.label3);
-      this.pulseGroupBox.Controls.Add(this.label2);
-      this.pulseGroupBox.Controls.Add(this.label1);
+      this.pulseGroupBox.Controls.Add(this.labelSecondPulse);
+      this.pulseGroupBox.Controls.Add(this.labelMinutePulse);
+      this.pulseGroupBox.Controls.Add(this.labelHourPulse);
       this.pulseGroupBox.Controls.Add(this.pulseLabel);
       this.pulseGroupBox.Controls.Add(this.pulseSecondComboBox);
       this.pulseGroupBox.Controls.Add(this.pulseMinuteComboBox);
@@ -364,24 +364,24 @@ namespace SW_Tool
       this.pulseGroupBox.TabIndex = 0;
       this.pulseGroupBox.TabStop = false;
       this.pulseGroupBox.Text = "Pulse Duration";
-      this.label3.AutoSize = true;
-      this.label3.Location = new System.Drawing.Point(165, 48);
-      this.label3.Name = "label3";
-      this.label3.Size = new System.Drawing.Size(22, 16);
-      this.label3.TabIndex = 0;
-      this.label3.Text = "ss";
-      this.label2.AutoSize = true;
-      this.label2.Location = new System.Drawing.Point(110, 48);
-      this.label2.Name = "label2";
-      this.label2.Size = new System.Drawing.Size(30, 16);
-      this.label2.TabIndex = 0;
-      this.label2.Text = "mm";
-      this.label1.AutoSize = true;
-      this.label1.Location = new System.Drawing.Point(62, 48);
-      this.label1.Name = "label1";
-      this.label1.Size = new System.Drawing.Size(24, 16);
-      this.label1.TabIndex = 0;
-      this.label1.Text = "hh";
+      this.labelSecondPulse.AutoSize = true;
+      this.labelSecondPulse.Location = new System.Drawing.Point(165, 48);
+      this.labelSecondPulse.Name = "labelSecondPulse";
+      this.labelSecondPulse.Size = new System.Drawing.Size(22, 16);
+      this.labelSecondPulse.TabIndex = 0;
+      this.labelSecondPulse.Text = "ss";
+      this.labelMinutePulse.AutoSize = true;
+      this.labelMinutePulse.Location = new System.Drawing.Point(110, 48);
+      this.labelMinutePulse.Name = "labelMinutePulse";
+      this.labelMinutePulse.Size = new System.Drawing.Size(30, 16);
+      this.labelMinutePulse.TabIndex = 0;
+      this.labelMinutePulse.Text = "mm";
+      this.labelHourPulse.AutoSize = true;
+      this.labelHourPulse.Location = new System.Drawing.Point(62, 48);
+      this.labelHourPulse.Name = "labelHourPulse";
+      this.labelHourPulse.Size = new System.Drawing.Size(24, 16);
+      this.labelHourPulse.TabIndex = 0;
+      this.labelHourPulse.Text = "hh";
       this.pulseLabel.AutoSize = true;
       this.pulseLabel.Location = new System.Drawing.Point(9, 48);
       this.pulseLabel.Name = "pulseLabel";
@@ -390,9 +390,9 @@ namespace SW_Tool
       this.pulseLabel.Text = "dd";
       this.cycleGroupBox.AutoSize = true;
       this.cycleGroupBox.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-      this.cycleGroupBox.Controls.Add(this.label4);
-      this.cycleGroupBox.Controls.Add(this.label5);
-      this.cycleGroupBox.Controls.Add(this.label6);
+      this.cycleGroupBox.Controls.Add(this.labelSecondCycle);
+      this.cycleGroupBox.Controls.Add(this.labelMinuteCycle);
+      this.cycleGroupBox.Controls.Add(this.labelHourCycle);
       this.cycleGroupBox.Controls.Add(this.labelDayCycle);
       this.cycleGroupBox.Controls.Add(this.cycleSecondComboBox);
       this.cycleGroupBox.Controls.Add(this.cycleMinuteComboBox);
@@ -404,24 +404,24 @@ namespace SW_Tool
       this.cycleGroupBox.TabIndex = 1;
       this.cycleGroupBox.TabStop = false;
       this.cycleGroupBox.Text = "Cycle Period";
-      this.label4.AutoSize = true;
-      this.label4.Location = new System.Drawing.Point(165, 48);
-      this.label4.Name = "label4";
-      this.label4.Size = new System.Drawing.Size(22, 16);
-      this.label4.TabIndex = 0;
-      this.label4.Text = "ss";
-      this.label5.AutoSize = true;
-      this.label5.Location = new System.Drawing.Point(110, 48);
-      this.label5.Name = "label5";
-      this.label5.Size = new System.Drawing.Size(30, 16);
-      this.label5.TabIndex = 0;
-      this.label5.Text = "mm";
-      this.label6.AutoSize = true;
-      this.label6.Location = new System.Drawing.Point(62, 48);
-      this.label6.Name = "label6";
-      this.label6.Size = new System.Drawing.Size(24, 16);
-      this.label6.TabIndex = 0;
-      this.label6.Text = "hh";
+      this.labelSecondCycle.AutoSize = true;
+      this.labelSecondCycle.Location = new System.Drawing.Point(165, 48);
+      this.labelSecondCycle.Name = "labelSecondCycle";
+      this.labelSecondCycle.Size = new System.Drawing.Size(22, 16);
+      this.labelSecondCycle.TabIndex = 0;
+      this.labelSecondCycle.Text = "ss";
+      this.labelMinuteCycle.AutoSize = true;
+      this.labelMinuteCycle.Location = new System.Drawing.Point(110, 48);
+      this.labelMinuteCycle.Name = "labelMinuteCycle";
+      this.labelMinuteCycle.Size = new System.Drawing.Size(30, 16);
+      this.labelMinuteCycle.TabIndex = 0;
+      this.labelMinuteCycle.Text = "mm";
+      this.labelHourCycle.AutoSize = true;
+      this.labelHourCycle.Location = new System.Drawing.Point(62, 48);
+      this.labelHourCycle.Name = "labelHourCycle";
+      this.labelHourCycle.Size = new System.Drawing.Size(24, 16);
+      this.labelHourCycle.TabIndex = 0;
+      this.labelHourCycle.Text = "hh";
       this.labelDayCycle.AutoSize = true;
       this.labelDayCycle.Location = new System.Drawing.Point(9, 48);
       this.labelDayCycle.Name = "labelDayCycle";
