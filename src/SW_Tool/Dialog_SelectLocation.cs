@@ -16,7 +16,7 @@ namespace SW_Tool
     public string location;
     private IContainer components = null;
     private ComboBox comboBoxlocation;
-    private PictureBox pictureBox1;
+    private PictureBox pictureBoxTimer;
     private Button okButton;
     private Button cancelButton;
     private Label labelSelectLocation;
@@ -28,7 +28,7 @@ namespace SW_Tool
       this.UpdateControls();
       // Paths are joined by plain concatenation, so each prefix must end with its own separator.
       this.BackgroundImage = Image.FromFile(Program.customizationPath + Program.configMng.backGroundName);
-      this.pictureBox1.Image = Image.FromFile(Program.customizationPath + timerImage);
+      this.pictureBoxTimer.Image = Image.FromFile(Program.customizationPath + timerImage);
       // Read as UTF-16. The location is the third ';'-separated field. Lines with fewer than three
       // fields, lines containing "//" and repeated locations are skipped, and first-seen order is
       // kept.
@@ -78,20 +78,20 @@ namespace SW_Tool
         this.components.Dispose();
       if (disposing && this.BackgroundImage != null)
         this.BackgroundImage.Dispose();
-      if (disposing && this.pictureBox1.Image != null)
-        this.pictureBox1.Image.Dispose();
+      if (disposing && this.pictureBoxTimer.Image != null)
+        this.pictureBoxTimer.Image.Dispose();
       base.Dispose(disposing);
     }
 
     private void InitializeComponent()
     {
       this.comboBoxlocation = new System.Windows.Forms.ComboBox();
-      this.pictureBox1 = new System.Windows.Forms.PictureBox();
+      this.pictureBoxTimer = new System.Windows.Forms.PictureBox();
       this.okButton = new System.Windows.Forms.Button();
       this.cancelButton = new System.Windows.Forms.Button();
       this.labelSelectLocation = new System.Windows.Forms.Label();
       this.labelTimerType = new System.Windows.Forms.Label();
-      ((System.ComponentModel.ISupportInitialize) this.pictureBox1).BeginInit();
+      ((System.ComponentModel.ISupportInitialize) this.pictureBoxTimer).BeginInit();
       this.SuspendLayout();
       this.comboBoxlocation.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
       this.comboBoxlocation.Font = new System.Drawing.Font("Arial", 10f);
@@ -101,14 +101,14 @@ namespace SW_Tool
       this.comboBoxlocation.Name = "comboBoxlocation";
       this.comboBoxlocation.Size = new System.Drawing.Size(287, 24);
       this.comboBoxlocation.TabIndex = 0;
-      this.pictureBox1.BackColor = System.Drawing.Color.Transparent;
-      this.pictureBox1.Location = new System.Drawing.Point(59, 197);
-      this.pictureBox1.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-      this.pictureBox1.Name = "pictureBox1";
-      this.pictureBox1.Size = new System.Drawing.Size(214, 217);
-      this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-      this.pictureBox1.TabIndex = 1;
-      this.pictureBox1.TabStop = false;
+      this.pictureBoxTimer.BackColor = System.Drawing.Color.Transparent;
+      this.pictureBoxTimer.Location = new System.Drawing.Point(59, 197);
+      this.pictureBoxTimer.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+      this.pictureBoxTimer.Name = "pictureBoxTimer";
+      this.pictureBoxTimer.Size = new System.Drawing.Size(214, 217);
+      this.pictureBoxTimer.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+      this.pictureBoxTimer.TabIndex = 1;
+      this.pictureBoxTimer.TabStop = false;
       this.okButton.BackColor = System.Drawing.Color.Gainsboro;
       this.okButton.Font = new System.Drawing.Font("Arial", 12f);
       this.okButton.Location = new System.Drawing.Point(680, 284);
@@ -151,7 +151,7 @@ namespace SW_Tool
       this.Controls.Add(this.labelSelectLocation);
       this.Controls.Add(this.cancelButton);
       this.Controls.Add(this.okButton);
-      this.Controls.Add(this.pictureBox1);
+      this.Controls.Add(this.pictureBoxTimer);
       this.Controls.Add(this.comboBoxlocation);
       this.Font = new System.Drawing.Font("Arial", 10f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte) 0);
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
@@ -162,7 +162,7 @@ namespace SW_Tool
       this.ShowInTaskbar = false;
       this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
       this.Text = "Dialog_SelectLocation";
-      ((System.ComponentModel.ISupportInitialize) this.pictureBox1).EndInit();
+      ((System.ComponentModel.ISupportInitialize) this.pictureBoxTimer).EndInit();
       this.ResumeLayout(false);
       this.PerformLayout();
     }

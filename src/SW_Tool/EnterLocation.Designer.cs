@@ -9,7 +9,7 @@ namespace SW_Tool
     public partial class EnterLocation
     {
         private IContainer components;
-        private Label labelEnterYear;
+        private Label labelCitiesWithSameLocation;
         private Button buttonOk;
         private ComboBox comboBoxCities;
 
@@ -24,16 +24,16 @@ namespace SW_Tool
 
         private void InitializeComponent()
         {
-            this.labelEnterYear = new Label();
+            this.labelCitiesWithSameLocation = new Label();
             this.buttonOk = new Button();
             this.comboBoxCities = new ComboBox();
             base.SuspendLayout();
-            this.labelEnterYear.Font = new Font("Arial", 10f);
-            this.labelEnterYear.Location = new Point(29, 23);
-            this.labelEnterYear.Name = "labelEnterYear";
-            this.labelEnterYear.Size = new Size(446, 47);
-            this.labelEnterYear.TabIndex = 2;
-            this.labelEnterYear.Text = "There are several cities which have the same coordinates. Please select the correct one from the list";
+            this.labelCitiesWithSameLocation.Font = new Font("Arial", 10f);
+            this.labelCitiesWithSameLocation.Location = new Point(29, 23);
+            this.labelCitiesWithSameLocation.Name = "labelCitiesWithSameLocation";
+            this.labelCitiesWithSameLocation.Size = new Size(446, 47);
+            this.labelCitiesWithSameLocation.TabIndex = 2;
+            this.labelCitiesWithSameLocation.Text = "There are several cities which have the same coordinates. Please select the correct one from the list";
             this.buttonOk.Font = new Font("Arial", 10f);
             this.buttonOk.Location = new Point(341, 82);
             this.buttonOk.Margin = new Padding(3, 4, 3, 4);
@@ -55,7 +55,7 @@ namespace SW_Tool
             base.ClientSize = new Size(498, 153);
             base.Controls.Add(this.comboBoxCities);
             base.Controls.Add(this.buttonOk);
-            base.Controls.Add(this.labelEnterYear);
+            base.Controls.Add(this.labelCitiesWithSameLocation);
             this.Font = new Font("Arial", 10f);
             base.FormBorderStyle = FormBorderStyle.FixedToolWindow;
             this.Margin = new Padding(3, 4, 3, 4);

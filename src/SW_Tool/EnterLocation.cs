@@ -55,7 +55,7 @@ namespace SW_Tool
 		{
             //Changes the language
 			Text = Program.languageMng.messages_enterCity;
-			labelEnterYear.Text = Program.languageMng.messages_citiesWithSameLocation;
+			labelCitiesWithSameLocation.Text = Program.languageMng.messages_citiesWithSameLocation;
 			buttonOk.Text = Program.languageMng.messages_buttonOk;
 		}
 	}
