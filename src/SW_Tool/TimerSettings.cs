@@ -24,7 +24,7 @@ namespace SW_Tool
 		internal string projectName;
 		internal string creator;
 
-		private bool dontShowDSTDialog;
+		private bool showDSTDialog;
 		private string[] DSTModes;
 		private bool longitudeOrLatitudeModiffied;
 
@@ -74,7 +74,7 @@ namespace SW_Tool
 			timeFormat24h = Program.configMng.timeFormat24h;
 			timeZone = Program.configMng.gmt;
 			firstDayOfWeek = Program.configMng.firstDayOfWeek;
-			this.dontShowDSTDialog = false;
+			this.showDSTDialog = false;
             BackgroundImage = Image.FromFile(Program.customizationPath + Program.configMng.backGroundName);
 			projectName = Program.configMng.projectName;
 			creator = Program.configMng.creator;
@@ -124,7 +124,7 @@ namespace SW_Tool
             int firstDayIndex = comboBoxFirstDayOfWeek.Items.IndexOf((firstDayOfWeek == DayOfWeek.Monday) ? Program.languageMng.timerSettings_monday : Program.languageMng.timerSettings_sunday);
 			// The DST dialog opens only while this flag is true, so it stays false until the saved
 			// mode is selected above; otherwise loading the config would pop up the date dialog.
-			dontShowDSTDialog = true;
+			showDSTDialog = true;
 			// If the translated weekday is not found, the first entry is used.
 			comboBoxFirstDayOfWeek.SelectedIndex = (-1 < firstDayIndex) ? firstDayIndex : 0;
 			
@@ -157,7 +157,7 @@ namespace SW_Tool
 		
 		private void comboBoxDST_SelectedIndexChanged(object sender, System.EventArgs e)
 		{			
-			if(dontShowDSTDialog)
+			if(showDSTDialog)
 			{
 				// Only the two calibrate modes need custom start and end dates.
 				if(DSTModes[2] == (string)comboBoxDST.SelectedItem || DSTModes[3] == (string)comboBoxDST.SelectedItem)
