@@ -51,8 +51,8 @@ namespace SW_Tool
 		private Label labelLatDegreesMark;
 		private Label labelFDW;
 		private ComboBox comboBoxFirstDayOfWeek;
-		private NumericUpDown domainUpDownLongitudeDegrees;
-		private NumericUpDown domainUpDownLatitudeDegrees;
+		private NumericUpDown numericUpDownLongitudeDegrees;
+		private NumericUpDown numericUpDownLatitudeDegrees;
 		#endregion
 
 		#region user defined methods
@@ -96,8 +96,8 @@ namespace SW_Tool
             }
             streamReader.Close();
 
-            domainUpDownLatitudeDegrees.Visible =
-            domainUpDownLongitudeDegrees.Visible =
+            numericUpDownLatitudeDegrees.Visible =
+            numericUpDownLongitudeDegrees.Visible =
             comboBoxCountry.Visible =
             comboBoxCity.Visible =
             labelCountry.Visible =
@@ -147,11 +147,11 @@ namespace SW_Tool
 				comboBoxCity.SelectedItem = comboBoxCity.Items[comboBoxCity.Items.IndexOf(city)];
 			}
 
-			// While this flag is false, domainUpDownDegrees_ValueChanged leaves country and city
+			// While this flag is false, numericUpDownDegrees_ValueChanged leaves country and city
 			// alone, so loading the saved coordinates does not wipe the saved selection.
 			longitudeOrLatitudeModiffied = false;
-			domainUpDownLongitudeDegrees.Value = longitudeDegrees;
-			domainUpDownLatitudeDegrees.Value = latitudeDegrees;
+			numericUpDownLongitudeDegrees.Value = longitudeDegrees;
+			numericUpDownLatitudeDegrees.Value = latitudeDegrees;
 			longitudeOrLatitudeModiffied = true;
 		}
 		
@@ -228,7 +228,7 @@ namespace SW_Tool
 				string line = string.Empty;
 
 				// Filling the coordinates from the chosen city must not fire the clearing in
-				// domainUpDownDegrees_ValueChanged, which would unselect the city just picked.
+				// numericUpDownDegrees_ValueChanged, which would unselect the city just picked.
 				longitudeOrLatitudeModiffied = false;
 				
 				while (!streamReader.EndOfStream)
@@ -241,8 +241,8 @@ namespace SW_Tool
 						string[] linedata = line.Split(new char[] {';'}, StringSplitOptions.None);
 						// Values outside ±180 and ±90 are rejected by the NumericUpDown range and
 						// throw.
-						domainUpDownLongitudeDegrees.Value = Convert.ToInt32(linedata[2]);
-						domainUpDownLatitudeDegrees.Value = Convert.ToInt32(linedata[3]);
+						numericUpDownLongitudeDegrees.Value = Convert.ToInt32(linedata[2]);
+						numericUpDownLatitudeDegrees.Value = Convert.ToInt32(linedata[3]);
 
                         foreach (string s in DomainUpDownTimeZone.Items)
                         {
@@ -278,15 +278,15 @@ namespace SW_Tool
 				// In astro mode a remaining placeholder keeps the dialog open, because
 				// DialogResult is never set. The drop-down lists show no placeholder text, so its
 				// cases are checked: a country without its city, or neither with no coordinates.
-				if(comboBoxCity.SelectedItem == null && (comboBoxCountry.SelectedItem != null || (domainUpDownLongitudeDegrees.Value == 0 && domainUpDownLatitudeDegrees.Value == 0)))
+				if(comboBoxCity.SelectedItem == null && (comboBoxCountry.SelectedItem != null || (numericUpDownLongitudeDegrees.Value == 0 && numericUpDownLatitudeDegrees.Value == 0)))
 				{
 					isAllOk = false;
 				}
 				else
 				{
 					// These come from ±180 and ±90 controls, so they always fit short and sbyte.
-					longitudeDegrees = Convert.ToInt16(domainUpDownLongitudeDegrees.Text);
-					latitudeDegrees = Convert.ToSByte(domainUpDownLatitudeDegrees.Text);
+					longitudeDegrees = Convert.ToInt16(numericUpDownLongitudeDegrees.Text);
+					latitudeDegrees = Convert.ToSByte(numericUpDownLatitudeDegrees.Text);
 					country = comboBoxCountry.Text;
 					city = comboBoxCity.Text;
 
@@ -351,7 +351,7 @@ namespace SW_Tool
             comboBoxCountry.Text = "--" + Program.languageMng.timerSettings_select + "--";
         }
 
-        private void domainUpDownDegrees_ValueChanged(object sender, EventArgs e)
+        private void numericUpDownDegrees_ValueChanged(object sender, EventArgs e)
 		{
 			if (longitudeOrLatitudeModiffied)
 			{
@@ -362,7 +362,7 @@ namespace SW_Tool
 
 				// Returning both values to zero brings back the placeholders, which matches the
 				// "no coordinates" rule in the constructor.
-				if(domainUpDownLatitudeDegrees.Value == 0 && domainUpDownLongitudeDegrees.Value == 0)
+				if(numericUpDownLatitudeDegrees.Value == 0 && numericUpDownLongitudeDegrees.Value == 0)
 				{
                     comboBoxCity.Text = "--" + Program.languageMng.timerSettings_select + "--";
 					comboBoxCountry.Text = "--" + Program.languageMng.timerSettings_select + "--";
@@ -405,10 +405,10 @@ namespace SW_Tool
     		labelLatDegreesMark = new Label();
     		labelFDW = new Label();
     		comboBoxFirstDayOfWeek = new ComboBox();
-    		domainUpDownLongitudeDegrees = new NumericUpDown();
-    		domainUpDownLatitudeDegrees = new NumericUpDown();
-    		((ISupportInitialize)domainUpDownLongitudeDegrees).BeginInit();
-    		((ISupportInitialize)domainUpDownLatitudeDegrees).BeginInit();
+    		numericUpDownLongitudeDegrees = new NumericUpDown();
+    		numericUpDownLatitudeDegrees = new NumericUpDown();
+    		((ISupportInitialize)numericUpDownLongitudeDegrees).BeginInit();
+    		((ISupportInitialize)numericUpDownLatitudeDegrees).BeginInit();
     		this.SuspendLayout();
     		// 
     		// labelTimerSetting
@@ -693,45 +693,45 @@ namespace SW_Tool
     		comboBoxFirstDayOfWeek.Sorted = true;
     		comboBoxFirstDayOfWeek.TabIndex = 4;
     		// 
-    		// domainUpDownLongitudeDegrees
+    		// numericUpDownLongitudeDegrees
     		// 
-    		domainUpDownLongitudeDegrees.Font = new Font("Arial", 10F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-    		domainUpDownLongitudeDegrees.Location = new Point(466, 384);
-    		domainUpDownLongitudeDegrees.Maximum = new decimal(new int[] {
+    		numericUpDownLongitudeDegrees.Font = new Font("Arial", 10F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+    		numericUpDownLongitudeDegrees.Location = new Point(466, 384);
+    		numericUpDownLongitudeDegrees.Maximum = new decimal(new int[] {
             180,
             0,
             0,
             0});
-    		domainUpDownLongitudeDegrees.Minimum = new decimal(new int[] {
+    		numericUpDownLongitudeDegrees.Minimum = new decimal(new int[] {
             180,
             0,
             0,
             -2147483648});
-    		domainUpDownLongitudeDegrees.Name = "domainUpDownLongitudeDegrees";
-    		domainUpDownLongitudeDegrees.Size = new Size(56, 23);
-    		domainUpDownLongitudeDegrees.TabIndex = 7;
-    		domainUpDownLongitudeDegrees.TextAlign = HorizontalAlignment.Center;
-    		domainUpDownLongitudeDegrees.ValueChanged += new System.EventHandler(this.domainUpDownDegrees_ValueChanged);
+    		numericUpDownLongitudeDegrees.Name = "numericUpDownLongitudeDegrees";
+    		numericUpDownLongitudeDegrees.Size = new Size(56, 23);
+    		numericUpDownLongitudeDegrees.TabIndex = 7;
+    		numericUpDownLongitudeDegrees.TextAlign = HorizontalAlignment.Center;
+    		numericUpDownLongitudeDegrees.ValueChanged += new System.EventHandler(this.numericUpDownDegrees_ValueChanged);
     		// 
-    		// domainUpDownLatitudeDegrees
+    		// numericUpDownLatitudeDegrees
     		// 
-    		domainUpDownLatitudeDegrees.Font = new Font("Arial", 10F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-    		domainUpDownLatitudeDegrees.Location = new Point(466, 454);
-    		domainUpDownLatitudeDegrees.Maximum = new decimal(new int[] {
+    		numericUpDownLatitudeDegrees.Font = new Font("Arial", 10F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+    		numericUpDownLatitudeDegrees.Location = new Point(466, 454);
+    		numericUpDownLatitudeDegrees.Maximum = new decimal(new int[] {
             90,
             0,
             0,
             0});
-    		domainUpDownLatitudeDegrees.Minimum = new decimal(new int[] {
+    		numericUpDownLatitudeDegrees.Minimum = new decimal(new int[] {
             90,
             0,
             0,
             -2147483648});
-    		domainUpDownLatitudeDegrees.Name = "domainUpDownLatitudeDegrees";
-    		domainUpDownLatitudeDegrees.Size = new Size(56, 23);
-    		domainUpDownLatitudeDegrees.TabIndex = 8;
-    		domainUpDownLatitudeDegrees.TextAlign = HorizontalAlignment.Center;
-    		domainUpDownLatitudeDegrees.ValueChanged += new System.EventHandler(this.domainUpDownDegrees_ValueChanged);
+    		numericUpDownLatitudeDegrees.Name = "numericUpDownLatitudeDegrees";
+    		numericUpDownLatitudeDegrees.Size = new Size(56, 23);
+    		numericUpDownLatitudeDegrees.TabIndex = 8;
+    		numericUpDownLatitudeDegrees.TextAlign = HorizontalAlignment.Center;
+    		numericUpDownLatitudeDegrees.ValueChanged += new System.EventHandler(this.numericUpDownDegrees_ValueChanged);
     		// 
     		// TimerSettings
     		// 
@@ -739,8 +739,8 @@ namespace SW_Tool
     		AutoScaleMode = AutoScaleMode.Font;
     		BackColor = System.Drawing.Color.White;
     		ClientSize = new Size(951, 585);
-    		Controls.Add(domainUpDownLatitudeDegrees);
-    		Controls.Add(domainUpDownLongitudeDegrees);
+    		Controls.Add(numericUpDownLatitudeDegrees);
+    		Controls.Add(numericUpDownLongitudeDegrees);
     		Controls.Add(labelFDW);
     		Controls.Add(comboBoxFirstDayOfWeek);
     		Controls.Add(comboBoxCountry);
@@ -765,8 +765,8 @@ namespace SW_Tool
     		ShowInTaskbar = false;
     		StartPosition = FormStartPosition.CenterScreen;
     		Text = "Form3";
-    		((ISupportInitialize)domainUpDownLongitudeDegrees).EndInit();
-    		((ISupportInitialize)domainUpDownLatitudeDegrees).EndInit();
+    		((ISupportInitialize)numericUpDownLongitudeDegrees).EndInit();
+    		((ISupportInitialize)numericUpDownLatitudeDegrees).EndInit();
     		this.ResumeLayout(false);
     		this.PerformLayout();
     	}

@@ -314,7 +314,7 @@ namespace SW_Tool.Tests
                 {
                     ((ComboBox)Get(dialog, "comboBoxCountry")).SelectedItem = "Deutschland";
                     ((ComboBox)Get(dialog, "comboBoxCity")).SelectedItem = "Frankfurt";
-                    coordinates = new[] { ((NumericUpDown)Get(dialog, "domainUpDownLongitudeDegrees")).Value, ((NumericUpDown)Get(dialog, "domainUpDownLatitudeDegrees")).Value };
+                    coordinates = new[] { ((NumericUpDown)Get(dialog, "numericUpDownLongitudeDegrees")).Value, ((NumericUpDown)Get(dialog, "numericUpDownLatitudeDegrees")).Value };
                     Click(dialog, "buttonCancel_Click");
                 });
                 Click(window, "setTimerSettingsToolStripMenuItem_Click");
