@@ -160,7 +160,7 @@ namespace SW_Tool
 			if(showDSTDialog)
 			{
 				// Only the two calibrate modes need custom start and end dates.
-				if(DSTModes[2] == (string)comboBoxDST.SelectedItem || DSTModes[3] == (string)comboBoxDST.SelectedItem)
+				if(DSTModes[(int)ConfigurationManager.DSTMODE.CALIBRATE1] == (string)comboBoxDST.SelectedItem || DSTModes[(int)ConfigurationManager.DSTMODE.CALIBRATE2] == (string)comboBoxDST.SelectedItem)
 				{
 					EnterDST secondDialog = new EnterDST(comboBoxDST.SelectedItem.ToString(), StartingDate, EndingDate);
 					DialogResult res = secondDialog.ShowDialog();
