@@ -51,13 +51,11 @@ public class DateTimePickerColumn : DataGridViewColumn
                 dateTimePickerCell.MaxDate = value;
                 if (this.DataGridView != null && this.DataGridView.Rows != null)
                 {
-                    // rowCounter holds the row count and colCounter walks the row indexes from 0
-                    // up to that count.
-                    for (int rowCounter = this.DataGridView.Rows.Count, colCounter = 0; colCounter < rowCounter; colCounter++)
+                    for (int rowCount = this.DataGridView.Rows.Count, rowIndex = 0; rowIndex < rowCount; rowIndex++)
                     {
                         // SharedRow returns the row without unsharing it, so a change here reaches
                         // every row that shares the same instance.
-                        DataGridViewCell dataGridViewCell = this.DataGridView.Rows.SharedRow(colCounter).Cells[this.Index];
+                        DataGridViewCell dataGridViewCell = this.DataGridView.Rows.SharedRow(rowIndex).Cells[this.Index];
                         // The type test skips a cell of another type that was placed in this
                         // column.
                         if (dataGridViewCell is DateTimePickerCell)
@@ -91,9 +89,9 @@ public class DateTimePickerColumn : DataGridViewColumn
                 cell.Style.Format = value;
                 if (this.DataGridView != null && this.DataGridView.Rows != null)
                 {
-                    for (int rowCounter = this.DataGridView.Rows.Count, colCounter = 0; colCounter < rowCounter; colCounter++)
+                    for (int rowCount = this.DataGridView.Rows.Count, rowIndex = 0; rowIndex < rowCount; rowIndex++)
                     {
-                        DataGridViewCell dataGridViewCell = this.DataGridView.Rows.SharedRow(colCounter).Cells[this.Index];
+                        DataGridViewCell dataGridViewCell = this.DataGridView.Rows.SharedRow(rowIndex).Cells[this.Index];
                         if (dataGridViewCell is DateTimePickerCell)
                         {
                             cell = (DateTimePickerCell)dataGridViewCell;
@@ -122,9 +120,9 @@ public class DateTimePickerColumn : DataGridViewColumn
                 cell.ShowUpDown = value;
                 if (this.DataGridView != null && this.DataGridView.Rows != null)
                 {
-                    for (int rowCounter = this.DataGridView.Rows.Count, colCounter = 0; colCounter < rowCounter; colCounter++)
+                    for (int rowCount = this.DataGridView.Rows.Count, rowIndex = 0; rowIndex < rowCount; rowIndex++)
                     {
-                        DataGridViewCell dataGridViewCell = this.DataGridView.Rows.SharedRow(colCounter).Cells[this.Index];
+                        DataGridViewCell dataGridViewCell = this.DataGridView.Rows.SharedRow(rowIndex).Cells[this.Index];
                         if (dataGridViewCell is DateTimePickerCell)
                         {
                             cell = (DateTimePickerCell)dataGridViewCell;
