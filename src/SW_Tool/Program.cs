@@ -181,7 +181,7 @@ namespace SW_Tool
                     {
                         if (CheckUpdates())
                         {
-                            mainDialog.Invoke(myDelegate);
+                            mainDialog.Invoke(closeAppDelegate);
                         }
                     });
                     updateChecker.RunWorkerAsync();
@@ -193,7 +193,7 @@ namespace SW_Tool
         delegate void CloseApp();
 
         //Create Instance of the delegate
-        static CloseApp myDelegate = new CloseApp(closeAppNow);
+        static CloseApp closeAppDelegate = new CloseApp(closeAppNow);
 
         static void closeAppNow()
         {
