@@ -4,7 +4,7 @@ using System.Drawing;
 namespace SW_Tool.Properties
 {
     /// <summary>
-    /// The images of the program: plain placeholders, a solid colour per event kind (16x16, the
+    /// The images of the program: a solid colour per event kind (16x16, the
     /// ON/OFF button 55x16), made once and cached so that every get returns the same instance
     /// (the graph code compares cell values with transparent_cell by reference).
     /// A cell of two events is split in two halves, the first event's colour on the left.
