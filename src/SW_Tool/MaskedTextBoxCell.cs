@@ -48,14 +48,12 @@ namespace SW_Tool
             base.InitializeEditingControl(rowIndex,
                 initialFormattedValue, dataGridViewCellStyle);
 
-            System.Windows.Forms.DataGridViewCell cell;
-            theMaskedTextBoxColumn column;                
+            MaskedTextBoxColumn column;                
 
             MaskedTextBoxEditingControl maskedTextBoxEditingControl =
             this.DataGridView.EditingControl as MaskedTextBoxEditingControl;
 
-            cell = this;
-            column = cell.OwningColumn as theMaskedTextBoxColumn;
+            column = this.OwningColumn as MaskedTextBoxColumn;
 
             if (column != null)
             {

@@ -8,7 +8,7 @@ namespace SW_Tool
     /// Grid column whose cells are MaskedTextBoxCell. Each masking property is kept both on the
     /// cell template and on every existing cell in the column.
     /// </summary>
-    public class theMaskedTextBoxColumn : DataGridViewColumn
+    public class MaskedTextBoxColumn : DataGridViewColumn
     {
         MaskFormat _getFormat;
         MaskFormat _setFormat;
@@ -20,7 +20,7 @@ namespace SW_Tool
         /// These defaults must match the DefaultValue attributes below, because the designer only
         /// serializes values that differ from them.
         /// </summary>
-        public theMaskedTextBoxColumn() :
+        public MaskedTextBoxColumn() :
             base(new MaskedTextBoxCell())
         {
             _getFormat = MaskFormat.IncludeLiterals;
@@ -81,8 +81,7 @@ namespace SW_Tool
                                 var dgvMaskedTextBoxCell = dgvc as MaskedTextBoxCell;
                                 if (dgvMaskedTextBoxCell != null)
                                 {
-                                    maskedTextBoxCell = (MaskedTextBoxCell)dgvMaskedTextBoxCell;
-                                    maskedTextBoxCell.Mask = value;
+                                    dgvMaskedTextBoxCell.Mask = value;
                                 }
                             }
                         }
@@ -116,8 +115,7 @@ namespace SW_Tool
                                 var dgvMaskedTextBoxCell = dgvc as MaskedTextBoxCell;
                                 if (dgvMaskedTextBoxCell != null)
                                 {
-                                    maskedTextBoxCell = (MaskedTextBoxCell)dgvMaskedTextBoxCell;
-                                    maskedTextBoxCell.PromptChar = value;
+                                    dgvMaskedTextBoxCell.PromptChar = value;
                                 }
                             }
                         }
@@ -151,8 +149,7 @@ namespace SW_Tool
                                 var dgvMaskedTextBoxCell = dgvc as MaskedTextBoxCell;
                                 if (dgvMaskedTextBoxCell != null)
                                 {
-                                    maskedTextBoxCell = (MaskedTextBoxCell)dgvMaskedTextBoxCell;
-                                    maskedTextBoxCell.GetMaskFormat = value;
+                                    dgvMaskedTextBoxCell.GetMaskFormat = value;
                                 }
                             }
                         }
@@ -186,8 +183,7 @@ namespace SW_Tool
                                 var dgvMaskedTextBoxCell = dgvc as MaskedTextBoxCell;
                                 if (dgvMaskedTextBoxCell != null)
                                 {
-                                    maskedTextBoxCell = (MaskedTextBoxCell)dgvMaskedTextBoxCell;
-                                    maskedTextBoxCell.SetMaskFormat = value;
+                                    dgvMaskedTextBoxCell.SetMaskFormat = value;
                                 }
                             }
                         }
@@ -221,8 +217,7 @@ namespace SW_Tool
                                 var dgvMaskedTextBoxCell = dgvc as MaskedTextBoxCell;
                                 if (dgvMaskedTextBoxCell != null)
                                 {
-                                    maskedTextBoxCell = (MaskedTextBoxCell)dgvMaskedTextBoxCell;
-                                    maskedTextBoxCell.ValidatingType = value;
+                                    dgvMaskedTextBoxCell.ValidatingType = value;
                                 }
                             }
                         }
