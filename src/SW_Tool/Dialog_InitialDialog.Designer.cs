@@ -39,7 +39,7 @@ namespace SW_Tool
             this.labelSelectTask = new System.Windows.Forms.Label();
             this.labelSelectLanguage = new System.Windows.Forms.Label();
             this.languageComboBox = new System.Windows.Forms.ComboBox();
-            this.label3 = new System.Windows.Forms.Label();
+            this.labelCompany = new System.Windows.Forms.Label();
             this.buttonLoadTaxxi = new System.Windows.Forms.Button();
             this.buttonLoadLan = new System.Windows.Forms.Button();
             this.SuspendLayout();
@@ -96,11 +96,11 @@ namespace SW_Tool
             this.languageComboBox.Sorted = true;
             this.languageComboBox.SelectedIndexChanged += new System.EventHandler(this.languageComboBox_SelectedIndexChanged);
             // 
-            // label3
+            // labelCompany
             // 
-            resources.ApplyResources(this.label3, "label3");
-            this.label3.BackColor = System.Drawing.Color.Transparent;
-            this.label3.Name = "label3";
+            resources.ApplyResources(this.labelCompany, "labelCompany");
+            this.labelCompany.BackColor = System.Drawing.Color.Transparent;
+            this.labelCompany.Name = "labelCompany";
             // 
             // buttonLoadTaxxi
             // 
@@ -125,7 +125,7 @@ namespace SW_Tool
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(this, "$this");
-            this.Controls.Add(this.label3);
+            this.Controls.Add(this.labelCompany);
             this.Controls.Add(this.languageComboBox);
             this.Controls.Add(this.labelSelectLanguage);
             this.Controls.Add(this.labelSelectTask);
@@ -152,7 +152,7 @@ namespace SW_Tool
         private System.Windows.Forms.Label labelSelectTask;
         private System.Windows.Forms.Label labelSelectLanguage;
         private System.Windows.Forms.ComboBox languageComboBox;
-        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label labelCompany;
         private System.Windows.Forms.Button buttonLoadTaxxi;
         private System.Windows.Forms.Button buttonLoadLan;
     }

@@ -16,7 +16,7 @@ namespace SW_Tool
             InitializeComponent();
             BackgroundImage = System.Drawing.Image.FromFile(Program.customizationPath + Program.configMng.backGroundName);
 
-            label3.Text = Program.configMng.company;
+            labelCompany.Text = Program.configMng.company;
 
             // update labels and strings for initial dialaog. language label might be changes later.
             UpdateControls();
